@@ -1,0 +1,4 @@
+using TalviBex;
+
+namespace TalviBex {
+}

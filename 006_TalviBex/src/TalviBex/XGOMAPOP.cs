@@ -1,0 +1,11 @@
+using GcAppClasses = TalviBex;
+using GcMapLogFont = TalviBex.GEOMLOGFONT;
+
+namespace TalviBex {
+    /// <summary>
+    /// Internal to the assembly. FORMULA is its only member, with value 0.
+    /// </summary>
+    enum XGOMAPOP {
+        FORMULA
+    };
+}
