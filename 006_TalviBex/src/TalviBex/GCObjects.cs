@@ -1,7 +1,4 @@
 using System;
-using Api;
-using ValtaVo.Api;
-using Api.Exceptions;
 
 namespace TalviBex
 {

@@ -22,6 +22,9 @@ namespace TalviBex {
         int GetRegistered();
     };
 
+    public interface IPrintObserver {
+    };
+
     public interface ICommandHandler {
         bool OnSelectMenu(ushort lMenuID);
         MENU_STATUS OnInitMenu(ushort lMenuID);

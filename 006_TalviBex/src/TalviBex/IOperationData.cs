@@ -1,6 +1,5 @@
 using System;
 using TalviBex;
-using GeomLogFont = TalviBex.GEOMLOGFONT;
 
 namespace TalviBex {
     public enum FILTER_KIND : int {

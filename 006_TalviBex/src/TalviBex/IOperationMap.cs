@@ -1,6 +1,5 @@
 using System;
 using GcAppClasses = TalviBex;
-using GcMapLogFont = TalviBex.GEOMLOGFONT;
 
 namespace TalviBex {
     [Serializable]

@@ -1,5 +1,4 @@
 using System;
-using GcMapLogFont = TalviBex.GEOMLOGFONT;
 
 namespace TalviBex {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using TalviBex;
 using GeoPoint = TalviBex.GEOPOINT;
-using GeoPlane = TalviBex.GEOPLANE;
 
 namespace TalviBex {
     [Serializable]

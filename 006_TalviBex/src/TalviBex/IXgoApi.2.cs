@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Xml.Serialization;
 using System.IO;
-using ValtaVo.GCLib.Xgo.Wrappers;
 
 namespace TalviBex
 {
@@ -15,7 +14,7 @@ namespace TalviBex
     /// To see the pinvoke signature of the functions that you use, use the Class View window
     /// and go to ValtaVo/ValtaVo/Addons/GCCXgoAddonInterface/IXgoAddOnSinks/IXgoAddOnSinks
     /// </summary>
-    public interface IXgoApi
+    public partial interface IXgoApi
     {
         #region NETSRV-1.0 compilability functions
         /// <summary>

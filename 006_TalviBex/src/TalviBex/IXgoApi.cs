@@ -2,7 +2,7 @@ using System;
 using TalviBex;
 
 namespace TalviBex {
-    public interface IXgoApi {
+    public partial interface IXgoApi {
         /// <summary>
         /// Returns a native pointer, so keep it as IntPtr and not int, which would cut it to 32
         /// bits.

@@ -818,6 +818,14 @@ namespace TalviBex
     }
 
     /// <summary>
+    /// options when seeking a point at a given abscissa
+    /// </summary>
+    public enum SearchPointAtAbscissa
+    {
+        None = 0x0000
+    }
+
+    /// <summary>
     /// errors when seeking a point at a given abscissa
     /// </summary>
     public enum SearchPointAtAbscissaErrors

@@ -1,5 +1,4 @@
 using GcAppClasses = TalviBex;
-using GcMapLogFont = TalviBex.GEOMLOGFONT;
 
 namespace TalviBex {
     /// <summary>

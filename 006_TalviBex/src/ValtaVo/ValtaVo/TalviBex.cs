@@ -350,7 +350,7 @@ namespace TalviBex
 	/// invalid.
 	/// </summary>
 	[Serializable]
-	public struct GEOAPP { public bool IsValid() { return (this.val != 0); } public int val; }
+	public struct GEOAPP { public GEOAPP(int v) { this.val = v; } public bool IsValid() { return (this.val != 0); } public int val; }
 	[Serializable]
 	public struct GEOCHARTID { public bool IsValid() { return (this.val != 0); } public int val; }
 	[Serializable]
@@ -409,7 +409,7 @@ namespace TalviBex
 	[Serializable]
 	public struct GEOMENUITEM { public bool IsValid() { return (this.val != 0); } public int val; }
 	[Serializable]
-	public struct GEOOBJECT { public bool IsValid() { return (this.val != 0); } public int val; }
+	public struct GEOOBJECT { public GEOOBJECT(int v) { this.val = v; } public bool IsValid() { return (this.val != 0); } public int val; }
 	[Serializable]
 	public struct GEOOBJECTID { public bool IsValid() { return (this.val != 0); } public int val; }
 	[Serializable]

@@ -10,7 +10,7 @@ namespace ValtaVo.ValtaVo.Context {
 	/// Count and ItemAt walk the native first/next chain on every call and cache nothing. Count
 	/// walks the whole chain, and ItemAt walks up to the index.
 	/// </summary>
-	public class Views: MapDependent, IIndexableCollection<View> {
+	public class Views: MapDependent, IIndexableCollection<View>, IEnumerable<View> {
 		internal Views(IXgoApi xgoApi, GEOMAP mapID) : base(xgoApi, mapID) {
 		}
 

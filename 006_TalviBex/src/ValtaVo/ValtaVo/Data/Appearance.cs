@@ -15,6 +15,10 @@ namespace ValtaVo.ValtaVo.Data
         /// separate case, but it fails the same way as any unhandled kind.
         /// </summary>
         private const ushort APPKIND_COLORS = 203;
+        private const ushort APPKIND_POINT = (ushort)APP_KIND.Point;
+        private const ushort APPKIND_LINE = (ushort)APP_KIND.Line;
+        private const ushort APPKIND_TEXT = (ushort)APP_KIND.Text;
+        private const ushort APPKIND_POLYGON = (ushort)APP_KIND.Poly;
         private GEOAPP m_appearance;
         /// <summary>
         /// This is never changed in the code shown, so every instance, from either constructor,
@@ -1073,7 +1077,7 @@ namespace ValtaVo.ValtaVo.Data
         {
             uint uiProperties;
 
-            uiProperties = Api.App_GetProperties(m_appearance);
+            uiProperties = (uint)Api.App_GetProperties(m_appearance);
 
             // All bits the API returns are kept, including any that SupportedProperty does not
             // name. Callers must test single flags, as HasSymbol does, rather than compare whole

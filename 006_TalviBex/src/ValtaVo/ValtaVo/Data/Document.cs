@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using TalviBex;
-using ValtaVo.ValtaVo.Exceptions;
 using ValtaVo.ValtaVo.Resources;
 using ValtaVo.ValtaVo.Conversions;
 using ValtaVo.ValtaVo.Context;

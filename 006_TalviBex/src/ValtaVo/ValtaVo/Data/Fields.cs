@@ -10,7 +10,7 @@ namespace ValtaVo.ValtaVo.Data
     /// Fields of one map at one class and subclass level, looked up by name or by field number.
     /// Field number 0 is the host's "no such field", so lookups that get 0 return null or false.
     /// </summary>
-    public class Fields : MapDependent
+    public class Fields : MapDependent, IEnumerable<Field>
         , IStringKeyCollectionR<Field>
         , ISignedNumericKeyCollectionR<Field>
     {

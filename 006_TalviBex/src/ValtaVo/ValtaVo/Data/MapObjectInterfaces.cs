@@ -77,4 +77,17 @@ namespace ValtaVo.ValtaVo.Data
         /// </summary>
         bool ChangeName(string strNewName);
     }
+
+    /// <summary>
+    /// a set of map objects
+    /// </summary>
+    public interface IMapObjectsSet
+    {
+        void Flash(uint nbTime);
+
+        uint Count
+        {
+            get;
+        }
+    }
 }

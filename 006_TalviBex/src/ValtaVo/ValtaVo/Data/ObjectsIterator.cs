@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 
 using TalviBex;
-using TalviBex.Kernel;
 using TalviBex.Tools;
 
 namespace ValtaVo.ValtaVo.Data

@@ -6,7 +6,7 @@ using ValtaVo.ValtaVo.Data;
 
 namespace ValtaVo.ValtaVo.Resources
 {
-	public class NamedObjectLists : MapDependent, ISignedNumericKeyCollectionR<NamedObjectsList> , IStringKeyCollectionR<NamedObjectsList>
+	public class NamedObjectLists : MapDependent, ISignedNumericKeyCollectionR<NamedObjectsList> , IStringKeyCollectionR<NamedObjectsList>, IEnumerable<NamedObjectsList>
 	{
 		internal NamedObjectLists(IXgoApi xgoApi, GEOMAP mapID) : base(xgoApi, mapID)
 		{

@@ -9,7 +9,7 @@ namespace ValtaVo.ValtaVo.Resources
 	public class Positions : MapDependent,
 					ISignedNumericKeyCollectionR<Position>,
 					IStringKeyCollectionR<Position>,
-					IIndexableCollection<Position>
+					IIndexableCollection<Position>, IEnumerable<Position>
 	{
 		public enum PositionsFilter
 		{

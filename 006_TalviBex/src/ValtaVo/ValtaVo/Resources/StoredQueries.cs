@@ -10,7 +10,7 @@ namespace ValtaVo.ValtaVo.Resources
     /// <summary>
     /// This class is for management of queries of the map.
     /// </summary>
-    public class StoredQueries : MapDependent, ISignedNumericKeyCollectionR<StoredQuery>, IStringKeyCollectionR<StoredQuery>
+    public class StoredQueries : MapDependent, ISignedNumericKeyCollectionR<StoredQuery>, IStringKeyCollectionR<StoredQuery>, IEnumerable<StoredQuery>
     {
         /// <summary>
         /// Creates an instance of the class.

@@ -86,7 +86,7 @@ namespace ValtaVo.ValtaVo.Resources
             // Null and empty names are rejected with an exception before reaching the map; other
             // names go through unchecked.
             if (strTabName != null && strTabName != "")
-                Api.Tabs_Create(MapID, strTabName, (bVisible ? TAB_FLAGS.TAB_NORMAL : TAB_FLAGS.TAB_HIDDEN));
+                Api.Tabs_Create(MapID, strTabName, (bVisible ? TAB_FLAGS.NORMAL : TAB_FLAGS.HIDDEN));
             else
                 throw new EmptyOrNullNameException(System.Reflection.MethodBase.GetCurrentMethod());
         }
