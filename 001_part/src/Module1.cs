@@ -37,212 +37,212 @@ internal partial class Module1
 	[FixedAddressValueType]
 	internal unsafe static delegate*<void>* __onexitend_app_domain;
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="_getFiberPtrId", CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _getFiberPtrId();
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_amsg_exit", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void _amsg_exit(int p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="__security_init_cookie", CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public static extern void __security_init_cookie();
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="Sleep", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern void Sleep(uint p0);
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="ThrowModuleLoadException", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void ThrowModuleLoadException(string p0, Exception p1);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="ThrowModuleLoadExceptionNoInner", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void ThrowModuleLoadException(string p0);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="ThrowModuleFailure", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void ThrowModuleFailure();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="ThrowNestedModuleLoadException", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="RegisterModuleUninitializer", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void RegisterModuleUninitializer(EventHandler p0);
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_cexit", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void _cexit();
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="?terminate@@YAXXZ", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern void terminate();
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_encode_pointer", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encode_pointer(void* p0);
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_decode_pointer", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _decode_pointer(void* p0);
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_encoded_null", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _encoded_null();
-	[DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="__FrameUnwindFilter", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="LogLoadStageError", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void LogLoadStageError(DotNetAddonLoadStages* p0, sbyte* p1, sbyte* p2, sbyte* p3);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="LogLoadStageWarning", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void LogLoadStageWarning(DotNetAddonLoadStages* p0, sbyte* p1, sbyte* p2, sbyte* p3);
-	[DllImport("", EntryPoint="??1?$allocator@D@std@@QAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="??1?$allocator@D@std@@QAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* StringAppend(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
-	[DllImport("", EntryPoint="??Y?$allocator@D@std@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="??Y?$allocator@D@std@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* StringAppend(ATL.CStringT* p0, sbyte* p1);
-	[DllImport("", EntryPoint="??1exception@std@@UAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="??1exception@std@@UAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void DestroyException(std.exception* p0);
-	[DllImport("", EntryPoint="?what@exception@std@@UBEPBDXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="?what@exception@std@@UBEPBDXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* GetExceptionWhat(std.exception* p0);
-	[DllImport("", EntryPoint="??4exception@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="??4exception@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.exception* AssignException(std.exception* p0, std.exception* p1);
-	[DllImport("", EntryPoint="??Q?$allocator@D@std@@QAEAAV01@PAD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="??Q?$allocator@D@std@@QAEAAV01@PAD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* AssignString(ATL.CStringT* p0, char* p1);
-	[DllImport("", EntryPoint="??1CAtlStringMgr@ATL@@UAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??1CAtlStringMgr@ATL@@UAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void DestroySimpleString(ATL.CSimpleStringT* p0);
-	[DllImport("", EntryPoint="?AfxGetStringManager@ATL@@YAPAUIAtlStringMgr@1@XZ", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="?AfxGetStringManager@ATL@@YAPAUIAtlStringMgr@1@XZ", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.IAtlStringMgr* AfxGetStringManager();
-	[DllImport("", EntryPoint="??0CAtlStringMgr@ATL@@QAE@PAUIAtlStringMgr@1@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??0CAtlStringMgr@ATL@@QAE@PAUIAtlStringMgr@1@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CSimpleStringT* ConstructSimpleString(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
-	[DllImport("", EntryPoint="??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="??4?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.basic_string* ConstructBasicString(std.basic_string* p0, std.basic_string* p1);
-	[DllImport("", EntryPoint = "wcsncpy", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint = "wcsncpy", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
-	[DllImport("", EntryPoint="??Q?$allocator@D@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="??Q?$allocator@D@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* AssignString(ATL.CStringT* p0, ATL.CStringT* p1);
-	[DllImport("", EntryPoint="??4CAtlString@ATL@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??4CAtlString@ATL@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* AssignString(ATL.CStringT* p0, sbyte* p1);
-	[DllImport("", EntryPoint="GetModuleHandleA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetModuleHandleA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HINSTANCE__* GetModuleHandleA(sbyte* p0);
-	[DllImport("", EntryPoint = "SetCursor", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("user32.dll", EntryPoint = "SetCursor", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HICON__* SetCursor(HICON__* p0);
-	[DllImport("", EntryPoint="__CxxUnregisterExceptionObject", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="__CxxUnregisterExceptionObject", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
-	[DllImport("", EntryPoint="__CxxQueryExceptionSize", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="__CxxQueryExceptionSize", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern int __CxxQueryExceptionSize();
-	[DllImport("", EntryPoint="__CxxDetectRethrow", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="__CxxDetectRethrow", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxDetectRethrow(void* p0);
-	[DllImport("", EntryPoint="__CxxRegisterExceptionObject", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="__CxxRegisterExceptionObject", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
-	[DllImport("", EntryPoint="__CxxExceptionFilter", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="__CxxExceptionFilter", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-	[DllImport("", EntryPoint="??1CAtlString@ATL@@QAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??1CAtlString@ATL@@QAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void DestroyString(ATL.CStringT* p0);
-	[DllImport("", EntryPoint="??0CAtlString@ATL@@QAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??0CAtlString@ATL@@QAE@XZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* ConstructString(ATL.CStringT* p0);
-	[DllImport("", EntryPoint="??2@YAPAXI@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="??2@YAPAXI@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* @new(uint p0);
-	[DllImport("", EntryPoint="??3@YAXPAX@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="??3@YAXPAX@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void DeleteMemory(void* p0);
-	[DllImport("", EntryPoint="??3@YAXPAX@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="??3@YAXPAX@Z", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* p0);
-	[DllImport("", EntryPoint="?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* GetBasicStringData(std.basic_string* p0);
-	[DllImport("", EntryPoint="_makepath", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_makepath", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void _makepath(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, sbyte* p4);
-	[DllImport("", EntryPoint="_splitpath", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_splitpath", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void _splitpath(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, sbyte* p4);
-	[DllImport("", EntryPoint="GetModuleFileNameA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetModuleFileNameA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetModuleFileNameA(HINSTANCE__* p0, sbyte* p1, uint p2);
-	[DllImport("", EntryPoint="?clear@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEXXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="?clear@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEXXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void ClearBasicString(std.basic_string* p0);
-	[DllImport("", EntryPoint="?GetString@CAtlStringMgr@ATL@@QAEPBDXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="?GetString@CAtlStringMgr@ATL@@QAEPBDXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* GetSimpleStringData(ATL.CSimpleStringT* p0);
-	[DllImport("", EntryPoint="?size@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEIXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcp60.dll", EntryPoint="?size@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEIXZ", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int GetSimpleStringLength(ATL.CSimpleStringT* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="CreateLoadStages", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern DotNetAddonLoadStages* CreateLoadStages(DotNetAddonLoadStages* p0, HINSTANCE__* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="LogLoadStage", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void LogLoadStage(DotNetAddonLoadStages* p0, sbyte* p1);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="LogLoadStageDetail", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void LogLoadStageDetail(DotNetAddonLoadStages* p0, sbyte* p1, sbyte* p2, sbyte* p3);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="HasLoadStageErrors", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool HasLoadStageErrors(DotNetAddonLoadStages* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="DestroyLoadStages", CallingConvention=CallingConvention.ThisCall), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* DestroyLoadStages(DotNetAddonLoadStages* p0, uint p1);
-	[DllImport("", EntryPoint="??4CAtlString@ATL@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??4CAtlString@ATL@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ATL.CStringT* ConstructString(ATL.CStringT* p0, sbyte* p1);
-	[DllImport("", EntryPoint="fopen", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="fopen", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern _iobuf* fopen(sbyte* p0, sbyte* p1);
-	[DllImport("", EntryPoint="??YCAtlString@ATL@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="??YCAtlString@ATL@@QAEAAV01@PBD@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.basic_string* AppendBasicString(std.basic_string* p0, sbyte* p1);
-	[DllImport("", EntryPoint="fclose", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="fclose", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int fclose(_iobuf* p0);
 	[DllImport("Xgo32.dll", EntryPoint="XgoGetVersion", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern int XgoGetVersion();
-	[DllImport("", EntryPoint = "?c_str@CAtlString@ATL@@QBEPBDXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint = "?c_str@CAtlString@ATL@@QBEPBDXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.basic_string* ConstructBasicString(std.basic_string* p0);
-	[DllImport("", EntryPoint="fflush", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="fflush", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int fflush(_iobuf* p0);
-	[DllImport("", EntryPoint="fwrite", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="fwrite", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
-	[DllImport("", EntryPoint="_purecall", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_purecall", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern int _purecall();
 	[DllImport("Xgo32.dll", EntryPoint="XgoVLayer_StandardCB", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int XgoVLayer_StandardCB(ushort p0, int p1, void* p2);
-	[DllImport("", EntryPoint="free", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="free", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void free(void* p0);
-	[DllImport("", EntryPoint="_mbsnbcpy", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_mbsnbcpy", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern byte* _mbsnbcpy(byte* p0, byte* p1, uint p2);
-	[DllImport("", EntryPoint="calloc", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="calloc", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* calloc(uint p0, uint p1);
-	[DllImport("", EntryPoint="??4?$vector@VDISKCOORDPOINT@@V?$allocator@VDISKCOORDPOINT@@@std@@@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="??4?$vector@VDISKCOORDPOINT@@V?$allocator@VDISKCOORDPOINT@@@std@@@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.NativeHandleB* AssignHandleB(std.NativeHandleB* p0, std.NativeHandleB* p1);
-	[DllImport("", EntryPoint="??4?$vector@VDISKCOORDPOINT3D@@V?$allocator@VDISKCOORDPOINT3D@@@std@@@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="??4?$vector@VDISKCOORDPOINT3D@@V?$allocator@VDISKCOORDPOINT3D@@@std@@@std@@QAEAAV01@ABV01@@Z", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.NativeHandleA* AssignHandleA(std.NativeHandleA* p0, std.NativeHandleA* p1);
-	[DllImport("", EntryPoint="?AfxThrowInvalidArgException@@YGXXZ", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="?AfxThrowInvalidArgException@@YGXXZ", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern void AfxThrowInvalidArgException();
-	[DllImport("", EntryPoint="GetVersion", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetVersion", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetVersion();
-	[DllImport("", EntryPoint="wcscpy_s", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="wcscpy_s", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wcscpy_s(char* p0, uint p1, char* p2);
-	[DllImport("", EntryPoint="CompareStringA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="CompareStringA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CompareStringA(uint p0, uint p1, sbyte* p2, int p3, sbyte* p4, int p5);
-	[DllImport("", EntryPoint="lstrcmpiW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="lstrcmpiW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int lstrcmpiW(char* p0, char* p1);
 	[DllImport("oleaut32.dll", EntryPoint="SysStringByteLen", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint SysStringByteLen(char* p0);
-	[DllImport("", EntryPoint="?AfxThrowOleException@@YGXJ@Z", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint="?AfxThrowOleException@@YGXJ@Z", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern void AfxThrowOleException(int p0);
-	[DllImport("", EntryPoint="CharUpperA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("user32.dll", EntryPoint="CharUpperA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* CharUpperA(sbyte* p0);
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[DllImport("TalteVelNative.dll", EntryPoint="_com_issue_error", CallingConvention=CallingConvention.Cdecl), MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public static extern void _com_issue_error(int p0);
-	[DllImport("", EntryPoint="lstrcmpiA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="lstrcmpiA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int lstrcmpiA(sbyte* p0, sbyte* p1);
-	[DllImport("", EntryPoint="GetLastError", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetLastError", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern uint GetLastError();
-	[DllImport("", EntryPoint="InterlockedExchange", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="InterlockedExchange", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int InterlockedExchange(int* p0, int p1);
-	[DllImport("", EntryPoint="CharLowerW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("user32.dll", EntryPoint="CharLowerW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern char* CharLowerW(char* p0);
-	[DllImport("", EntryPoint="GetStringTypeExA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetStringTypeExA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int GetStringTypeExA(uint p0, uint p1, sbyte* p2, int p3, ushort* p4);
 	[DllImport("kernel32.dll", EntryPoint="lstrlenW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int lstrlenW(char* p0);
-	[DllImport("", EntryPoint="MultiByteToWideChar", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="MultiByteToWideChar", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
-	[DllImport("", EntryPoint="CompareStringW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="CompareStringW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CompareStringW(uint p0, uint p1, char* p2, int p3, char* p4, int p5);
-	[DllImport("", EntryPoint="GetEnvironmentVariableA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetEnvironmentVariableA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetEnvironmentVariableA(sbyte* p0, sbyte* p1, uint p2);
-	[DllImport("", EntryPoint="_recalloc", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_recalloc", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _recalloc(void* p0, uint p1, uint p2);
-	[DllImport("", EntryPoint="GetStringTypeExW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetStringTypeExW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int GetStringTypeExW(uint p0, uint p1, char* p2, int p3, ushort* p4);
-	[DllImport("", EntryPoint="CharLowerA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("user32.dll", EntryPoint="CharLowerA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* CharLowerA(sbyte* p0);
-	[DllImport("", EntryPoint="WideCharToMultiByte", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="WideCharToMultiByte", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 	[DllImport("oleaut32.dll", EntryPoint="VariantInit", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void VariantInit(tagVARIANT* p0);
-	[DllImport("", EntryPoint = "?AfxThrowMemoryException@@YGXXZ", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("mfc80.dll", EntryPoint = "?AfxThrowMemoryException@@YGXXZ", SetLastError = true, CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern void AfxThrowMemoryException();
-	[DllImport("", EntryPoint="CharUpperW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("user32.dll", EntryPoint="CharUpperW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern char* CharUpperW(char* p0);
 	[DllImport("oleaut32.dll", EntryPoint="SysAllocStringByteLen", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
-	[DllImport("", EntryPoint="GetProcessHeap", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetProcessHeap", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* GetProcessHeap();
-	[DllImport("", EntryPoint="_resetstkoflw", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="_resetstkoflw", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public static extern int _resetstkoflw();
 	[DllImport("oleaut32.dll", EntryPoint="VariantCopy", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
-	[DllImport("", EntryPoint="malloc", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+	[DllImport("msvcrt.dll", EntryPoint="malloc", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* malloc(uint p0);
-	[DllImport("", EntryPoint="HeapFree", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="HeapFree", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int HeapFree(void* p0, uint p1, void* p2);
-	[DllImport("", EntryPoint="InterlockedIncrement", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="InterlockedIncrement", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int InterlockedIncrement(int* p0);
 	[DllImport("kernel32.dll", EntryPoint="lstrlenA", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int lstrlenA(sbyte* p0);
-	[DllImport("", EntryPoint="GetEnvironmentVariableW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
+	[DllImport("kernel32.dll", EntryPoint="GetEnvironmentVariableW", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetEnvironmentVariableW(char* p0, char* p1, uint p2);
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -498,7 +498,8 @@ internal partial class Module1
 	{
 		_atexit_m_appdomain((delegate*<void>)(&RunAppDomainExitList));
 	}
-	[return: MarshalAs(UnmanagedType.U1), DebuggerStepThrough]
+	[DebuggerStepThrough]
+	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool EnsureAtexitInitialized()
 	{
 		if (!IsAtexitLockInitialized())

@@ -1,85 +1,45 @@
 internal partial class Module1 {
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??_V@YAXPAX@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void delete(void* pointer);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??4COleVariant@@QAAAAV0@PBD@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??4COleVariant@@QAAAAV0@PBD@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe ATL.ac* StringAssign(ATL.ac* self, char* text);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??8CByteArray@@QBEEI@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??8CByteArray@@QBEEI@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe sbyte* StringGetData(ATL.bo* self);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="?AcquireVariant@COleVariant@@QAEAAUtagVARIANT@@PAU1@@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="?AcquireVariant@COleVariant@@QAEAAUtagVARIANT@@PAU1@@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe void StringDestroy(ATL.ac* self);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="_free", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void free(void* block);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="malloc", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void* malloc(uint size);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??4COleVariant@@QAAAAV0@ABV1@@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??4COleVariant@@QAAAAV0@ABV1@@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe ATL.ac* StringAssign(ATL.ac* self, ATL.ac* other);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??4COleVariant@@QAAAAV0@PBE@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??4COleVariant@@QAAAAV0@PBE@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe ATL.ac* StringConstruct(ATL.ac* self, sbyte* text);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="_calloc", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void* calloc(uint count, uint size);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??1COleVariant@@QAE@XZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??1COleVariant@@QAE@XZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe ATL.ac* StringConstruct(ATL.ac* self);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="GetLastError", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern uint GetLastError();
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="lstrlenW", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe int lstrlenW(char* text);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="_recalloc", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe void* _recalloc(void* block, uint count, uint size);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="WideCharToMultiByte", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall)]
-    [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe int WideCharToMultiByte(uint codePage, uint flags, char* wideText, int wideLength, sbyte* multiByteText, int multiByteLength, sbyte* defaultChar, int* usedDefaultChar);
-
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="?what@exception@std@@UBEPBDXZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("msvcrt.dll", EntryPoint="?what@exception@std@@UBEPBDXZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe sbyte* ExceptionWhat(std.ag* self);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="_invalid_parameter_noinfo", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.InteropServices.DllImportAttribute("msvcrt.dll", EntryPoint="_invalid_parameter_noinfo", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern void _invalid_parameter_noinfo();
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??_GCOleVariant@@QAEPAXI@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??_GCOleVariant@@QAEPAXI@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe ATL.ac* StringConstruct(ATL.ac* self, ATL.ac* other);
@@ -92,9 +52,9 @@ internal partial class Module1 {
     [System.Runtime.InteropServices.DllImportAttribute("USER32.DLL", EntryPoint="SendMessageA", SetLastError=true)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-    public static extern unsafe int SendMessageA(HWND__* hWnd, uint msg, uint wParam, int lParam);
+    public static extern unsafe int SendMessageA(int hWnd, uint msg, uint wParam, int lParam);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??4COleVariant@@QAAAAV0@V_variant_t@@@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??4COleVariant@@QAAAAV0@V_variant_t@@@Z", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe ATL.ac* StringAssign(ATL.ac* self, sbyte* text);
@@ -104,7 +64,7 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe sbyte* XgoLoadObject(int map, int objectId);
 
-    [System.Runtime.InteropServices.DllImportAttribute("", EntryPoint="??1CSingleLock@@QAE@XZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.InteropServices.DllImportAttribute("mfc80.dll", EntryPoint="??1CSingleLock@@QAE@XZ", SetLastError=true, CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     public static extern unsafe int SingleLockDestroy(CSingleLock* self);
@@ -113,10 +73,6 @@ internal partial class Module1 {
     internal static unsafe ATL.CFileTimeSpan* FileTimeSpanAssign(ATL.CFileTimeSpan* self, ATL.CFileTimeSpan* span) {
         *(long*)self = *(long*)span;
         return self;
-    }
-
-    internal static int _AfxInitManaged() {
-        return 0;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -846,7 +802,7 @@ internal partial class Module1 {
     }
 
     static internal unsafe int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam) {
-        return SendMessageA(hWnd, Msg, wParam, lParam);
+        return SendMessageA((int)hWnd, Msg, wParam, lParam);
     }
 
     static internal void DotNet_CopyToBoolean(ref bool pbValue, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bValue) {

@@ -843,5 +843,866 @@ namespace TalteVel
 			}
 			return xgoObject;
 		}
+
+		public virtual int SendAddonMessage(string szAddOnName, ushort wMsg, int lParam)
+		{
+			int ret = 0;
+			ret = Module1.XgoSendAddonMessage(szAddOnName, wMsg, lParam);
+			return ret;
+
+		}
+
+		public virtual bool ScrollOffScreen(TalviBex.GEOMAP geoMap, ref System.Drawing.Size lpSize, TalviBex.GEOPOINT xgoPoint)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoScrollOffScreen(geoMap.val, ref lpSize, xgoPoint) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual void StringToDist(TalviBex.GEOMAP geoMap, string szText, ref uint lplDist, uint wTransform)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoStringToDist(geoMap.val, szText, ref lplDist, wTransform);
+			}
+
+		}
+
+		public virtual unsafe void DistToString(TalviBex.GEOMAP geoMap, int lDist, out string szText, uint wTransform)
+		{
+			szText = "";
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					Module1.XgoDistToString(geoMap.val, lDist, m_szBuffer, wTransform);
+					Module1.DotNet_StringCopy(ref szText, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+
+		}
+
+		public virtual void DoubleToDist(TalviBex.GEOMAP geoMap, ref double lpfRealDist, ref double lpfInternalDist, uint wTransform)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoDoubleToDist(geoMap.val, ref lpfRealDist, ref lpfInternalDist, wTransform);
+			}
+
+		}
+
+		public virtual void DistToDouble(TalviBex.GEOMAP geoMap, ref double lpfInternalDist, ref double lpfRealDist, uint wTransform)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoDistToDouble(geoMap.val, ref lpfInternalDist, ref lpfRealDist, wTransform);
+			}
+
+		}
+
+		public virtual void DisplayMessageInBox(TalviBex.GEOMAP geoMap, string szMessage)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoDisplayMessageInBox(geoMap.val, szMessage);
+			}
+
+		}
+
+		public virtual void DisplayMessage(TalviBex.GEOMAP geoMap, string szMessage)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoDisplayMessage(geoMap.val, szMessage);
+			}
+
+		}
+
+		public virtual void FlashArrow(TalviBex.GEOMAP geoMap, TalviBex.GEOPOINT xgoPoint, ushort wNrTimes)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoFlashArrow(geoMap.val, xgoPoint, wNrTimes);
+			}
+
+		}
+
+		public virtual void ScreenToMap(TalviBex.GEOMAP geoMap, System.Drawing.Point Point, ref TalviBex.GEOPOINT lpXgoPoint)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoScreenToMap(geoMap.val, Point, ref lpXgoPoint);
+			}
+
+		}
+
+		public virtual void ScreenToMapReal(TalviBex.GEOMAP geoMap, ref TalviBex.GEOREALPOINT lpxgoRealPoint, ref TalviBex.GEOPOINT lpXgoPoint)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoScreenToMapReal(geoMap.val, ref lpxgoRealPoint, ref lpXgoPoint);
+			}
+
+		}
+
+		public virtual void MapToScreen(TalviBex.GEOMAP geoMap, ref TalviBex.GEOPOINT lpXgoPoint, ref System.Drawing.Point lpPoint)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoMapToScreen(geoMap.val, ref lpXgoPoint, ref lpPoint);
+			}
+
+		}
+
+		public virtual void MapToScreenReal(TalviBex.GEOMAP geoMap, ref TalviBex.GEOPOINT lpxgoPoint, ref TalviBex.GEOREALPOINT lpxgoRealPoint)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoMapToScreenReal(geoMap.val, ref lpxgoPoint, ref lpxgoRealPoint);
+			}
+
+		}
+
+		public virtual void ScreenToMapRect(TalviBex.GEOMAP geoMap, ref System.Drawing.Rectangle lpRect, ref TalviBex.GEORECT lpXgoRect)
+		{
+			if (geoMap.IsValid())
+			{
+				TalviBex.WINRECT rcNativeLpRect = new TalviBex.WINRECT();
+				rcNativeLpRect.FromRectangle(lpRect);
+				Module1.XgoScreenToMapRect(geoMap.val, ref rcNativeLpRect, ref lpXgoRect);
+				lpRect = rcNativeLpRect.ToRectangle();
+			}
+
+		}
+
+		public virtual void MapToScreenRect(TalviBex.GEOMAP geoMap, ref TalviBex.GEORECT lpXgoRect, ref System.Drawing.Rectangle lpRect)
+		{
+			if (geoMap.IsValid())
+			{
+				TalviBex.WINRECT rcNativeLpRect = new TalviBex.WINRECT();
+				rcNativeLpRect.FromRectangle(lpRect);
+				Module1.XgoMapToScreenRect(geoMap.val, ref lpXgoRect, ref rcNativeLpRect);
+				lpRect = rcNativeLpRect.ToRectangle();
+			}
+
+		}
+
+		public virtual bool GetScreenSizes(out uint lpWidth, out uint lpHeight)
+		{
+			lpWidth = 0;
+			lpHeight = 0;
+			bool ret = false;
+			ret = (Module1.XgoGetScreenSizes(out lpWidth, out lpHeight) != 0);
+			return ret;
+
+		}
+
+		public virtual void GetZInfo(TalviBex.GEOMAP geoMap, out TalviBex.GEOZINFO lpxgoZInfo)
+		{
+			lpxgoZInfo = new GEOZINFO();
+			if (geoMap.IsValid())
+			{
+				Module1.XgoGetZInfo(geoMap.val, out lpxgoZInfo);
+			}
+
+		}
+
+		public virtual TalviBex.GEOOBJECT FindPoint(TalviBex.GEOMAP geoMap, ref TalviBex.GEOPOINT lpxgoOrgPoint, int lDistance, int lFlags)
+		{
+			TalviBex.GEOOBJECT ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoFindPoint(geoMap.val, ref lpxgoOrgPoint, lDistance, lFlags);
+			}
+			return ret;
+
+		}
+
+		public virtual TalviBex.GEOOBJECT FindPoint3D(TalviBex.GEOMAP geoMap, ref TalviBex.GEOPOINT3D lpxgoOrgPoint3D, int lDistance, int lFlags)
+		{
+			TalviBex.GEOOBJECT ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoFindPoint3D(geoMap.val, ref lpxgoOrgPoint3D, lDistance, lFlags);
+			}
+			return ret;
+
+		}
+
+		public virtual bool RectInRect(ref TalviBex.GEORECT lpxgoRect1, ref TalviBex.GEORECT lpxgoRect2)
+		{
+			bool ret = false;
+			ret = (Module1.XgoRectInRect(ref lpxgoRect1, ref lpxgoRect2) != 0);
+			return ret;
+
+		}
+
+		public virtual bool RectIntersectRect(ref TalviBex.GEORECT lpxgoRect1, ref TalviBex.GEORECT lpxgoRect2)
+		{
+			bool ret = false;
+			ret = (Module1.XgoRectIntersectRect(ref lpxgoRect1, ref lpxgoRect2) != 0);
+			return ret;
+
+		}
+
+		public virtual bool PtInRect(ref TalviBex.GEOPOINT lpxgoPoint, ref TalviBex.GEORECT lpxgoRect)
+		{
+			bool ret = false;
+			ret = (Module1.XgoPtInRect(ref lpxgoPoint, ref lpxgoRect) != 0);
+			return ret;
+
+		}
+
+		public virtual bool SegmentIntersectSegment(ref TalviBex.GEOPOINT lpxgoPoint1, ref TalviBex.GEOPOINT lpxgoPoint2, ref TalviBex.GEOPOINT lpxgoPoint3, ref TalviBex.GEOPOINT lpxgoPoint4, ref TalviBex.GEOPOINT lpxgoIntersection)
+		{
+			bool ret = false;
+			ret = (Module1.XgoSegmentIntersectSegment(ref lpxgoPoint1, ref lpxgoPoint2, ref lpxgoPoint3, ref lpxgoPoint4, ref lpxgoIntersection) != 0);
+			return ret;
+
+		}
+
+		public virtual TalviBex.GEOLIST Topo_PolyListCutting(TalviBex.GEOMAP geoMap, TalviBex.GEOLIST xgoList, TalviBex.GEOOBJECT xgoObject, string lpszMessage, bool bDissoc, bool bDeleteOrg)
+		{
+			TalviBex.GEOLIST ret;
+			ret.val = 0;
+			if (geoMap.IsValid()&&xgoList.IsValid())
+			{
+				ret.val = Module1.XgoPolyListCutting(geoMap.val, xgoList.val, xgoObject.val, lpszMessage, (int)(bDissoc ? 1 : 0), (int)(bDeleteOrg ? 1 : 0));
+			}
+			return ret;
+
+		}
+
+		public virtual bool Topo_GetPolygonCentroid(TalviBex.GEOMAP geoMap, TalviBex.GEOOBJECT xgoObject, ref TalviBex.GEOPOINT lpxgoCentroid)
+		{
+			bool ret = false;
+			if (geoMap.IsValid()&&xgoObject.IsValid())
+			{
+				ret = (Module1.XgoGetPolygonCentroid(geoMap.val, xgoObject.val, ref lpxgoCentroid) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual int Topo_IntersectLayers(TalviBex.GEOMAP geoMap, TalviBex.GEOLIST FirstLayer, ushort wFirstLayerKind, TalviBex.GEOLIST SecondLayer, ushort SecondLayerKind, string lpszConfigName, TalviBex.GEOLIST xgoResList, int lFlags)
+		{
+			int ret = 0;
+			if (geoMap.IsValid()&&FirstLayer.IsValid())
+			{
+				ret = Module1.XgoIntersectLayers(geoMap.val, FirstLayer.val, wFirstLayerKind, SecondLayer.val, SecondLayerKind, lpszConfigName, xgoResList.val, lFlags);
+			}
+			return ret;
+
+		}
+
+		public virtual bool Topo_CreateIntersections(TalviBex.GEOMAP geoMap, ushort wIteratorKind, int lIteratorID, uint wType, uint wSubType, ref TalviBex.GEOLIST lpxgoResultList, int lFlags, ref TalviBex.GEOUNIT lpxgoTolValue)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoCreateIntersections(geoMap.val, wIteratorKind, lIteratorID, wType, wSubType, ref lpxgoResultList.val, lFlags, ref lpxgoTolValue) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual unsafe bool GetLIntInfoName(TalviBex.GEOMAP geoMap, TalviBex.GEOLINTINFOID liiID, out string lpszName)
+		{
+			lpszName = "";
+			bool ret = false;
+			if (geoMap.IsValid()&&liiID.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = (Module1.XgoGetLIntInfoName(geoMap.val, liiID.val, m_szBuffer) != 0);
+					Module1.DotNet_StringCopy(ref lpszName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+
+		}
+
+		public virtual unsafe bool Topo_UIGetName(TalviBex.GEOMAP geoMap, TalviBex.GEOLUNIINFOID lUnionID, out string lpszName)
+		{
+			lpszName = "";
+			bool ret = false;
+			if (geoMap.IsValid()&&lUnionID.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = (Module1.XgoTopo_UIGetName(geoMap.val, lUnionID.val, m_szBuffer) != 0);
+					Module1.DotNet_StringCopy(ref lpszName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+
+		}
+
+		public virtual bool Topo_UIGetFilter(TalviBex.GEOMAP geoMap, TalviBex.GEOLUNIINFOID lUnionID, out ushort lpwType, out ushort lpwSubType)
+		{
+			lpwType = 0;
+			lpwSubType = 0;
+			bool ret = false;
+			if (geoMap.IsValid()&&lUnionID.IsValid())
+			{
+				ret = (Module1.XgoTopo_UIGetFilter(geoMap.val, lUnionID.val, out lpwType, out lpwSubType) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual bool Topo_UIGetTypeSubType(TalviBex.GEOMAP geoMap, TalviBex.GEOLUNIINFOID lUnionID, out ushort lpwType, out ushort lpwSubType)
+		{
+			lpwType = 0;
+			lpwSubType = 0;
+			bool ret = false;
+			if (geoMap.IsValid()&&lUnionID.IsValid())
+			{
+				ret = (Module1.XgoTopo_UIGetTypeSubType(geoMap.val, lUnionID.val, out lpwType, out lpwSubType) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual TalviBex.GEOFLOODFILL FloodFill_Start(TalviBex.GEOMAP geoMap, ref TalviBex.GEORECT lpxgoRect, TalviBex.GEOFILTER xgoFilter)
+		{
+			TalviBex.GEOFLOODFILL ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoFloodFill_Start(geoMap.val, ref lpxgoRect, xgoFilter.val);
+			}
+			return ret;
+
+		}
+
+		public virtual TalviBex.GEOOBJECT FloodFill_Do(TalviBex.GEOFLOODFILL xgoFloodFill, ref TalviBex.GEOPOINT lpxgoPoint, uint wType, uint wSubType, int lFlags)
+		{
+			TalviBex.GEOOBJECT ret;
+			ret.val = 0;
+			if (xgoFloodFill.IsValid())
+			{
+				ret.val = Module1.XgoFloodFill_Do(xgoFloodFill.val, ref lpxgoPoint, wType, wSubType, lFlags);
+			}
+			return ret;
+
+		}
+
+		public virtual TalviBex.GEOOBJECT FloodFill_Create(TalviBex.GEOMAP geoMap, ref TalviBex.GEORECT lpxgoRect, ref TalviBex.GEOPOINT lpxgoPoint, uint wType, uint wSubType, int lFlags)
+		{
+			TalviBex.GEOOBJECT ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoFloodFill_Create(geoMap.val, ref lpxgoRect, ref lpxgoPoint, wType, wSubType, lFlags);
+			}
+			return ret;
+
+		}
+
+		public virtual uint InsertAddonMenu(int hXgoInst, string szMenuText, uint wInsertPos, uint wMenuItem, int lFlags)
+		{
+			uint ret = 0;
+			ret = Module1.XgoInsertAddonMenu(hXgoInst, szMenuText, wInsertPos, wMenuItem, lFlags);
+			return ret;
+
+		}
+
+		public virtual uint Menu_InsertItemExt(int hXgoInst, int hWnd, string szMenuText, uint dwReserved, uint wInsertPos, uint wMenuItem, int lFlags, ref TalviBex.GEOACCEL lpAccel)
+		{
+			uint ret = 0;
+			ret = Module1.XgoMenu_InsertItemExt(hXgoInst, hWnd, szMenuText, dwReserved, wInsertPos, wMenuItem, lFlags, ref lpAccel);
+			return ret;
+
+		}
+
+		public virtual uint Menu_GetItemID(uint dwReserved, string szText)
+		{
+			uint ret = 0;
+			ret = Module1.XgoMenu_GetItemID(dwReserved, szText);
+			return ret;
+
+		}
+
+		public virtual bool MenuItem_GetInfos(TalviBex.GEOMENUITEM xgoParentMenuItem, out TalviBex.GEOMENUITEMINFOS pMenuItemInfos, uint dwFlags)
+		{
+			pMenuItemInfos = new GEOMENUITEMINFOS();
+			bool ret = false;
+			if (xgoParentMenuItem.IsValid())
+			{
+				ret = (Module1.XgoMenuItem_GetInfos(xgoParentMenuItem.val, out pMenuItemInfos, dwFlags) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual int GetFirstUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetFirstUnit(out lpxgoUnitInfo);
+			return ret;
+
+		}
+
+		public virtual int GetNextUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo, int lPrevUnit)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetNextUnit(out lpxgoUnitInfo, lPrevUnit);
+			return ret;
+
+		}
+
+		public virtual ushort GetUnitFromText(string szUnit)
+		{
+			ushort ret = 0;
+			ret = Module1.XgoGetUnitFromText(szUnit);
+			return ret;
+
+		}
+
+		public virtual bool GetUnitInfo(int lUnit, out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			bool ret = false;
+			ret = (Module1.XgoGetUnitInfo(lUnit, out lpxgoUnitInfo) != 0);
+			return ret;
+
+		}
+
+		public virtual int GetFirstSquareUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetFirstSquareUnit(out lpxgoUnitInfo);
+			return ret;
+
+		}
+
+		public virtual int GetNextSquareUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo, int lPrevUnit)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetNextSquareUnit(out lpxgoUnitInfo, lPrevUnit);
+			return ret;
+
+		}
+
+		public virtual ushort GetSquareUnitFromText(string szUnit)
+		{
+			ushort ret = 0;
+			ret = Module1.XgoGetSquareUnitFromText(szUnit);
+			return ret;
+
+		}
+
+		public virtual bool GetSquareUnitInfo(int lUnit, out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			bool ret = false;
+			ret = (Module1.XgoGetSquareUnitInfo(lUnit, out lpxgoUnitInfo) != 0);
+			return ret;
+
+		}
+
+		public virtual int GetFirstAngleUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetFirstAngleUnit(out lpxgoUnitInfo);
+			return ret;
+
+		}
+
+		public virtual int GetNextAngleUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo, int lPrevUnit)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetNextAngleUnit(out lpxgoUnitInfo, lPrevUnit);
+			return ret;
+
+		}
+
+		public virtual ushort GetAngleUnitFromText(string szUnit)
+		{
+			ushort ret = 0;
+			ret = Module1.XgoGetAngleUnitFromText(szUnit);
+			return ret;
+
+		}
+
+		public virtual bool GetAngleUnitInfo(int lUnit, out TalviBex.GEOUNITINFO lpxgoUnit)
+		{
+			lpxgoUnit = new GEOUNITINFO();
+			bool ret = false;
+			ret = (Module1.XgoGetAngleUnitInfo(lUnit, out lpxgoUnit) != 0);
+			return ret;
+
+		}
+
+		public virtual int GetFirstPrintUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetFirstPrintUnit(out lpxgoUnitInfo);
+			return ret;
+
+		}
+
+		public virtual int GetNextPrintUnit(out TalviBex.GEOUNITINFO lpxgoUnitInfo, int lPrevUnit)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			int ret = 0;
+			ret = Module1.XgoGetNextPrintUnit(out lpxgoUnitInfo, lPrevUnit);
+			return ret;
+
+		}
+
+		public virtual ushort GetPrintUnitFromText(string szUnit)
+		{
+			ushort ret = 0;
+			ret = Module1.XgoGetPrintUnitFromText(szUnit);
+			return ret;
+
+		}
+
+		public virtual bool GetPrintUnitInfo(int lUnit, out TalviBex.GEOUNITINFO lpxgoUnitInfo)
+		{
+			lpxgoUnitInfo = new GEOUNITINFO();
+			bool ret = false;
+			ret = (Module1.XgoGetPrintUnitInfo(lUnit, out lpxgoUnitInfo) != 0);
+			return ret;
+
+		}
+
+		public virtual void GetScale(TalviBex.GEOMAP geoMap, out double lpfScaleValue)
+		{
+			lpfScaleValue = 0;
+			if (geoMap.IsValid())
+			{
+				Module1.XgoGetScale(geoMap.val, out lpfScaleValue);
+			}
+
+		}
+
+		public virtual void ComputeScaleFromRect(TalviBex.GEOMAP geoMap, ref TalviBex.GEORECT lpXgoRect, ref double lpfScaleValue)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoComputeScaleFromRect(geoMap.val, ref lpXgoRect, ref lpfScaleValue);
+			}
+
+		}
+
+		public virtual double ComputeScaleFromRectExt(TalviBex.GEOMAP geoMap, ref TalviBex.GEORECT lpxgoRect, ref System.Drawing.Rectangle lprcWinRect, int hDCDestination)
+		{
+			double ret = 0;
+			if (geoMap.IsValid())
+			{
+				TalviBex.WINRECT rcNativeLprcWinRect = new TalviBex.WINRECT();
+				rcNativeLprcWinRect.FromRectangle(lprcWinRect);
+				ret = Module1.XgoComputeScaleFromRectExt(geoMap.val, ref lpxgoRect, ref rcNativeLprcWinRect, hDCDestination);
+				lprcWinRect = rcNativeLprcWinRect.ToRectangle();
+			}
+			return ret;
+
+		}
+
+		public virtual bool Map_Check(string szMapPath, bool bVerbose, ref TalviBex.GEOCHECKSUMMARY pxgoCheck, string szCheckFilePath, int lFlags)
+		{
+			bool ret = false;
+			ret = (Module1.XgoMap_Check(szMapPath, (int)(bVerbose ? 1 : 0), ref pxgoCheck, szCheckFilePath, lFlags) != 0);
+			return ret;
+
+		}
+
+		public virtual bool Map_HasCrashStatus(string szFileName)
+		{
+			bool ret = false;
+			ret = (Module1.XgoMap_HasCrashStatus(szFileName) != 0);
+			return ret;
+
+		}
+
+		public virtual bool Map_SaveTo(TalviBex.GEOMAP geoMap, string szCopyPath, ushort wIterKind, int lIterID, int lFlags)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoMap_SaveTo(geoMap.val, szCopyPath, wIterKind, lIterID, lFlags) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual void GetMapCenterPoint(TalviBex.GEOMAP geoMap, out TalviBex.GEOPOINT lpxgoPoint)
+		{
+			lpxgoPoint = new GEOPOINT();
+			if (geoMap.IsValid())
+			{
+				Module1.XgoGetMapCenterPoint(geoMap.val, out lpxgoPoint);
+			}
+
+		}
+
+		public virtual void PrintMap(TalviBex.GEOMAP geoMap, TalviBex.GEOPOINT xgoPoint, double fScale)
+		{
+			if (geoMap.IsValid())
+			{
+				Module1.XgoPrintMap(geoMap.val, xgoPoint, fScale);
+			}
+
+		}
+
+		public virtual void ComputeDrawingParameters(TalviBex.GEOMAP geoMap, TalviBex.GEOPOINT xgoPoint, double fScale, int hWnd, ref System.Drawing.Rectangle lprcClient)
+		{
+			if (geoMap.IsValid())
+			{
+				TalviBex.WINRECT rcNativeLprcClient = new TalviBex.WINRECT();
+				rcNativeLprcClient.FromRectangle(lprcClient);
+				Module1.XgoComputeDrawingParameters(geoMap.val, xgoPoint, fScale, hWnd, ref rcNativeLprcClient);
+				lprcClient = rcNativeLprcClient.ToRectangle();
+			}
+
+		}
+
+		public virtual void GetMouse(TalviBex.GEOMAP geoMap, out uint lpX, out uint lpY)
+		{
+			lpX = 0;
+			lpY = 0;
+			if (geoMap.IsValid())
+			{
+				Module1.XgoGetMouse(geoMap.val, out lpX, out lpY);
+			}
+
+		}
+
+		public virtual void GetMousePoint(TalviBex.GEOMAP geoMap, out System.Drawing.Point lpPoint)
+		{
+			lpPoint = new System.Drawing.Point();
+			if (geoMap.IsValid())
+			{
+				Module1.XgoGetMousePoint(geoMap.val, out lpPoint);
+			}
+
+		}
+
+		public virtual bool AddType(TalviBex.GEOMAP geoMap, string szType, string szSubType, TalviBex.GEOMETRY_KIND wKind)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoAddType(geoMap.val, szType, szSubType, (int)wKind) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual bool AddTypeExt(TalviBex.GEOMAP geoMap, string szType, string szSubType, TalviBex.GEOMETRY_KIND wKind, TalviBex.GEOMETRY_3DKIND w3DKind)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoAddTypeExt(geoMap.val, szType, szSubType, (int)wKind, (int)w3DKind) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual bool AddSubType(TalviBex.GEOMAP geoMap, string szType, string szSubType, TalviBex.GEOMETRY_KIND wKind)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoAddSubType(geoMap.val, szType, szSubType, (int)wKind) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual bool AddSubTypeExt(TalviBex.GEOMAP geoMap, string szType, string szSubType, TalviBex.GEOMETRY_KIND wKind, TalviBex.GEOMETRY_3DKIND w3DKind)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoAddSubTypeExt(geoMap.val, szType, szSubType, (int)wKind, (int)w3DKind) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual uint GetTypeNumber(TalviBex.GEOMAP geoMap, string szTypeName)
+		{
+			uint ret = 0;
+			if (geoMap.IsValid())
+			{
+				ret = Module1.XgoGetTypeNumber(geoMap.val, szTypeName);
+			}
+			return ret;
+
+		}
+
+		public virtual uint GetSubTypeNumber(TalviBex.GEOMAP geoMap, string szTypeName, string szSubTypeName)
+		{
+			uint ret = 0;
+			if (geoMap.IsValid())
+			{
+				ret = Module1.XgoGetSubTypeNumber(geoMap.val, szTypeName, szSubTypeName);
+			}
+			return ret;
+
+		}
+
+		public virtual unsafe uint GetTypeName(TalviBex.GEOMAP geoMap, uint wType, out string szTypeName)
+		{
+			szTypeName = "";
+			uint ret = 0;
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = Module1.XgoGetTypeName(geoMap.val, wType, m_szBuffer);
+					Module1.DotNet_StringCopy(ref szTypeName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+
+		}
+
+		public virtual unsafe uint GetSubTypeName(TalviBex.GEOMAP geoMap, uint wType, uint wSubType, out string szSubTypeName)
+		{
+			szSubTypeName = "";
+			uint ret = 0;
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = Module1.XgoGetSubTypeName(geoMap.val, wType, wSubType, m_szBuffer);
+					Module1.DotNet_StringCopy(ref szSubTypeName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+
+		}
+
+		public virtual bool ChangeTypeName(TalviBex.GEOMAP geoMap, string szType, string szNewTypeName)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoChangeTypeName(geoMap.val, szType, szNewTypeName) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual bool ChangeSubTypeName(TalviBex.GEOMAP geoMap, string szType, string szSubType, string szNewSubType)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoChangeSubTypeName(geoMap.val, szType, szSubType, szNewSubType) != 0);
+			}
+			return ret;
+
+		}
+
+		public virtual bool ChangeFieldName(TalviBex.GEOMAP geoMap, uint wType, uint wSubType, int xgoField, string szNewFieldName)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoChangeFieldName(geoMap.val, wType, wSubType, xgoField, szNewFieldName) != 0);
+			}
+			return ret;
+
+		}
+
+		/// <summary>
+		/// A zero xgoFromMenu is passed on unchecked, so the search may start from the top menu.
+		/// </summary>
+		public virtual TalviBex.GEOMENUITEM MenuItem_Find(ref TalviBex.GEOMENUITEMINFOS pxgoMenuInfos, TalviBex.GEOMENUITEM xgoFromMenu)
+		{
+			TalviBex.GEOMENUITEM ret;
+			ret.val = Module1.XgoMenuItem_Find(ref pxgoMenuInfos, xgoFromMenu.val);
+			return ret;
+		}
+
+		/// <summary>
+		/// The engine draws into the device context of the Graphics, which cannot be used for
+		/// anything else until ReleaseHdc. A null graphics or an invalid map draws nothing.
+		/// </summary>
+		public virtual void DrawMapInGraphics(GEOMAP xgoMapID,ref Graphics graphics,Rectangle rcDraw,GEOPOINT xgoPoint,double fScale,Int32 lFlags)
+		{
+			if(graphics!=null && xgoMapID.IsValid())
+			{
+				WINRECT rcNative=new WINRECT();
+				rcNative.FromRectangle(rcDraw);
+				IntPtr hDC=graphics.GetHdc();
+				try
+				{
+					Module1.XgoDrawMapInGraphics(xgoMapID.val,hDC.ToInt32(),ref rcNative,xgoPoint,fScale,lFlags);
+				}
+				finally
+				{
+					graphics.ReleaseHdc(hDC);
+				}
+			}
+		}
+
+		public virtual void DrawMapInGraphicsWithRatios(GEOMAP xgoMapID,ref Graphics graphics,Rectangle rcDraw,GEOPOINT xgoPoint,double fScale,double fXRatio,double fYRatio,Int32 lFlags)
+		{
+			if(graphics!=null && xgoMapID.IsValid())
+			{
+				WINRECT rcNative=new WINRECT();
+				rcNative.FromRectangle(rcDraw);
+				IntPtr hDC=graphics.GetHdc();
+				try
+				{
+					Module1.XgoDrawMapInGraphicsWithRatios(xgoMapID.val,hDC.ToInt32(),ref rcNative,xgoPoint,fScale,fXRatio,fYRatio,lFlags);
+				}
+				finally
+				{
+					graphics.ReleaseHdc(hDC);
+				}
+			}
+		}
 	}
 }

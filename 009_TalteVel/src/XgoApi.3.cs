@@ -23,7 +23,7 @@ namespace TalteVel
             GEOOBJECT result = new GEOOBJECT();
             result.val = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result.val = XgoDuplicateObject(xgoMapID.val, xgoObject.val);
+                result.val = Module1.XgoDuplicateObject(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -32,7 +32,7 @@ namespace TalteVel
         {
             UInt16 result = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = XgoIs3DObject(xgoMapID.val, xgoObject.val);
+                result = Module1.XgoIs3DObject(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -41,7 +41,7 @@ namespace TalteVel
         {
             UInt16 result = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = XgoGetObjectAltitude(xgoMapID.val, xgoObject.val);
+                result = Module1.XgoGetObjectAltitude(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -51,7 +51,7 @@ namespace TalteVel
         {
             UInt16 result = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = XgoSetObjectAltitude(xgoMapID.val, xgoObject.val, wAltitude);
+                result = Module1.XgoSetObjectAltitude(xgoMapID.val, xgoObject.val, wAltitude);
             return result;
         }
 
@@ -76,7 +76,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoSetObjectOrientation(xgoMapID.val, xgoObject.val, wOrientation) == 0) ? false : true;
+                result = (Module1.XgoSetObjectOrientation(xgoMapID.val, xgoObject.val, wOrientation) == 0) ? false : true;
             return result;
         }
 
@@ -85,7 +85,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoBringObjectInWindow(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoBringObjectInWindow(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -94,7 +94,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoZoomOnObject(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoZoomOnObject(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -106,7 +106,7 @@ namespace TalteVel
                                        bool bShow)
         {
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                XgoShowObject(xgoMapID.val, xgoObject.val, bShow ? 1 : 0);
+                Module1.XgoShowObject(xgoMapID.val, xgoObject.val, bShow ? 1 : 0);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoMoveObject(
+                result = (Module1.XgoMoveObject(
                     xgoMapID.val, xgoObject.val, lX, lY,
                     bSaveToDisk ? 1 : 0, bRefresh ? 1 : 0) == 0) ? false : true;
             return result;
@@ -137,7 +137,7 @@ namespace TalteVel
                                         UInt32 wNrTime)
         {
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                XgoFlashObject(xgoMapID.val, xgoObject.val, wNrTime);
+                Module1.XgoFlashObject(xgoMapID.val, xgoObject.val, wNrTime);
         }
 
         public virtual bool IsObjectVisible(GEOMAP xgoMapID,
@@ -145,7 +145,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectVisible(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectVisible(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -154,7 +154,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectMasked(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectMasked(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -163,7 +163,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectOnScreen(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectOnScreen(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -172,7 +172,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectCompound(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectCompound(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -181,7 +181,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectSelected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectSelected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -190,7 +190,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectMemorized(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectMemorized(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -199,7 +199,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectProtected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectProtected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -208,7 +208,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectGraphicsProtected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectGraphicsProtected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -217,7 +217,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectDataProtected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectDataProtected(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -246,7 +246,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectIncludeInSelection(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectIncludeInSelection(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -255,7 +255,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = (XgoIsObjectIntersectSelection(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+                result = (Module1.XgoIsObjectIntersectSelection(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
@@ -264,7 +264,7 @@ namespace TalteVel
         {
             UInt32 result = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = XgoGetObjectType(xgoMapID.val, xgoObject.val);
+                result = Module1.XgoGetObjectType(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -273,7 +273,7 @@ namespace TalteVel
         {
             UInt32 result = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result = XgoGetObjectSubType(xgoMapID.val, xgoObject.val);
+                result = Module1.XgoGetObjectSubType(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -283,7 +283,7 @@ namespace TalteVel
             GEOOBJECTID result = new GEOOBJECTID();
             result.val = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result.val = XgoGetObjectID(xgoMapID.val, xgoObject.val);
+                result.val = Module1.XgoGetObjectID(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -298,7 +298,7 @@ namespace TalteVel
             GEOOBJECTID result = new GEOOBJECTID();
             result.val = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result.val = XgoSetObjectID(xgoMapID.val, xgoObject.val, xgoNewObjectID.val);
+                result.val = Module1.XgoSetObjectID(xgoMapID.val, xgoObject.val, xgoNewObjectID.val);
             return result;
         }
 
@@ -312,7 +312,7 @@ namespace TalteVel
             GEOOBJECT result = new GEOOBJECT();
             result.val = 0;
             if (xgoMapID.IsValid() && xgoObjectID.IsValid())
-                result.val = XgoGetObjectFromID(xgoMapID.val, xgoObjectID.val);
+                result.val = Module1.XgoGetObjectFromID(xgoMapID.val, xgoObjectID.val);
             return result;
         }
 
@@ -324,7 +324,7 @@ namespace TalteVel
             GEOOBJECTID result = new GEOOBJECTID();
             result.val = 0;
             if (xgoMapID.IsValid())
-                result.val = XgoGetTempObjectID(xgoMapID.val);
+                result.val = Module1.XgoGetTempObjectID(xgoMapID.val);
             return result;
         }
 
@@ -338,7 +338,7 @@ namespace TalteVel
             GEOAPP result = new GEOAPP();
             result.val = 0;
             if (xgoMapID.IsValid() && xgoObject.IsValid())
-                result.val = XgoApp_GetFromObject(xgoMapID.val, xgoObject.val);
+                result.val = Module1.XgoApp_GetFromObject(xgoMapID.val, xgoObject.val);
             return result;
         }
 
@@ -354,7 +354,7 @@ namespace TalteVel
             GEOAPP result = new GEOAPP();
             result.val = 0;
             if (xgoMapID.IsValid())
-                result.val = XgoApp_GetFromSubType(xgoMapID.val, wType, wSubType, wLogScale);
+                result.val = Module1.XgoApp_GetFromSubType(xgoMapID.val, wType, wSubType, wLogScale);
             return result;
         }
 
@@ -370,7 +370,7 @@ namespace TalteVel
         {
             bool result = false;
             if (xgoMapID.IsValid() && xgoApp.IsValid())
-                result = (XgoApp_SetToSubType(xgoMapID.val, xgoApp.val, wType, wSubType, wLogScale) == 0) ?
+                result = (Module1.XgoApp_SetToSubType(xgoMapID.val, xgoApp.val, wType, wSubType, wLogScale) == 0) ?
                     false :
                     true;
             return result;
@@ -383,35 +383,35 @@ namespace TalteVel
         public virtual GEOAPP App_CreateStandard(UInt16 wKind)
         {
             GEOAPP result = new GEOAPP();
-            result.val = XgoApp_CreateStandard(wKind);
+            result.val = Module1.XgoApp_CreateStandard(wKind);
             return result;
         }
 
         public virtual GEOAPP App_CreateColors()
         {
             GEOAPP result = new GEOAPP();
-            result.val = XgoApp_CreateColors();
+            result.val = Module1.XgoApp_CreateColors();
             return result;
         }
 
         public virtual GEOAPP App_CreateColor()
         {
             GEOAPP result = new GEOAPP();
-            result.val = XgoApp_CreateColor();
+            result.val = Module1.XgoApp_CreateColor();
             return result;
         }
 
         public virtual GEOAPP App_CreatePattern()
         {
             GEOAPP result = new GEOAPP();
-            result.val = XgoApp_CreatePattern();
+            result.val = Module1.XgoApp_CreatePattern();
             return result;
         }
 
         public virtual GEOAPP App_CreateWidth()
         {
             GEOAPP result = new GEOAPP();
-            result.val = XgoApp_CreateWidth();
+            result.val = Module1.XgoApp_CreateWidth();
             return result;
         }
 
@@ -428,7 +428,7 @@ namespace TalteVel
                 // The native call must run before the handle is cleared on the next line. Swapping
                 // the two lines would pass 0 to XgoApp_Destroy and leave the real appearance
                 // alive.
-                result = (XgoApp_Destroy(xgoApp.val) == 0) ? false : true;
+                result = (Module1.XgoApp_Destroy(xgoApp.val) == 0) ? false : true;
                 xgoApp.val = 0;
             }
             return result;
@@ -441,7 +441,7 @@ namespace TalteVel
         public virtual GEOAPP App_Duplicate(GEOAPP xgoApp)
         {
             GEOAPP result = new GEOAPP();
-            result.val = XgoApp_Duplicate(xgoApp.val);
+            result.val = Module1.XgoApp_Duplicate(xgoApp.val);
             return result;
         }
 
@@ -454,90 +454,90 @@ namespace TalteVel
                                               GEOOBJECT xgoObject,
                                               GEOAPP xgoApp)
         {
-            bool result = (XgoApp_ApplyToObject(xgoMapID.val, xgoObject.val, xgoApp.val) == 0) ? false : true;
+            bool result = (Module1.XgoApp_ApplyToObject(xgoMapID.val, xgoObject.val, xgoApp.val) == 0) ? false : true;
             return result;
         }
 
         public virtual Int32 App_GetProperties(GEOAPP xgoApp)
         {
-            return XgoApp_GetProperties(xgoApp.val);
+            return Module1.XgoApp_GetProperties(xgoApp.val);
         }
 
         public virtual bool App_SetPrimaryColor(GEOAPP xgoApp,
                                                 UInt32 dwColor)
         {
-            bool result = (XgoApp_SetPrimaryColor(xgoApp.val, dwColor) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetPrimaryColor(xgoApp.val, dwColor) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt32 App_GetPrimaryColor(GEOAPP xgoApp)
         {
-            return XgoApp_GetPrimaryColor(xgoApp.val);
+            return Module1.XgoApp_GetPrimaryColor(xgoApp.val);
         }
 
         public virtual bool App_SetSecondaryColor(GEOAPP xgoApp,
                                                   UInt32 dwColor)
         {
-            bool result = (XgoApp_SetSecondaryColor(xgoApp.val, dwColor) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetSecondaryColor(xgoApp.val, dwColor) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt32 App_GetSecondaryColor(GEOAPP xgoApp)
         {
-            return XgoApp_GetSecondaryColor(xgoApp.val);
+            return Module1.XgoApp_GetSecondaryColor(xgoApp.val);
         }
 
         public virtual bool App_SetTernaryColor(GEOAPP xgoApp,
                                                 UInt32 dwColor)
         {
-            bool result = (XgoApp_SetTernaryColor(xgoApp.val, dwColor) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetTernaryColor(xgoApp.val, dwColor) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt32 App_GetTernaryColor(GEOAPP xgoApp)
         {
-            return XgoApp_GetTernaryColor(xgoApp.val);
+            return Module1.XgoApp_GetTernaryColor(xgoApp.val);
         }
 
         public virtual bool App_SetPattern(GEOAPP xgoApp,
                                            UInt32 dwPattern)
         {
-            bool result = (XgoApp_SetPattern(xgoApp.val, dwPattern) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetPattern(xgoApp.val, dwPattern) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt32 App_GetPattern(GEOAPP xgoApp)
         {
-            return XgoApp_GetPattern(xgoApp.val);
+            return Module1.XgoApp_GetPattern(xgoApp.val);
         }
 
         public virtual bool App_SetPrimaryWidth(GEOAPP xgoApp,
                                                 UInt16 wWidth)
         {
-            bool result = (XgoApp_SetPrimaryWidth(xgoApp.val, wWidth) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetPrimaryWidth(xgoApp.val, wWidth) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt16 App_GetPrimaryWidth(GEOAPP xgoApp)
         {
-            return XgoApp_GetPrimaryWidth(xgoApp.val);
+            return Module1.XgoApp_GetPrimaryWidth(xgoApp.val);
         }
 
         public virtual bool App_SetSecondaryWidth(GEOAPP xgoApp,
                                                   UInt16 wWidth)
         {
-            bool result = (XgoApp_SetSecondaryWidth(xgoApp.val, wWidth) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetSecondaryWidth(xgoApp.val, wWidth) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt16 App_GetSecondaryWidth(GEOAPP xgoApp)
         {
-            return XgoApp_GetSecondaryWidth(xgoApp.val);
+            return Module1.XgoApp_GetSecondaryWidth(xgoApp.val);
         }
 
         public virtual UInt32 App_GetFlags(GEOAPP xgoApp)
         {
-            return XgoApp_GetFlags(xgoApp.val);
+            return Module1.XgoApp_GetFlags(xgoApp.val);
         }
 
         /// <summary>
@@ -546,7 +546,7 @@ namespace TalteVel
         public virtual void App_SetFlags(GEOAPP xgoApp,
                                          UInt32 dwFlag)
         {
-            XgoApp_SetFlags(xgoApp.val, dwFlag);
+            Module1.XgoApp_SetFlags(xgoApp.val, dwFlag);
         }
 
         /// <summary>
@@ -557,12 +557,12 @@ namespace TalteVel
                                           double fXRatio,
                                           double fYRatio)
         {
-            XgoApp_SetRatios(xgoApp.val, fXRatio, fYRatio);
+            Module1.XgoApp_SetRatios(xgoApp.val, fXRatio, fYRatio);
         }
 
         public virtual bool App_GetVisibility(GEOAPP xgoApp)
         {
-            bool result = (XgoApp_GetVisibility(xgoApp.val) == 0) ? false : true;
+            bool result = (Module1.XgoApp_GetVisibility(xgoApp.val) == 0) ? false : true;
             return result;
         }
 
@@ -573,32 +573,32 @@ namespace TalteVel
         public virtual bool App_SetVisibility(GEOAPP xgoApp,
                                               bool bVisible)
         {
-            bool result = (XgoApp_SetVisibility(xgoApp.val, bVisible ? 1 : 0) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetVisibility(xgoApp.val, bVisible ? 1 : 0) == 0) ? false : true;
             return result;
         }
 
         public virtual bool App_SetSymbol(GEOAPP xgoApp,
                                           Int32 lSymbolID)
         {
-            bool result = (XgoApp_SetSymbol(xgoApp.val, lSymbolID) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetSymbol(xgoApp.val, lSymbolID) == 0) ? false : true;
             return result;
         }
 
         public virtual Int32 App_GetSymbol(GEOAPP xgoApp)
         {
-            return XgoApp_GetSymbol(xgoApp.val);
+            return Module1.XgoApp_GetSymbol(xgoApp.val);
         }
 
         public virtual bool App_SetIcon(GEOAPP xgoApp,
                                         UInt16 wIcon)
         {
-            bool result = (XgoApp_SetIcon(xgoApp.val, wIcon) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetIcon(xgoApp.val, wIcon) == 0) ? false : true;
             return result;
         }
 
         public virtual UInt16 App_GetIcon(GEOAPP xgoApp)
         {
-            return XgoApp_GetIcon(xgoApp.val);
+            return Module1.XgoApp_GetIcon(xgoApp.val);
         }
 
         /// <summary>
@@ -607,30 +607,30 @@ namespace TalteVel
         public virtual bool App_SetTextAttributes(GEOAPP xgoApp,
                                                   byte bAttribs)
         {
-            bool result = (XgoApp_SetTextAttributes(xgoApp.val, bAttribs) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetTextAttributes(xgoApp.val, bAttribs) == 0) ? false : true;
             return result;
         }
 
         public virtual byte App_GetTextAttributes(GEOAPP xgoApp)
     	{
-		    return XgoApp_GetTextAttributes(xgoApp.val);
+		    return Module1.XgoApp_GetTextAttributes(xgoApp.val);
 	    }
 
         public virtual UInt16 App_GetKind(GEOAPP xgoApp)
         {
-            return XgoApp_GetKind(xgoApp.val);
+            return Module1.XgoApp_GetKind(xgoApp.val);
         }
 
         public virtual bool App_SetHasInline(GEOAPP xgoApp,
                                              bool bSet)
         {
-            bool result = (XgoApp_SetHasInline(xgoApp.val, bSet ? 1 : 0) == 0) ? false : true;
+            bool result = (Module1.XgoApp_SetHasInline(xgoApp.val, bSet ? 1 : 0) == 0) ? false : true;
             return result;
         }
 
         public virtual bool App_GetHasInline(GEOAPP xgoApp)
         {
-            bool result = (XgoApp_GetHasInline(xgoApp.val) == 0) ? false : true;
+            bool result = (Module1.XgoApp_GetHasInline(xgoApp.val) == 0) ? false : true;
             return result;
         }
 
@@ -643,13 +643,13 @@ namespace TalteVel
         public virtual bool SaveObjectAppearance(GEOMAP xgoMapID,
                                                  GEOOBJECT xgoObject)
         {
-            bool result = (XgoSaveObjectAppearance(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+            bool result = (Module1.XgoSaveObjectAppearance(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
         public virtual bool GetSaveAppearancesStatus(GEOMAP xgoMapID)
         {
-            bool result = (XgoGetSaveAppearancesStatus(xgoMapID.val) == 0) ? false : true;
+            bool result = (Module1.XgoGetSaveAppearancesStatus(xgoMapID.val) == 0) ? false : true;
             return result;
         }
 
@@ -659,19 +659,19 @@ namespace TalteVel
         public virtual void SetSaveAppearancesStatus(GEOMAP xgoMapID,
                                                      bool bSet)
         {
-            XgoSetSaveAppearancesStatus(xgoMapID.val, bSet ? 1 : 0);
+            Module1.XgoSetSaveAppearancesStatus(xgoMapID.val, bSet ? 1 : 0);
         }
 
         public virtual bool SaveObjectProtection(GEOMAP xgoMapID,
                                                  GEOOBJECT xgoObject)
         {
-            bool result = (XgoSaveObjectProtection(xgoMapID.val, xgoObject.val) == 0) ? false : true;
+            bool result = (Module1.XgoSaveObjectProtection(xgoMapID.val, xgoObject.val) == 0) ? false : true;
             return result;
         }
 
         public virtual bool GetSaveProtectionStatus(GEOMAP xgoMapID)
         {
-            bool result = (XgoGetSaveProtectionStatus(xgoMapID.val) == 0) ? false : true;
+            bool result = (Module1.XgoGetSaveProtectionStatus(xgoMapID.val) == 0) ? false : true;
             return result;
         }
 
@@ -681,7 +681,7 @@ namespace TalteVel
         public virtual void SetSaveProtectionStatus(GEOMAP xgoMapID,
                                                     bool bSet)
         {
-            XgoSetSaveProtectionStatus(xgoMapID.val, bSet ? 1 : 0);
+            Module1.XgoSetSaveProtectionStatus(xgoMapID.val, bSet ? 1 : 0);
         }
 
         #region FIELDS Fields
@@ -695,7 +695,7 @@ namespace TalteVel
                                            UInt32 wType,
                                            UInt32 wSubType)
         {
-            return XgoGetFirstField(xgoMapID.val, wType, wSubType);
+            return Module1.XgoGetFirstField(xgoMapID.val, wType, wSubType);
         }
 
         /// <summary>
@@ -707,7 +707,7 @@ namespace TalteVel
                                           UInt32 wSubType,
                                           Int32 xgoPreviousFieldID)
         {
-            return XgoGetNextField(xgoMapID.val, wType, wSubType, xgoPreviousFieldID);
+            return Module1.XgoGetNextField(xgoMapID.val, wType, wSubType, xgoPreviousFieldID);
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace TalteVel
                                               UInt32 wSubType,
                                               FIELD_LEVEL_FLAG wFlags)
         {
-            return XgoGetFirstFieldExt(xgoMapID.val, wType, wSubType, (UInt16)wFlags);
+            return Module1.XgoGetFirstFieldExt(xgoMapID.val, wType, wSubType, (UInt16)wFlags);
         }
 
         /// <summary>
@@ -732,11 +732,341 @@ namespace TalteVel
                                              Int32 xgoPreviousFieldID,
                                              FIELD_LEVEL_FLAG wFlags)
         {
-            return XgoGetNextFieldExt(xgoMapID.val, wType, wSubType,
+            return Module1.XgoGetNextFieldExt(xgoMapID.val, wType, wSubType,
                                       xgoPreviousFieldID, (UInt16)wFlags);
         }
 
         #endregion // FIELDS Functions
+
+        public virtual GEOLIST GetObjectsUnderPoint(GEOMAP geoMap, GEOPOINT xgoPoint, int lFlags)
+        {
+            GEOLIST ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectsUnderPoint(geoMap.val, xgoPoint, lFlags);
+            }
+            return ret;
+
+        }
+
+        public virtual GEOLIST GetObjectsUnderPoint(GEOMAP geoMap, GEOPOINT xgoPoint, GETOBJECTFLAGS searchFlags, uint wType, uint wSubType)
+        {
+            GEOLIST ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectsUnderPointExt(geoMap.val, xgoPoint, (int)searchFlags, wType, wSubType);
+            }
+            return ret;
+
+        }
+
+        public virtual GEOLIST GetObjectsInRect(GEOMAP geoMap, GEORECT xgoRect, int lFlags)
+        {
+            GEOLIST ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectsInRect(geoMap.val, xgoRect, lFlags);
+            }
+            return ret;
+
+        }
+
+        public virtual GEOLIST GetObjectsInRect(GEOMAP geoMap, GEORECT xgoRect, GETOBJECTFLAGS searchFlags, uint wType, uint wSubType)
+        {
+            GEOLIST ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectsInRectExt(geoMap.val, xgoRect, (int)searchFlags, wType, wSubType);
+            }
+            return ret;
+
+        }
+
+        public virtual GEOLIST GetObjectsInCircle(GEOMAP geoMap, GEOPOINT xgoPoint, int lRadius, int lFlags)
+        {
+            GEOLIST ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectsInCircle(geoMap.val, xgoPoint, lRadius, lFlags);
+            }
+            return ret;
+
+        }
+
+        public virtual GEOLIST GetObjectsInCircle(GEOMAP geoMap, GEOPOINT xgoPoint, int lRadius, GETOBJECTFLAGS searchFlags, uint wType, uint wSubType)
+        {
+            GEOLIST ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectsInCircleExt(geoMap.val, xgoPoint, lRadius, (int)searchFlags, wType, wSubType);
+            }
+            return ret;
+
+        }
+
+        public virtual bool Ctl_Width(int hWndParent, ref System.Drawing.Point lpWidthCoords, ref ushort lpdNewWidth)
+        {
+            bool ret = false;
+            ret = (Module1.XgoCtl_Width(hWndParent, ref lpWidthCoords, ref lpdNewWidth) != 0);
+            return ret;
+
+        }
+
+        public virtual unsafe void GetObjectName(GEOMAP geoMap, GEOOBJECT xgoObject, out string szObjectName)
+        {
+            szObjectName = "";
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                Lock();
+                try
+                {
+                    m_szBuffer[0] = 0;
+                    Module1.XgoGetObjectName(geoMap.val, xgoObject.val, m_szBuffer);
+                    Module1.DotNet_StringCopy(ref szObjectName, m_szBuffer);
+                }
+                finally
+                {
+                    UnLock();
+                }
+            }
+
+        }
+
+        public virtual GEOOBJECT ImportObject(GEOMAP geoMap, string szLine)
+        {
+            GEOOBJECT ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoImportObject(geoMap.val, szLine);
+            }
+            return ret;
+
+        }
+
+        public virtual bool AssociatePictureToObject(GEOMAP geoMap, GEOOBJECT xgoObject, string szPictFileName, ushort wXRatio, ushort wYRatio, double fScale, ushort wMinLogScale, ushort wMaxLogScale, int lFlags)
+        {
+            bool ret = false;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                ret = (Module1.XgoAssociatePictureToObject(geoMap.val, xgoObject.val, szPictFileName, wXRatio, wYRatio, fScale, wMinLogScale, wMaxLogScale, lFlags) != 0);
+            }
+            return ret;
+
+        }
+
+        public virtual void GetObjectLength(GEOMAP geoMap, GEOOBJECT xgoObject, out double lpfLength)
+        {
+            lpfLength = 0;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                Module1.XgoGetObjectLength(geoMap.val, xgoObject.val, out lpfLength);
+            }
+
+        }
+
+        public virtual void GetObjectArea(GEOMAP geoMap, GEOOBJECT xgoObject, out double lpfArea)
+        {
+            lpfArea = 0;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                Module1.XgoGetObjectArea(geoMap.val, xgoObject.val, out lpfArea);
+            }
+
+        }
+
+        public virtual void GetSelectRect(GEOMAP geoMap, GEOOBJECT xgoObject, out GEORECT lpxgoRect)
+        {
+            lpxgoRect = new GEORECT();
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                Module1.XgoGetSelectRect(geoMap.val, xgoObject.val, out lpxgoRect);
+            }
+
+        }
+
+        public virtual bool GetSelectRectExt(GEOMAP geoMap, GEOOBJECT xgoObject, out GEORECT lpxgoRect)
+        {
+            lpxgoRect = new GEORECT();
+            bool ret = false;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                ret = (Module1.XgoGetSelectRectExt(geoMap.val, xgoObject.val, out lpxgoRect) != 0);
+            }
+            return ret;
+
+        }
+
+        public virtual unsafe uint GetObjectKey(GEOMAP geoMap, GEOOBJECT xgoObject, out string szKey)
+        {
+            szKey = "";
+            uint ret = 0;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                Lock();
+                try
+                {
+                    m_szBuffer[0] = 0;
+                    ret = Module1.XgoGetObjectKey(geoMap.val, xgoObject.val, m_szBuffer);
+                    Module1.DotNet_StringCopy(ref szKey, m_szBuffer);
+                }
+                finally
+                {
+                    UnLock();
+                }
+            }
+            return ret;
+
+        }
+
+        public virtual GEOOBJECT GetObjectFromKey(GEOMAP geoMap, string szKey)
+        {
+            GEOOBJECT ret;
+            ret.val = 0;
+            if (geoMap.IsValid())
+            {
+                ret.val = Module1.XgoGetObjectFromKey(geoMap.val, szKey);
+            }
+            return ret;
+
+        }
+
+        public virtual bool App_Draw(GEOAPP xgoApp, int hWnd, int hDC, ref System.Drawing.Rectangle lprcClip)
+        {
+            bool ret = false;
+            if (xgoApp.IsValid())
+            {
+                WINRECT rcNativeLprcClip = new WINRECT();
+                rcNativeLprcClip.FromRectangle(lprcClip);
+                ret = (Module1.XgoApp_Draw(xgoApp.val, hWnd, hDC, ref rcNativeLprcClip) != 0);
+                lprcClip = rcNativeLprcClip.ToRectangle();
+            }
+            return ret;
+
+        }
+
+        public virtual unsafe int App_GetFont(GEOAPP xgoApp, out string lpFontName, int lSize)
+        {
+            lpFontName = "";
+            int ret = 0;
+            if (xgoApp.IsValid())
+            {
+                Lock();
+                try
+                {
+                    EnsureBufferSize((uint)lSize);
+                    m_szBuffer[0] = 0;
+                    ret = Module1.XgoApp_GetFont(xgoApp.val, m_szBuffer, lSize);
+                    Module1.DotNet_StringCopy(ref lpFontName, m_szBuffer);
+                }
+                finally
+                {
+                    UnLock();
+                }
+            }
+            return ret;
+
+        }
+
+        public virtual bool App_SetFont(GEOAPP xgoApp, string lpFontName)
+        {
+            bool ret = false;
+            if (xgoApp.IsValid())
+            {
+                ret = (Module1.XgoApp_SetFont(xgoApp.val, lpFontName) != 0);
+            }
+            return ret;
+
+        }
+
+        public virtual void SetObjectColor(GEOMAP geoMap, GEOOBJECT xgoObject, ref GEOOBJECTCOLOR lpxgoColor)
+        {
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                Module1.XgoSetObjectColor(geoMap.val, xgoObject.val, ref lpxgoColor);
+            }
+
+        }
+
+        public virtual bool GetObjectColor(GEOMAP geoMap, GEOOBJECT xgoObject, out GEOOBJECTCOLOR lpxgoColor)
+        {
+            lpxgoColor = new GEOOBJECTCOLOR();
+            bool ret = false;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                ret = (Module1.XgoGetObjectColor(geoMap.val, xgoObject.val, out lpxgoColor) != 0);
+            }
+            return ret;
+
+        }
+
+        public virtual bool SetLineApp(GEOMAP geoMap, GEOOBJECT xgoObject, ref GEOLINEAPP lpxgoLineApp)
+        {
+            bool ret = false;
+            if (geoMap.IsValid()&&xgoObject.IsValid())
+            {
+                ret = (Module1.XgoSetLineApp(geoMap.val, xgoObject.val, ref lpxgoLineApp) != 0);
+            }
+            return ret;
+
+        }
+
+        /// <summary>
+        /// lpxgoPoint is the first of wNrPoints points, so a native array of that many points is
+        /// handed over and its first point is copied back.
+        /// </summary>
+        public virtual unsafe GEOLIST GetObjectsInPoly(GEOMAP geoMap, ushort wNrPoints, out GEOPOINT lpxgoPoint, int lFlags)
+        {
+            GEOLIST result;
+            result.val = 0;
+            GEOPOINT[] points = new GEOPOINT[Math.Max((int)wNrPoints, 1)];
+            if (geoMap.IsValid())
+            {
+                fixed (GEOPOINT* pPoints = points)
+                {
+                    result.val = Module1.XgoGetObjectsInPoly(geoMap.val, wNrPoints, pPoints, lFlags);
+                }
+            }
+            lpxgoPoint = points[0];
+            return result;
+        }
+
+        /// <summary>
+        /// The point count comes from the array length; the array is pinned for the call.
+        /// </summary>
+        public virtual unsafe GEOLIST GetObjectsInPoly(GEOMAP geoMap, GEOPOINT[] xgoPoints, int lFlags)
+        {
+            GEOLIST result;
+            result.val = 0;
+            if (geoMap.IsValid())
+            {
+                fixed (GEOPOINT* pPoints = xgoPoints)
+                {
+                    result.val = Module1.XgoGetObjectsInPoly(geoMap.val, (ushort)xgoPoints.Length, pPoints, lFlags);
+                }
+            }
+            return result;
+        }
+
+        public virtual unsafe GEOLIST GetObjectsInPoly(GEOMAP geoMap, GEOPOINT[] xgoPoints, GETOBJECTFLAGS searchFlags, uint wType, uint wSubType)
+        {
+            GEOLIST result;
+            result.val = 0;
+            if (geoMap.IsValid())
+            {
+                fixed (GEOPOINT* pPoints = xgoPoints)
+                {
+                    result.val = Module1.XgoGetObjectsInPolyExt(geoMap.val, (ushort)xgoPoints.Length, pPoints, (int)searchFlags, wType, wSubType);
+                }
+            }
+            return result;
+        }
 
         #endregion // XGO Functions
     }

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
 using TalviBex;
 
 namespace TalteVel
@@ -164,11 +166,11 @@ namespace TalteVel
 		//		szName, the string
 		//		lLength is ignored, string space is used, to get string, use other methode Chart_GetName
 		// Returns: True if success, or false 
-		public virtual bool Chart_GetName(GEOMAP xgoMap, GEOCHARTID lChartID, ref string szName, int lLength)
+		public virtual bool Chart_GetName(GEOMAP xgoMap, GEOCHARTID lChartID, out string szName, int lLength)
 		{
 			// lLength is ignored; this overload only forwards to the two-argument Chart_GetName,
 			// which fills szName itself.
-			return Chart_GetName(xgoMap, lChartID, ref szName);
+			return Chart_GetName(xgoMap, lChartID, out szName);
 		}
 		//
 		// Get the chart window and assign it mode, visible or not
@@ -1383,5 +1385,828 @@ namespace TalteVel
 			// unchanged for the caller to interpret.
 			return Module1.XgoGeom_Correct(xgoGeometry.val, (int) lFlags);
 		}
+
+		#region PRINT Management / PRINT Configuration / Enumeration of print configuration(s)
+		public virtual GEOPRINTCONFIG Print_GetConfigID(GEOMAP geoMap, string lpszConfig)
+		{
+			GEOPRINTCONFIG ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoPrint_GetConfigID(geoMap.val, lpszConfig);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region PRINT Management / PRINT Configuration / Config opening and data retrieval
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_OpenConfig(GEOMAP geoMap, int hWndParent, string szConfigName, int lFlags)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoPrint_OpenConfig(geoMap.val, hWndParent, szConfigName, lFlags) != 0);
+			}
+			return ret;
+		}
+
+		public virtual GEOPRINT Print_GetConfigFromName(GEOMAP geoMap, string lpszName)
+		{
+			GEOPRINT ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoPrint_GetConfigFromName(geoMap.val, lpszName);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region PRINT Management / PRINT Configuration / Loading / saving methods
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_LoadXML(GEOPRINT xgoPrint, string szXMLConfigPath, int lConfigPos0, int lFlags)
+		{
+			bool ret = false;
+			if (xgoPrint.IsValid())
+			{
+				ret = (Module1.XgoPrint_LoadXML(xgoPrint.val, szXMLConfigPath, lConfigPos0, lFlags) != 0);
+			}
+			return ret;
+		}
+
+		public virtual void Print_SetName(GEOPRINT xgoPrint, string szName)
+		{
+			if (xgoPrint.IsValid())
+			{
+				Module1.XgoPrint_SetName(xgoPrint.val, szName);
+			}
+		}
+		#endregion
+
+		#region PRINT Management / Print from GEOPRINT (enumeration, object creation, etc)
+		public virtual GEOPRINTCONFIG Print_SaveConfig(GEOPRINT xgoPrint, string strConfigName)
+		{
+			GEOPRINTCONFIG ret;
+			ret.val = 0;
+			if (xgoPrint.IsValid())
+			{
+				ret.val = Module1.XgoPrint_SaveConfig(xgoPrint.val, strConfigName);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_SaveAsImage(GEOPRINT xgoPrint, string strImgFile, uint uiPageNr, double dRatio, uint uiDrawingFlags, uint uiColorDepth)
+		{
+			bool ret = false;
+			if (xgoPrint.IsValid())
+			{
+				ret = (Module1.XgoPrint_SaveAsImage(xgoPrint.val, strImgFile, uiPageNr, dRatio, uiDrawingFlags, uiColorDepth) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Print_GetConfigName(GEOMAP geoMap, GEOPRINTCONFIG xgoConfig, out string lpszName)
+		{
+			bool ret = false;
+			lpszName = "";
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = (Module1.XgoPrint_GetConfigName(geoMap.val, xgoConfig.val, m_szBuffer) != 0);
+					Module1.DotNet_StringCopy(ref lpszName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+		#endregion
+
+		#region PRINT Management / Object enumeration, properties, etc.
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_DrawInDC(GEOPRINT xgoPrint, int hDC, double fXRatio, double fYRatio, ref Point lpptCenter, ref Rectangle lprcDraw, int lFlags)
+		{
+			bool ret = false;
+			if (xgoPrint.IsValid())
+			{
+				TalviBex.WINRECT lprcDrawWin = new TalviBex.WINRECT();
+				lprcDrawWin.FromRectangle(lprcDraw);
+				ret = (Module1.XgoPrint_DrawInDC(xgoPrint.val, hDC, fXRatio, fYRatio, ref lpptCenter, ref lprcDrawWin, lFlags) != 0);
+				lprcDraw = lprcDrawWin.ToRectangle();
+			}
+			return ret;
+		}
+
+		/// <summary>
+		/// The print is drawn by the host into the HDC of the Graphics, through Print_DrawInDC.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_DrawInGraphics(GEOPRINT xgoPrint, ref Graphics graphics, double fXRatio, double fYRatio, Point ptCenter, Rectangle rcDraw, int lFlags)
+		{
+			bool ret = false;
+			if (graphics != null && xgoPrint.IsValid())
+			{
+				IntPtr dc = graphics.GetHdc();
+				try
+				{
+					ret = Print_DrawInDC(xgoPrint, dc.ToInt32(), fXRatio, fYRatio, ref ptCenter, ref rcDraw, lFlags);
+				}
+				finally
+				{
+					graphics.ReleaseHdc(dc);
+				}
+			}
+			return ret;
+		}
+
+		/// <summary>
+		/// The drawing rectangle is filled with the background colour before the print is drawn.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_DrawInGraphics(GEOPRINT xgoPrint, ref Graphics graphics, double fXRatio, double fYRatio, Point ptCenter, Rectangle rcDraw, int lFlags, Color crBckColor)
+		{
+			if (graphics != null)
+			{
+				using (SolidBrush brush = new SolidBrush(crBckColor))
+				{
+					graphics.FillRectangle(brush, rcDraw);
+				}
+			}
+			return Print_DrawInGraphics(xgoPrint, ref graphics, fXRatio, fYRatio, ptCenter, rcDraw, lFlags);
+		}
+
+		public virtual GEOPRINTOBJECT Print_ObjectFromName(GEOPRINT xgoPrint, string lpszName)
+		{
+			GEOPRINTOBJECT ret;
+			ret.val = 0;
+			if (xgoPrint.IsValid())
+			{
+				ret.val = Module1.XgoPrint_ObjectFromName(xgoPrint.val, lpszName);
+			}
+			return ret;
+		}
+
+		public virtual GEOPRINTOBJECT Print_CreateObject(GEOPRINT xgoPrint, int lKind, ref Rectangle lprcObject)
+		{
+			GEOPRINTOBJECT ret;
+			ret.val = 0;
+			if (xgoPrint.IsValid())
+			{
+				TalviBex.WINRECT lprcObjectWin = new TalviBex.WINRECT();
+				lprcObjectWin.FromRectangle(lprcObject);
+				ret.val = Module1.XgoPrint_CreateObject(xgoPrint.val, lKind, ref lprcObjectWin);
+				lprcObject = lprcObjectWin.ToRectangle();
+			}
+			return ret;
+		}
+
+		public virtual unsafe int Print_GetObjectName(GEOPRINT xgoPrint, GEOPRINTOBJECT xgoPrintObject, out string lpszName)
+		{
+			int ret = 0;
+			lpszName = "";
+			if (xgoPrint.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = Module1.XgoPrint_GetObjectName(xgoPrint.val, xgoPrintObject.val, m_szBuffer);
+					Module1.DotNet_StringCopy(ref lpszName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+		#endregion
+
+		#region PRINT Management / Page & scale management
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_SetPageCenter(GEOPRINT xgoPrint, ref Point lpptCenter)
+		{
+			bool ret = false;
+			if (xgoPrint.IsValid())
+			{
+				ret = (Module1.XgoPrint_SetPageCenter(xgoPrint.val, ref lpptCenter) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_GetPageSize(GEOPRINT xgoPrint, double fXRatio, double fYRatio, out Size lpScreenSize)
+		{
+			bool ret = false;
+			lpScreenSize = new Size();
+			if (xgoPrint.IsValid())
+			{
+				ret = (Module1.XgoPrint_GetPageSize(xgoPrint.val, fXRatio, fYRatio, out lpScreenSize) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_GetSubPageCount(GEOPRINT xgoPrint, int lPage, out uint lplXSubPage, out uint lplYSubPage)
+		{
+			bool ret = false;
+			lplXSubPage = 0;
+			lplYSubPage = 0;
+			if (xgoPrint.IsValid())
+			{
+				ret = (Module1.XgoPrint_GetSubPageCount(xgoPrint.val, lPage, out lplXSubPage, out lplYSubPage) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Print_SetPageName(GEOPRINT xgoPrint, int lPage, string szPageName)
+		{
+			bool ret = false;
+			if (xgoPrint.IsValid())
+			{
+				ret = (Module1.XgoPrint_SetPageName(xgoPrint.val, lPage, szPageName) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Print_GetPageName(GEOPRINT xgoPrint, int lPage, out string szPageName)
+		{
+			bool ret = false;
+			szPageName = "";
+			if (xgoPrint.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = (Module1.XgoPrint_GetPageName(xgoPrint.val, lPage, m_szBuffer) != 0);
+					Module1.DotNet_StringCopy(ref szPageName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+		#endregion
+
+		#region WINDOWS/CHARTS/TABS/POSITIONS Management / Charts Management / Charts enumeration and identification
+		public virtual GEOCHARTID Chart_GetID(GEOMAP geoMap, string szName)
+		{
+			GEOCHARTID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoChart_GetID(geoMap.val, szName);
+			}
+			return ret;
+		}
+
+		// Get the name of a chart into the output buffer
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Chart_GetName(GEOMAP xgoMap, GEOCHARTID lChartID, out string szName)
+		{
+			bool ret = false;
+			szName = "";
+			if (xgoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = (Module1.XgoChart_GetName(xgoMap.val, lChartID.val, m_szBuffer, (int)GetOutBufferMax()) != 0);
+					Module1.DotNet_StringCopy(ref szName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+		#endregion
+
+		#region WINDOWS/CHARTS/TABS/POSITIONS Management / Charts Management / Chart drawing
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Chart_DrawInDC(GEOMAP geoMap, int lChartID, int hDC, Rectangle lprcDraw, int lFlags)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				TalviBex.WINRECT lprcDrawWin = new TalviBex.WINRECT();
+				lprcDrawWin.FromRectangle(lprcDraw);
+				ret = (Module1.XgoChart_DrawInDC(geoMap.val, lChartID, hDC, ref lprcDrawWin, lFlags) != 0);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region WINDOWS/CHARTS/TABS/POSITIONS Management / Tabs management / TAB/Tab control creation and deletion
+		public virtual GEOTABID Tabs_Create(GEOMAP geoMap, string szName, TAB_FLAGS lFlags)
+		{
+			GEOTABID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoTabs_Create(geoMap.val, szName, (int)lFlags);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region WINDOWS/CHARTS/TABS/POSITIONS Management / Tabs management / TAB enumeration and identification
+		public virtual GEOTABID Tabs_GetID(GEOMAP geoMap, string szName)
+		{
+			GEOTABID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoTabs_GetID(geoMap.val, szName);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region WINDOWS/CHARTS/TABS/POSITIONS Management / Tabs management / Access and modification of TAB information
+		public virtual unsafe int Tabs_GetName(GEOMAP geoMap, GEOTABID xgoTabID, out string szName)
+		{
+			int ret = 0;
+			szName = "";
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = Module1.XgoTabs_GetName(geoMap.val, xgoTabID.val, m_szBuffer);
+					Module1.DotNet_StringCopy(ref szName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Tabs_SetName(GEOMAP geoMap, GEOTABID xgoTabID, string szName)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoTabs_SetName(geoMap.val, xgoTabID.val, szName) != 0);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region WINDOWS/CHARTS/TABS/POSITIONS Management / Positions management
+		public virtual GEOPOSID Pos_Create(GEOMAP geoMap, string szName, double dScale, ref GEOPOINT lpOrgPoint, POS_FLAGS lFlags)
+		{
+			GEOPOSID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoPos_Create(geoMap.val, szName, dScale, ref lpOrgPoint, (int)lFlags);
+			}
+			return ret;
+		}
+
+		public virtual GEOPOSID Pos_GetID(GEOMAP geoMap, string szName)
+		{
+			GEOPOSID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoPos_GetID(geoMap.val, szName);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Pos_GetPosition(GEOMAP geoMap, GEOPOSID posID, out GEOPOSITION lpPosition)
+		{
+			bool ret = false;
+			lpPosition = new GEOPOSITION();
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoPos_GetPosition(geoMap.val, posID.val, out lpPosition) != 0);
+			}
+			return ret;
+		}
+
+		public virtual unsafe int Pos_GetName(GEOMAP geoMap, GEOPOSID posID, out string szName)
+		{
+			int ret = 0;
+			szName = "";
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					m_szBuffer[0] = 0;
+					ret = Module1.XgoPos_GetName(geoMap.val, posID.val, m_szBuffer);
+					Module1.DotNet_StringCopy(ref szName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Pos_SetName(GEOMAP geoMap, GEOPOSID posID, string szName)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoPos_SetName(geoMap.val, posID.val, szName) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Pos_GetCurrent(GEOMAP geoMap, out GEOPOSITION lpPosition)
+		{
+			bool ret = false;
+			lpPosition = new GEOPOSITION();
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoPos_GetCurrent(geoMap.val, out lpPosition) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Pos_Change(GEOMAP geoMap, GEOPOSID posID, double dScale, GEOPOINT lpOrgPoint, POS_FLAGS lFlags)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				GEOPOINT lpOrgPointCopy = lpOrgPoint;
+				ret = (Module1.XgoPos_Change(geoMap.val, posID.val, dScale, ref lpOrgPointCopy, (int)lFlags) != 0);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region Windows and window information / Getting information on ValtaVo windows and layout
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool GetValtaVoClientRect(out Rectangle lpMDIClientRect)
+		{
+			bool ret = false;
+			lpMDIClientRect = Rectangle.Empty;
+			TalviBex.WINRECT lpMDIClientRectWin = new TalviBex.WINRECT();
+			ret = (Module1.XgoGetValtaVoClientRect(ref lpMDIClientRectWin) != 0);
+			lpMDIClientRect = lpMDIClientRectWin.ToRectangle();
+			return ret;
+		}
+		#endregion
+
+		#region Windows and window information / Retrieving / setting various handles in the ValtaVo window hierarchy
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Ctl_Color(int hWndParent, ref Point lpColorsCoords, ref uint lpdwColor, bool bEnableTransparency)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCtl_Color(hWndParent, ref lpColorsCoords, ref lpdwColor, (bEnableTransparency ? 1 : 0)) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Ctl_Pattern(int hWndParent, ref Point lpPatternCoords, ref uint lpdwNewPattern)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCtl_Pattern(hWndParent, ref lpPatternCoords, ref lpdwNewPattern) != 0);
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / DASHED LINES management
+		public virtual unsafe int DashDot_GetDescription(GEOMAP geoMap, GEODASHDOTID lDashedLineID, out string lpDescription, int lSize)
+		{
+			int ret = 0;
+			lpDescription = "";
+			if (geoMap.IsValid())
+			{
+				Lock();
+				try
+				{
+					EnsureBufferSize((uint)lSize);
+					m_szBuffer[0] = 0;
+					ret = Module1.XgoDashDot_GetDescription(geoMap.val, lDashedLineID.val, m_szBuffer, lSize);
+					Module1.DotNet_StringCopy(ref lpDescription, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
+			}
+			return ret;
+		}
+
+		public virtual GEODASHDOTID DashDot_Add(GEOMAP geoMap, GEODASHDOTID lDashedLineID, string lpDescription)
+		{
+			GEODASHDOTID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoDashDot_Add(geoMap.val, lDashedLineID.val, lpDescription);
+			}
+			return ret;
+		}
+
+		public virtual GEODASHDOTID DashDot_Exists(GEOMAP geoMap, string lpDescription)
+		{
+			GEODASHDOTID ret;
+			ret.val = 0;
+			if (geoMap.IsValid())
+			{
+				ret.val = Module1.XgoDashDot_Exists(geoMap.val, lpDescription);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / DASHED LINES Utilities
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool DashLines_Add(GEODASHEDLINES hdlData, GEODASHEDLINEITEM lpLineItem)
+		{
+			bool ret = false;
+			if (hdlData.IsValid())
+			{
+				GEODASHEDLINEITEM lpLineItemCopy = lpLineItem;
+				ret = (Module1.XgoDashLines_Add(hdlData.val, ref lpLineItemCopy) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool DashLines_Get(GEODASHEDLINES hdlData, int lNrLine, out GEODASHEDLINEITEM lpLineItem)
+		{
+			bool ret = false;
+			lpLineItem = new GEODASHEDLINEITEM();
+			if (hdlData.IsValid())
+			{
+				ret = (Module1.XgoDashLines_Get(hdlData.val, lNrLine, out lpLineItem) != 0);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / FIELD BOX
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Sheet_GetInfos(GEOMAP geoMap, uint wType, uint wSubType, int FieldID, out GEOSHEETFIELDINFO lpxgoSheetFieldInfos)
+		{
+			bool ret = false;
+			lpxgoSheetFieldInfos = new GEOSHEETFIELDINFO();
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoSheet_GetInfos(geoMap.val, wType, wSubType, FieldID, out lpxgoSheetFieldInfos) != 0);
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Sheet_SetInfos(GEOMAP geoMap, uint wType, uint wSubType, int FieldID, ref GEOSHEETFIELDINFO lpxgoSheetFieldInfos)
+		{
+			bool ret = false;
+			if (geoMap.IsValid())
+			{
+				ret = (Module1.XgoSheet_SetInfos(geoMap.val, wType, wSubType, FieldID, ref lpxgoSheetFieldInfos) != 0);
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / FIELD DEFAULT
+		public virtual unsafe int FieldDefault_GetValue(GEOFIELDSDEFAULT xgoFldsDefault, uint wType, uint wSubType, int xgoFieldID, ref GEOVALUE lpData)
+		{
+			int ret = 0;
+			if (xgoFldsDefault.IsValid())
+			{
+				int lSize = Module1.XgoFieldDefault_GetValue(xgoFldsDefault.val, wType, wSubType, xgoFieldID, null, 0);
+				// The array keeps one zero byte past that size.
+				byte[] valueData = new byte[Math.Max(lSize, 0) + 1];
+				fixed (byte* pData = valueData)
+				{
+					lSize = Module1.XgoFieldDefault_GetValue(xgoFldsDefault.val, wType, wSubType, xgoFieldID, pData, valueData.Length - 1);
+					GeoValueFromNative(ref lpData, pData, lSize);
+				}
+				ret = lSize;
+			}
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool FieldDefault_SetValue(GEOFIELDSDEFAULT xgoFldsDefault, uint wType, uint wSubType, int xgoFieldID, GEOVALUE lpData, bool bUsed)
+		{
+			bool ret = false;
+			if (xgoFldsDefault.IsValid())
+			{
+				byte[] valueData = GeoValueToNative(lpData);
+				fixed (byte* pValue = valueData)
+				{
+					ret = (Module1.XgoFieldDefault_SetValue(xgoFldsDefault.val, wType, wSubType, xgoFieldID, pValue, valueData.Length, (bUsed ? 1 : 0)) != 0);
+				}
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / PREFERENCES Management
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Preferences_SetProperty(GEOPREFERENCESINFO lpPrefs, int lPropID, GEOVALUE lpPropValue)
+		{
+			bool ret = false;
+			if (lpPrefs.IsValid())
+			{
+				byte[] valueData = GeoValueToNative(lpPropValue);
+				fixed (byte* pValue = valueData)
+				{
+					ret = (Module1.XgoPreferences_SetProperty(lpPrefs.val, lPropID, pValue, valueData.Length) != 0);
+				}
+			}
+			return ret;
+		}
+
+		public virtual unsafe int Preferences_GetProperty(GEOPREFERENCESINFO lpPrefs, int lPropID, ref GEOVALUE lpPropValue)
+		{
+			int ret = 0;
+			if (lpPrefs.IsValid())
+			{
+				int lSize = Module1.XgoPreferences_GetProperty(lpPrefs.val, lPropID, null, 0);
+				// The array keeps one zero byte past that size.
+				byte[] valueData = new byte[Math.Max(lSize, 0) + 1];
+				fixed (byte* pData = valueData)
+				{
+					lSize = Module1.XgoPreferences_GetProperty(lpPrefs.val, lPropID, pData, valueData.Length - 1);
+					GeoValueFromNative(ref lpPropValue, pData, lSize);
+				}
+				ret = lSize;
+			}
+			return ret;
+		}
+
+		public virtual unsafe int Preferences_GetPropertyDirect(GEOMAP geoMap, int lPropID, ref GEOVALUE lpPropValue)
+		{
+			int ret = 0;
+			if (geoMap.IsValid())
+			{
+				int lSize = Module1.XgoPreferences_GetPropertyDirect(geoMap.val, lPropID, null, 0);
+				// The array keeps one zero byte past that size.
+				byte[] valueData = new byte[Math.Max(lSize, 0) + 1];
+				fixed (byte* pData = valueData)
+				{
+					lSize = Module1.XgoPreferences_GetPropertyDirect(geoMap.val, lPropID, pData, valueData.Length - 1);
+					GeoValueFromNative(ref lpPropValue, pData, lSize);
+				}
+				ret = lSize;
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / FIELDS KIND & SUBTYPE KIND UTILITIES / FieldKind handling procs
+		public virtual unsafe int FieldKind_GetName(int lFieldKind, out string szName)
+		{
+			int ret = 0;
+			szName = "";
+			Lock();
+			try
+			{
+				m_szBuffer[0] = 0;
+				ret = Module1.XgoFieldKind_GetName(lFieldKind, m_szBuffer);
+				Module1.DotNet_StringCopy(ref szName, m_szBuffer);
+			}
+			finally
+			{
+				UnLock();
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / FIELDS KIND & SUBTYPE KIND UTILITIES / SubtypeKind handling procs
+		public virtual unsafe int SubTypeKind_GetName(int lSTKind, out string szName)
+		{
+			int ret = 0;
+			szName = "";
+			Lock();
+			try
+			{
+				m_szBuffer[0] = 0;
+				ret = Module1.XgoSubTypeKind_GetName(lSTKind, m_szBuffer);
+				Module1.DotNet_StringCopy(ref szName, m_szBuffer);
+			}
+			finally
+			{
+				UnLock();
+			}
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / TOOLBAR MANAGEMENT
+		public virtual int Toolbar_Create(string szTbName, int tbFlags)
+		{
+			int ret = 0;
+			ret = Module1.XgoToolbar_Create(szTbName, tbFlags);
+			return ret;
+		}
+
+		public virtual void Toolbar_Float(int hWndBar, Point ptFloat)
+		{
+			Point ptFloatCopy = ptFloat;
+			Module1.XgoToolbar_Float(hWndBar, ref ptFloatCopy);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Toolbar_AddCommand(int hWndBar, string szCmdName, int hAddonModule, int lStyle)
+		{
+			bool ret = false;
+			ret = (Module1.XgoToolbar_AddCommand(hWndBar, szCmdName, hAddonModule, lStyle) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Toolbar_RemoveCommand(int hWndBar, string szCmdName, int hAddonModule)
+		{
+			bool ret = false;
+			ret = (Module1.XgoToolbar_RemoveCommand(hWndBar, szCmdName, hAddonModule) != 0);
+			return ret;
+		}
+
+		public virtual int Toolbar_GetCommandCtrl(int hWndBar, string szCmdName, int hAddonModule)
+		{
+			int ret = 0;
+			ret = Module1.XgoToolbar_GetCommandCtrl(hWndBar, szCmdName, hAddonModule);
+			return ret;
+		}
+		#endregion
+
+		#region UTILITIES / COMMAND MANAGEMENT
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Command_Register(ref GEOCMDINFORMATIONS lpCmdInfos)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCommand_Register(ref lpCmdInfos) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Command_Unregister(string szCmdName, int hAddonModule)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCommand_Unregister(szCmdName, hAddonModule) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Command_Execute(string szCmdName, int hAddonModule)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCommand_Execute(szCmdName, hAddonModule) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Command_ExecuteExt(string szCmdName, int hAddonModule, int hWndParent, GEOMAP xgoReferenceMap, int lFlags)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCommand_ExecuteExt(szCmdName, hAddonModule, hWndParent, xgoReferenceMap.val, lFlags) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Command_CanExecute(string szCmdName, int hAddonModule, GEOMAP xgoReferenceMap, int lFlags)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCommand_CanExecute(szCmdName, hAddonModule, xgoReferenceMap.val, lFlags) != 0);
+			return ret;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Command_Enable(string szCmdName, int hAddonModule, bool bEnable)
+		{
+			bool ret = false;
+			ret = (Module1.XgoCommand_Enable(szCmdName, hAddonModule, (bEnable ? 1 : 0)) != 0);
+			return ret;
+		}
+		#endregion
+
 	}
 }

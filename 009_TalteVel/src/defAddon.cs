@@ -258,9 +258,9 @@ namespace TalteVel
 		}
 			
 		/// <summary>
-		/// Sealed so that subclasses customise cleanup through Dispose(bool) instead.
+		/// Not virtual, so that subclasses customise cleanup through Dispose(bool) instead.
 		/// </summary>
-		public sealed override void Dispose()
+		public void Dispose()
 		{
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
