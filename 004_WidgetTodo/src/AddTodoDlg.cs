@@ -221,10 +221,10 @@ namespace Widget_Todo
 		{
 			this.LstPriorities.Items.Clear();
 
-			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelNoneStr, Global_Renamed.PrioLevelNone));
-			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelLowStr, Global_Renamed.PrioLevelLow));
-			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelMediumStr, Global_Renamed.PrioLevelMid));
-			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelHighStr, Global_Renamed.PrioLevelHigh));
+			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelNoneStr, Widget_Todo.PrioLevelNone));
+			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelLowStr, Widget_Todo.PrioLevelLow));
+			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelMediumStr, Widget_Todo.PrioLevelMid));
+			this.LstPriorities.Items.Add(new PrioListItem(m_strLevelHighStr, Widget_Todo.PrioLevelHigh));
 
 			if (m_bModify == false)
 			{

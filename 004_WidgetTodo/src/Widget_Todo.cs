@@ -391,7 +391,7 @@ namespace Widget_Todo
 		}
 
 		// HTML is queried from gcstar
-		public override void OnQueryText(ref string strText)
+		public override void OnQueryText(out string strText)
 		{
 			// Initialize the rest of the configuration
 			if(!this.m_bInitialized)

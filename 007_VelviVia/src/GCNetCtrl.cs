@@ -21,7 +21,21 @@ namespace VelviVia
             Lists = 0x8,
             Queries = 0x10,
             Views = 0x20,
-            EvenEmpty = 0x40
+            EvenEmpty = 0x40,
+            // Names that the SmartIso dialogs give to these entries. Separators are only drawn.
+            ALLOWED_DOCS = AllObjects | BuiltInLists | Lists | Queries | Views,
+            TYFF_POINT2_LINE1_AREA0_FROM_WORLD = ALLOWED_DOCS,
+            TYFF_POINT1_LINE2_AREA0_FROM_WORLD = ALLOWED_DOCS,
+            TYFF_PICKABLEWOUTINSPECT1_PICKINSPECT2_ALLOBJECTS0_FROM_WORLD = ALLOWED_DOCS,
+            TYFF_COPYABLE1_NOTCOPYABLE0_FROM_WORLD = ALLOWED_DOCS,
+            FLD_ALL = AllObjects,
+            SEL_ALL = BuiltInLists,
+            FIL_ALL = Lists,
+            FIND_ALL = Queries,
+            FCF_DISPLAYALL = AllObjects,
+            FCF_DISPACTIVES = BuiltInLists | Lists | Queries | Views,
+            FCF_EMPTYLIST = EvenEmpty,
+            FCF_DISPSEPARATORS = 0x80
         }
 
         protected unsafe VelviVia.CFilterCtl* m_pCtrl;
@@ -205,7 +219,11 @@ namespace VelviVia
             Text = 0x1,
             Point = 0x2,
             Line = 0x4,
-            Polygon = 0x8
+            Polygon = 0x8,
+            // Names that the SmartIso dialogs use.
+            TSTFF_POINT1_LINE2_AREA0_FROM_WORLD = Point | Line,
+            TSTF_OBJECTS = Text | Point | Line | Polygon,
+            TSTF_FILTER_NONGEOGRAPH = TSTF_OBJECTS
         }
 
         [Flags]
@@ -229,7 +247,15 @@ namespace VelviVia
             VlayerProperties = 0x200,
             Fields = 0x4,
             TypesSubtypesFields = 0x2007,
-            LocalTypesSubtypesFields = 0x7
+            LocalTypesSubtypesFields = 0x7,
+            // Names that the SmartIso dialogs use.
+            TSTFO_ACCEPT_ACTIVE_OBJECTS = TypesSubtypes,
+            TSTFO_ACCEPT_NO_ACTIVE_OBJECT_HAVING_FIELDS = TypesSubtypes,
+            TSTFO_STOP_IF_NO_ACTIVE_OBJECT = TypesSubtypes,
+            TSTFO_REFUSE_ALL_NON_ACTIVE_OBJECTS = TypesSubtypes,
+            TSTF_OBJECTFLEX = TypesSubtypes,
+            TSTF_OPT_CLASEZERO = TypesSubtypes,
+            TSTF_OPT_ALLCLASSZERO = AnyType
         }
         protected unsafe VelviVia.CTSTFCtl* m_pCtrl;
         protected bool m_bIsCombo;

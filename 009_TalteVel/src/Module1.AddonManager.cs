@@ -11,7 +11,8 @@ using TalteVel;
 
 /// <summary>
 /// The add-on manager behind the host's entry points in 001_part's Module1: it loads the add-on
-/// assembly, creates its GCAddon, and passes the host's filter, storage and mouse mode calls to it.
+/// assembly, creates its GCAddon, and passes the host's filter, storage, mouse mode and virtual
+/// layer calls to it.
 /// </summary>
 internal partial class Module1
 {
@@ -482,6 +483,203 @@ internal partial class Module1
 			result = 0;
 		}
 		return result;
+	}
+
+	/// <summary>
+	/// The host creates a layer of the add-on's virtual layer class (defAddon.SetVLayerClassName)
+	/// for each virtual layer that it shows: the native layer record, a CDotNetVLayer whose gcroot
+	/// at 89 holds the add-on's IVirtualLayer, with the layer ID at 4 and 10 (the ID that
+	/// XgoVLayer_StandardCB takes), its type at 8 and its associated type and subtype at 68 and
+	/// 70. The host passes it to the layer's callbacks below and to VLayer_Destroy. Null when the
+	/// add-on has no virtual layer class.
+	/// </summary>
+	internal unsafe static CDotNetVLayer* VLayer_Create(int xgoMap, int lLayerID, ushort wType, uint dwKind, ushort wAssType, ushort wAssSubType)
+	{
+		CDotNetVLayer* p = null;
+		try
+		{
+			IVirtualLayer layer = (g_pMgr != null) ? CreateVirtualLayer(g_pMgr) : null;
+			if (layer != null)
+			{
+				GEOMAP map = default(GEOMAP);
+				map.val = xgoMap;
+				layer.Api = Module1.ReadAddonTarget((AddonRoot*)(*(int*)g_pMgr)).GetXgoApi();
+				layer.MapID = map;
+				layer.Kind = dwKind;
+				layer.wAssociatedType = wAssType;
+				layer.wAssociatedSubType = wAssSubType;
+				p = (CDotNetVLayer*)Module1.@new(93u);
+				VLayerRoot* root = (VLayerRoot*)Module1.@new(4u);
+				if (p == null || root == null)
+				{
+					Module1.delete(p);
+					Module1.delete(root);
+					return null;
+				}
+				for (int offset = 0; offset < 93; offset++)
+				{
+					*((byte*)p + offset) = 0;
+				}
+				*(int*)((byte*)p + 4) = lLayerID;
+				*(ushort*)((byte*)p + 8) = wType;
+				*(int*)((byte*)p + 10) = lLayerID;
+				Module1.SetXgoLayerTypes((XGOLAYER*)p, wAssType, wAssSubType);
+				Module1.SetVLayerTarget(Module1.AllocVLayerHandle(root), layer);
+				*(int*)((byte*)p + 89) = (int)root;
+			}
+		}
+		catch (Exception)
+		{
+			p = null;
+		}
+		return p;
+	}
+
+	/// <summary>
+	/// The host drops the layer: the add-on's layer is disposed and the record freed.
+	/// </summary>
+	internal unsafe static void VLayer_Destroy(CDotNetVLayer* p)
+	{
+		if (p != null)
+		{
+			VLayerRoot* root = Module1.GetVLayerHandle(p);
+			try
+			{
+				IVirtualLayer layer = Module1.GetVLayerTarget(root);
+				if (layer != null)
+				{
+					layer.Dispose();
+				}
+			}
+			catch (Exception)
+			{
+			}
+			((GCHandle)new IntPtr(*(int*)root)).Free();
+			Module1.delete(root);
+			Module1.delete(p);
+		}
+	}
+
+	/// <summary>
+	/// The add-on's layer behind the host's layer record, or null.
+	/// </summary>
+	internal unsafe static IVirtualLayer GetVLayer(CDotNetVLayer* p)
+	{
+		return (p != null) ? Module1.GetVLayerTarget(Module1.GetVLayerHandle(p)) : null;
+	}
+
+	// The CDotNetVLayer callbacks that override XGOLAYER's: each asks the add-on's layer.
+	// Exceptions from the add-on stop at this boundary, with the neutral answer of the base.
+
+	/// <summary>
+	/// How many passes the host draws the layer in.
+	/// </summary>
+	internal unsafe static ushort GetVLayerPassCount(CDotNetVLayer* p)
+	{
+		try
+		{
+			return GetVLayer(p).GetNrPasses();
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// One drawing pass: the layer puts the objects to draw in the pass into the host's list.
+	/// </summary>
+	internal unsafe static int ProcessVLayerPass(CDotNetVLayer* p, int xgoList, short nPass)
+	{
+		try
+		{
+			GEOLIST list = default(GEOLIST);
+			list.val = xgoList;
+			return GetVLayer(p).GetObjectsToDraw(list, nPass) ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// The layer's standard properties, saved with the map: how many there are.
+	/// </summary>
+	internal unsafe static uint GetVLayerPropertyCount(CDotNetVLayer* p)
+	{
+		try
+		{
+			return GetVLayer(p).XMLGetNrStdProperties();
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	/// <summary>
+	/// The kind (name) of property dwPropertyIndex0. Like the host's string calls, the result is
+	/// the text's length, and the text is copied, ANSI and null-terminated, when szPropertyKind is
+	/// not null (the host's buffer must hold it).
+	/// </summary>
+	internal unsafe static uint GetVLayerPropertyKind(CDotNetVLayer* p, uint dwPropertyIndex0, sbyte* szPropertyKind)
+	{
+		try
+		{
+			string propertyKind;
+			GetVLayer(p).XMLGetStdPropertyKind(dwPropertyIndex0, out propertyKind);
+			return CopyVLayerText(propertyKind, szPropertyKind);
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	internal unsafe static uint GetVLayerPropertyValue(CDotNetVLayer* p, uint dwPropertyIndex0, sbyte* szPropertyValue)
+	{
+		try
+		{
+			string propertyValue;
+			GetVLayer(p).XMLGetStdPropertyValue(dwPropertyIndex0, out propertyValue);
+			return CopyVLayerText(propertyValue, szPropertyValue);
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	/// <summary>
+	/// The host gives a property back to the layer (when the map is read).
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SetVLayerPropertyPair(CDotNetVLayer* p, sbyte* szPropertyKind, sbyte* szPropertyValue)
+	{
+		try
+		{
+			string propertyKind = "";
+			string propertyValue = "";
+			Module1.DotNet_StringCopy(ref propertyKind, szPropertyKind);
+			Module1.DotNet_StringCopy(ref propertyValue, szPropertyValue);
+			return GetVLayer(p).XMLSetStdPropertyValue(propertyKind, propertyValue);
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	internal unsafe static uint CopyVLayerText(string text, sbyte* szText)
+	{
+		byte[] bytes = Encoding.Default.GetBytes(text ?? "");
+		if (szText != null)
+		{
+			Marshal.Copy(bytes, 0, new IntPtr(szText), bytes.Length);
+			szText[bytes.Length] = 0;
+		}
+		return (uint)bytes.Length;
 	}
 
 	/// <summary>

@@ -75,15 +75,51 @@ namespace TalteVel
 			return (int)m_xgoApi.InsertAddonMenu(GetXgoInstance(), strText, (uint)iInsertPos, (uint)iMenuID, (int)style);
 		}
 
+		/// <summary>
+		/// Keeps the import filter, which the host's Import_Filter_* calls reach, and registers its
+		/// name and file specs with the host.
+		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool RegisterImportFilter(IImportFilter importFilter)
 		{
+			bool result = false;
 			// A null filter leaves any previously registered filter in place.
 			if (importFilter != null)
 			{
 				m_importFilter = importFilter;
+				GEOIMPORTFILTER xgoImportFilter = default(GEOIMPORTFILTER);
+				xgoImportFilter.wVersion = 0;
+				xgoImportFilter.ifFilterName = importFilter.m_strFilterName;
+				xgoImportFilter.ifFileSpecs = importFilter.m_strFileSpecs;
+				result = m_xgoApi.RegisterImportFilter(ref xgoImportFilter);
 			}
-			return false;
+			return result;
+		}
+
+		/// <summary>
+		/// Keeps the deported storage, which the host's Storage_* calls reach, and registers the
+		/// storage's record with the host.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool RegisterDeportedStorage(IDeportedStorage deportedStorage, ref GEOFIELDSTORAGE xfsStorage)
+		{
+			bool result = false;
+			// A null storage leaves any previously registered storage in place.
+			if (deportedStorage != null)
+			{
+				m_deportedStorage = deportedStorage;
+				result = m_xgoApi.Storage_Register(ref xfsStorage);
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// The class of the add-on's virtual layer, in the add-on's namespace: the host's
+		/// CreateVirtualLayer creates one for each layer it shows.
+		/// </summary>
+		public void SetVLayerClassName(string strClassName)
+		{
+			m_strClassLayerName = strClassName;
 		}
 
 		/// <summary>

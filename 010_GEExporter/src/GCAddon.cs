@@ -47,7 +47,7 @@ namespace GEExporter
         /// Both values are passed to every Iterator_Create call. So the count, the size check and
         /// placemark generation all walk the same set of objects.
         /// </summary>
-        internal int m_iIteratorKind = (int)GEOSYSINFO.SID_todos;
+        internal int m_iIteratorKind = (int)ITERATOR_KIND.ALLOBJECTS;
         internal int m_iIteratorID = -1;
         private GEOPROJECTION m_xProj = new GEOPROJECTION();
         private GEOPROJECTIONINFO m_xProjInfo = new GEOPROJECTIONINFO();
@@ -514,7 +514,7 @@ namespace GEExporter
                 {
                     uint kind = api.GetSubTypeKind(iMapID, iType, subType);
 
-                    if (kind == (uint)GEOOBJECTKIND.POINT_KIND)
+                    if (kind == (uint)GEOMETRY_KIND.PONCTUAL)
                     {
                         Bitmap bitmap = new Bitmap(25, 25);
                         GEOAPP app = api.App_GetFromSubType(iMapID, iType, subType, api.GetLogicalScale(iMapID));
@@ -529,7 +529,7 @@ namespace GEExporter
                         // The icon is saved next to the KMZ as type_subtype.png and registered in
                         // m_fileList. CreateKMZFile then zips it under that bare name, which is
                         // what the href at 487 points to.
-                        bitmap.Save(sFolderPath + "\\" + iType + "_" + subType + ".png");
+                        bitmap.Save(System.IO.Path.Combine(sFolderPath, iType + "_" + subType + ".png"));
                         m_fileList.Add(sFolderPath + "\\" + iType + "_" + subType + ".png");
                         String strName;
                         api.GetTypeName(iMapID, iType, out strName);
@@ -551,7 +551,7 @@ namespace GEExporter
                         TW.WriteLine("    </IconStyle>");
                         TW.WriteLine("  </Style>");
                     }
-                    else if (kind == (uint)GEOOBJECTKIND.LINE_KIND)
+                    else if (kind == (uint)GEOMETRY_KIND.LINE)
                     {
                         GEOAPP app = api.App_GetFromSubType(iMapID, iType, subType, api.GetLogicalScale(iMapID));
                         uint uiColorToBeUsed = 0;
@@ -617,7 +617,7 @@ namespace GEExporter
                         TW.WriteLine("    </LineStyle>");
                         TW.WriteLine("  </Style>");
                     }
-                    else if (kind == (uint)GEOOBJECTKIND.POLYGON_KIND)
+                    else if (kind == (uint)GEOMETRY_KIND.POLY)
                     {
                         GEOAPP app = api.App_GetFromSubType(iMapID, iType, subType, api.GetLogicalScale(iMapID));
                         uint uiColorToBeUsed = api.App_GetTernaryColor(app);
@@ -811,8 +811,8 @@ namespace GEExporter
                     sortTable[0].sfDescending = sortTable[1].sfDescending = false;
                     sortTable[0].sfType = sortTable[1].sfType = 0;
                     sortTable[0].sfSubType = sortTable[1].sfSubType = 0;
-                    sortTable[0].sfFieldID = (int)GEOHEADERFIELD.FID_objecttype;
-                    sortTable[1].sfFieldID = (int)GEOHEADERFIELD.FID_objectsubtype;
+                    sortTable[0].sfFieldID = (int)FIELD_BUILTIN.TYPE;
+                    sortTable[1].sfFieldID = (int)FIELD_BUILTIN.SUBTYPE;
                     // Sorting by type and then subtype keeps every type and subtype together. The
                     // folder logic below depends on this. Unsorted input would open a new type
                     // folder each time a type came back.
@@ -876,7 +876,7 @@ namespace GEExporter
                         }
 
                        #region OBJECT KIND_POINT
-                       if (api.GetObjectKind(gcmap, goObj1) == (uint)GEOOBJECTKIND.POINT_KIND)
+                       if (api.GetObjectKind(gcmap, goObj1) == (uint)GEOMETRY_KIND.PONCTUAL)
                         {
                             String instanceName;
                             api.GetObjectName(gcmap, goObj1, out instanceName);
@@ -895,8 +895,8 @@ namespace GEExporter
                             GEOHFIELD objFields = api.Fields_Get(gcmap, goObj1);
 
                             double dX, dY;
-                            api.Fields_GetNumericValue(gcmap, objFields, (int)GEOHEADERFIELD.FID_X1Coord, out dX);
-                            api.Fields_GetNumericValue(gcmap, objFields, (int)GEOHEADERFIELD.FID_Y1Coord, out dY);
+                            api.Fields_GetNumericValue(gcmap, objFields, (int)FIELD_BUILTIN.X, out dX);
+                            api.Fields_GetNumericValue(gcmap, objFields, (int)FIELD_BUILTIN.Y, out dY);
                             int iZ;
                             if (usZ != 0xFFFF)
                             {
@@ -970,14 +970,14 @@ namespace GEExporter
                         #endregion // End of OBJECT KIND POINT
 
                         #region Point KIND_LINE
-                        else if (api.GetObjectKind(gcmap, goObj1) == (uint)GEOOBJECTKIND.LINE_KIND)
+                        else if (api.GetObjectKind(gcmap, goObj1) == (uint)GEOMETRY_KIND.LINE)
                         {
                             GeneratePlacemarkCodeForLine(TW, goObj1);
                         }
                         #endregion
 
                         #region Point KIND_POLYGON
-                        else if (api.GetObjectKind(gcmap, goObj1) == (uint)GEOOBJECTKIND.POLYGON_KIND)
+                        else if (api.GetObjectKind(gcmap, goObj1) == (uint)GEOMETRY_KIND.POLY)
                         {
                             GeneratePlacemarkCodeforPoly(TW, goObj1);
                         }
@@ -1093,7 +1093,7 @@ namespace GEExporter
                 GEOGEOMETRY geomInner = api.Geom_GetPart(geomEntityToBeExportedMain, (uint)iCounter);
                 // Parts inside part 0 become inner boundaries. All other parts are recorded and
                 // written after this Polygon closes, as separate Polygons in the MultiGeometry.
-                if (api.Geom_IsIncluded(geomInner, geomEntityToBeExported, GEOM_INCLUDE.GINC_INSIDE))
+                if (api.Geom_IsIncluded(geomInner, geomEntityToBeExported, GEOM_INCLUDE.STRICT))
                 {
                     tw.WriteLine("              <innerBoundaryIs>");
                     GenerateCodeForLinearRing(tw, geomInner);
@@ -1363,7 +1363,7 @@ namespace GEExporter
         {
             IXgoApi api = GetXgoApi();
 
-            IntPtr mapWindow = api.GetMapClientWindow(api.GetCurrentMapID());
+            IntPtr mapWindow = (IntPtr)api.GetMapClientWindow(api.GetCurrentMapID());
             Rectangle rect = new Rectangle(0, 0, 0, 0);
             // GetClientRect fills a Win32 RECT (left, top, right, bottom) into a Rectangle (X, Y,
             // Width, Height). Client left and top are always 0, so right and bottom land in Width

@@ -7,6 +7,7 @@ using System.Resources;
 using TalviBex;
 using System.IO;
 using System.Reflection;
+using SmartIso;
 namespace GEExporter
 {
 	/// <summary>

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 using ATL;
+using VelviVia;
 
 using BOOL  = System.Int32;
 
@@ -148,6 +149,40 @@ static class Module
             Module.SendMessageA((HWND__*)*(int*)((byte*)b+84), 0x446, 0, 0);
         }
     }
+    /// <summary>
+    /// Restricts the list to the object kinds of lFilter (TSTF_FILTER); the next refresh applies it.
+    /// </summary>
+    unsafe public static void SetClassFilter(CTSTFCtl *b, int lFilter)
+    {
+        HWND__*hWnd = (HWND__ *)*(int*)((byte*)b+84);
+        if (hWnd != null)
+        {
+            Module.SendMessageA(hWnd, 0x450, 0, lFilter);
+        }
+    }
+    /// <summary>
+    /// Selects the entry of the filter control given by its kind (FILTER_KIND) and ID.
+    /// </summary>
+    unsafe public static void SetFilter(CFilterCtl *b, int lKind, int lID)
+    {
+        HWND__*hWnd = (HWND__ *)*(int*)((byte*)b+84);
+        if (hWnd != null)
+        {
+            Module.SendMessageA(hWnd, 0x43e, (UINT)lKind, lID);
+        }
+    }
+    /// <summary>
+    /// Reads back the kind and ID of the selected entry. Both pointers travel as 32-bit ints, and
+    /// both values are left untouched when nothing is selected.
+    /// </summary>
+    unsafe public static void GetFilter(CFilterCtl *b, int *lpKind, int *lpID)
+    {
+        HWND__*hWnd = (HWND__ *)*(int*)((byte*)b+84);
+        if (hWnd != null)
+        {
+            Module.SendMessageA(hWnd, 0x43f, (UINT)lpKind, (int)lpID);
+        }
+    }
 
     #endregion
 
@@ -156,6 +191,7 @@ static class Module
     /// Native entry points, called with no marshalling security checks. Pointer arguments are
     /// passed through unchanged.
     /// </summary>
+    [DllImport("user32.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern int SendMessageA(HWND__* p0, UINT p1, UINT p2, int p3);
@@ -166,6 +202,7 @@ static class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern int EnableWindow(HWND__* p0, BOOL p1);
+    [DllImport("GCNetCtrl.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern void @delete(void* p0);
@@ -185,9 +222,11 @@ static class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern void DestructWnd(CWnd* p0);
+    [DllImport("GCNetCtrl.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern int WndDestroyWindow(CWnd* p0);
+    [DllImport("user32.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern int DestroyWindow(HWND__* p0);
@@ -245,6 +284,7 @@ static class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern int AppInitInstance(CGCNetCtrlApp* p0);
+    [DllImport("GCNetCtrl.dll")]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     unsafe public static extern void* @new(UINT p0);

@@ -9,7 +9,7 @@ namespace SmartIso
     /// </summary>
     public class CoordinateConverter
     {
-        private GEOMAP m_geoMap = null;
+        private GEOMAP m_geoMap;
         private IntPtr m_pConvertor = IntPtr.Zero;
         private Graph m_graph = null;
 

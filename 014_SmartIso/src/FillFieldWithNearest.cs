@@ -157,7 +157,7 @@ namespace SmartIso
 
 			// OK stays disabled unless the common destination type and subtype form an iterator
 			// subtype.
-			m_bValidIterator = m_gcAddon.GetXgoApi().GetSubTypeKind(m_geoMap, m_ulDstType, m_ulDstSubType) == (uint)TalviBex.GEO_SUBTYPE_KIND.GSK_ITERATOR;
+			m_bValidIterator = m_gcAddon.GetXgoApi().GetSubTypeKind(m_geoMap, m_ulDstType, m_ulDstSubType) == (uint)TalviBex.GEOMETRY_KIND.PONCTUAL;
 			if( !m_bValidIterator )
 			{
 				string message = m_gcAddon.ResManager.GetString("IDS_BAD_ITERATOR");
@@ -679,7 +679,7 @@ namespace SmartIso
 
 			bool	bEnabled = m_bValidIterator;
 
-			m_bValidIterator = m_gcAddon.GetXgoApi().GetSubTypeKind(m_geoMap, m_ulDstType, m_ulDstSubType) == (uint)TalviBex.GEO_SUBTYPE_KIND.GSK_ITERATOR;
+			m_bValidIterator = m_gcAddon.GetXgoApi().GetSubTypeKind(m_geoMap, m_ulDstType, m_ulDstSubType) == (uint)TalviBex.GEOMETRY_KIND.PONCTUAL;
 			bEnabled = m_bValidIterator;
 
 			if( bEnabled )
@@ -825,7 +825,7 @@ namespace SmartIso
 			FillDstFields();
 			FillUnitFields();
 
-			m_bValidIterator = m_gcAddon.GetXgoApi().GetSubTypeKind(m_geoMap, m_ulDstType, m_ulDstSubType) == (uint)TalviBex.GEO_SUBTYPE_KIND.GSK_ITERATOR;
+			m_bValidIterator = m_gcAddon.GetXgoApi().GetSubTypeKind(m_geoMap, m_ulDstType, m_ulDstSubType) == (uint)TalviBex.GEOMETRY_KIND.PONCTUAL;
 			if( !m_bValidIterator )
 			{
 				string message = m_gcAddon.ResManager.GetString("IDS_BAD_ITERATOR");
@@ -1027,7 +1027,7 @@ namespace SmartIso
 			string		strName;
 
 			// Look for graph resource
-			IntPtr	hRes = (IntPtr)m_gcAddon.GetXgoApi().GetWrdResource(m_geoMap, "WAY", (ushort)TalviBex.RES_ID.ResFillFieldWithNearestParams);
+			IntPtr	hRes = (IntPtr)m_gcAddon.GetXgoApi().GetWrdResource(m_geoMap, "WAY", (ushort)AddOn.STORAGE_RESOURCE.WAY_FILLFIELDWITHNEAREST);
 			if( hRes.ToInt32() != 0 )
 			{
 				FillFieldWithNearestParameters	*ffnParams;
@@ -1152,7 +1152,7 @@ namespace SmartIso
 
 					SystemWrapper.GlobalUnlock(hRes);
 
-					m_gcAddon.GetXgoApi().CreateWrdResource(m_geoMap, "WAY", (ushort)TalviBex.RES_ID.ResFillFieldWithNearestParams, (int)hRes);
+					m_gcAddon.GetXgoApi().CreateWrdResource(m_geoMap, "WAY", (ushort)AddOn.STORAGE_RESOURCE.WAY_FILLFIELDWITHNEAREST, (int)hRes);
 				}
 			}
 		}

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Text;
 using TalviBex;
-using SItiNet;
 using ValtaVo.SmartIti;
-using GcNetCtrl20;
 
 namespace SmartIso
 {
@@ -586,7 +584,7 @@ namespace SmartIso
                 GEOLIST lstNear = m_gcAddon.GetXgoApi().GetObjectsInCircle(m_geoMap,
                                                                             geoPt,
                                                                             (int)m_dMaxDistance,
-                                                                            GETOBJECTFLAGS.CGETFLAG_NONE,
+                                                                            GETOBJECTFLAGS.None,
                                                                             (uint)(m_ffnParams.m_gcSrcTSTNode.Type),
                                                                             (uint)(m_ffnParams.m_gcSrcTSTNode.SubType));
 

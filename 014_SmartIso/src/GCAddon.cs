@@ -437,7 +437,7 @@ namespace SmartIso
                 {
                     GlobalParametersDlg.SetDefaultRouteTST(geoMap, uiTSType, uiRouteSubTypeID);
 
-                    GEOAPP geoAppl = GetXgoApi().App_CreateStandard((ushort)GEOAPP_STANDARD.GEOAPP_PEN);
+                    GEOAPP geoAppl = GetXgoApi().App_CreateStandard((ushort)APP_KIND.Line);
                     if (geoAppl.IsValid())
                     {
                         TalviBex.Tools.Color colorMap;
@@ -999,7 +999,7 @@ namespace SmartIso
         // the ValtaVo kernel invokes this callback when the event xem_ObjectDelete is registered
         public override OBJECT_LISTEN_OPTION GetObjectControl()
         {
-            return OBJECT_LISTEN_OPTION.DEL_CTRL;
+            return OBJECT_LISTEN_OPTION.DELETE;
         }
         
         // the ValtaVo kernel invokes this callback when a object has been deleted

@@ -3,7 +3,6 @@ using System.IO;    //for TextWriter
 using System.Xml;   //for XmlTextWriter
 using TalviBex;
 using TalteVel;
-using SItiNet;
 
 namespace SmartIso
 {

@@ -27,9 +27,8 @@ namespace SmartIso
         {
             // Every event kind is claimed so the mode receives all mouse input while active, even
             // those it leaves empty.
-            get { return MouseAcceptedEvents.Click | MouseAcceptedEvents.Move
-                    | MouseAcceptedEvents.Up | MouseAcceptedEvents.Down | MouseAcceptedEvents.Doubleclick
-                    | MouseAcceptedEvents.Wheel; }
+            get { return MouseAcceptedEvents.WantLButton | MouseAcceptedEvents.WantMouseMove
+                    | MouseAcceptedEvents.WantMouseWheel; }
         }
 
         bool IMouseMode.IsMetaMode

@@ -634,7 +634,7 @@ namespace SmartIso
 			GEOOBJECTID geoObjectID = m_gcAddon.GetXgoApi().GetObjectID(m_geoMap, geoObject);
 			QueuePointItem qPointItem = new QueuePointItem();
 
-			if (m_gcAddon.GetXgoApi().GetObjectKind(m_geoMap, geoObject) == KIND.LINSTRING) 
+			if (m_gcAddon.GetXgoApi().GetObjectKind(m_geoMap, geoObject) == (ushort)GEOMETRY_KIND.LINE) 
 			{
 				GEOGEOMETRY geoGeometry = m_gcAddon.GetXgoApi().Geom_GetFromObject(m_geoMap, geoObject);
 				if (geoGeometry.IsValid()) 

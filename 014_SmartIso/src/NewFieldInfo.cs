@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TalviBex;
-using GCNetCtrl20;
 using TalteVel;
 
 namespace SmartIso

@@ -870,7 +870,7 @@ namespace SmartIso
 
             if (bEnable)
             {
-                VelviVia.GCClassList.TSTF_FLAGS dwFlags;
+                TalviBex.GEOTSTFNODE dwFlags;
                 bEnable = false;
                 dwFlags=gcDstCombo.GetCurSel();
                 // A zero SubType from the destination combo keeps OK disabled.

@@ -8,7 +8,19 @@ namespace TalviBex {
         LISTS       = 3,
         QUERIES     = 4,
         VIEWS       = 5,
-        TYPESUBTYPE = 6
+        TYPESUBTYPE = 6,
+        // Names that the SmartIso dialogs use for these kinds (the selection is list -1).
+        GEOFILTER_WHOLE      = ALLOBJECTS,
+        FILTER_KIND_DOCUMENT = ALLOBJECTS,
+        FILTER_NONE          = ALLOBJECTS,
+        TYPEFILTER_NONE      = ALLOBJECTS,
+        FCF_NONFILTERED      = ALLOBJECTS,
+        NON                  = ALLOBJECTS,
+        SELECT               = LISTS,
+        FCF_LIST             = LISTS,
+        GEOFILTER_VISIBLE    = VIEWS,
+        FILTER_KIND_TYPE     = TYPESUBTYPE,
+        TST                  = TYPESUBTYPE
     };
 
     /// <summary>
@@ -96,6 +108,16 @@ namespace TalviBex {
         POSITION = -10,
         NAME    =  2,
         ANGLE   = -100
+    };
+
+    /// <summary>
+    /// The built-in field names of the SmartIso add-on: those of FIELD_BUILTIN, and four that this
+    /// host has not (shape, creation and update dates, unique ID), numbered below the others.
+    /// </summary>
+    public enum FIELD_ID : int {
+        GEOFI_X = FIELD_BUILTIN.X, GEOFI_Y = FIELD_BUILTIN.Y, GEOFI_OBJECTID = FIELD_BUILTIN.OBJECTID,
+        GEOFI_TYPE = FIELD_BUILTIN.TYPE, GEOFI_SUBTYPE = FIELD_BUILTIN.SUBTYPE,
+        GEOFI_CTS_SHAPE = -101, GEOFI_CREATEDATE = -102, GEOFI_LASTUPDATE = -103, GEOFI_OBJECTUID = -104
     };
 
     public enum FIELD_TEXT_FORMAT : int {

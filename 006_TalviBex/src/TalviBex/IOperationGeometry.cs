@@ -5,7 +5,11 @@ namespace TalviBex {
         PONCTUAL = 1,
         LINE     = 2,
         TEXT     = 3,
-        POLY     = 4
+        POLY     = 4,
+        // Names that the SmartIso add-on uses for these kinds.
+        GEOM_POINT   = PONCTUAL,
+        GEOM_LINE    = LINE,
+        GEOM_SURFACE = POLY
     };
 
     /// <summary>
@@ -30,7 +34,11 @@ namespace TalviBex {
         CURVILINEAR = 3,
         MASS        = 4,
         CENTROID    = 5,
-        CUTAPPROXIM = 6
+        CUTAPPROXIM = 6,
+        // Names that the SmartIso add-on uses: the centre of mass, and the centre for a point
+        // that must lie on the shape (or on its outline).
+        GEOM_CM_NEARESTCENTERMASS = MASS, C_CENTER_GRAVITY = MASS, BARRYCENTRE_ON_SURFACE = MASS,
+        GEOM_CM_VISIBLECENTER = CENTROID, C_INSIDE_POINT = CENTROID, BARRYCENTRE_ON_BOUNDARY = CURVILINEAR
     };
 
     /// <summary>

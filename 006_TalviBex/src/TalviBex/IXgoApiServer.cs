@@ -187,6 +187,10 @@ namespace TalviBex
         NORMAL      = 0x0000,       // item must appear normaly          
         DISABLED    = 0x00010000,   // item must appear as disabled (grayed)
         CHECKED     = 0x00020000,   // item must appear as checked
+        // Names that the SmartIso add-on uses for these states.
+        MENU_NONE    = NORMAL,
+        MENU_GRAYED  = DISABLED,
+        MENU_CHECKED = CHECKED,
     }
 
     /// <summary>
@@ -929,6 +933,15 @@ namespace TalviBex
         URL          = 22,
         CODEFIELD    = 34,
         WMP          = 24,
+        // Names that the SmartIso add-on uses for these kinds; VK_UNKNOWN is what the host gives
+        // for a field that does not exist.
+        VK_UNKNOWN = 0, GEOVK_NONE = VK_UNKNOWN, NANA = VK_UNKNOWN, vkUNKOWN = VK_UNKNOWN, INVALID = VK_UNKNOWN,
+        VK_STRING = TEXT, VK_CHAR = TEXT, STRING = TEXT, STR = TEXT,
+        VK_INT = INT, VK_UINT = INT, GEOVK_INT = INT, INTEGER = INT, LONG_INTEGER = INT,
+        VK_REAL = REAL, GEOVK_DOUBLE = REAL,
+        VK_REAL_RES = LENGTH, DISTANCE = LENGTH,
+        VK_TIME = TIME, GEOVK_SITITIME = TIME,
+        GEOVK_SITIDATE = DATE,
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ namespace TalviBex
     /// Every virtual layer hook is a no-op that returns a fixed neutral value, so it reports one
     /// pass, no extra size, every object visible and no geometric hits.
     /// </summary>
-    public class defVirtualLayer
+    public class defVirtualLayer : IVirtualLayer
     {
         #region Variables internes
         private uint m_Kind;
@@ -50,12 +50,19 @@ namespace TalviBex
         {
             return 0;
         }
+        public void GetSelectRect(GEOOBJECT gcObject, ref Rectangle rcSelect)
+        {
+        }
         /// <summary>
         /// All objects count as visible, while every rect, circle and poly test reports no hit.
         /// </summary>
         public bool IsObjectVisible(GEOOBJECT gcObject)
         {
             return true;
+        }
+        public bool IsOnObject(GEOOBJECT gcObject, System.Drawing.Point ptTest)
+        {
+            return false;
         }
         public bool IsInRect(GEOOBJECT gcObject, Rectangle rc, bool bStrict)
         {
@@ -77,6 +84,22 @@ namespace TalviBex
         {
             return false;
         }
+        public bool DrawSample(System.Drawing.Graphics graphics, Rectangle rcDraw)
+        {
+            return false;
+        }
+        public bool InitDrawing(System.Drawing.Graphics graphics)
+        {
+            return false;
+        }
+        public bool InvertObject(System.Drawing.Graphics graphics, GEOOBJECT gcObject, int ndX, int ndY)
+        {
+            return false;
+        }
+        public bool DrawObject(System.Drawing.Graphics graphics, GEOOBJECT gcObject, short sPass)
+        {
+            return false;
+        }
         public void EndDrawing()
         {
         }
@@ -93,6 +116,19 @@ namespace TalviBex
         }
         public void SetFrameEnumMode(bool bActivated)
         {
+        }
+        public bool SetParameters(string strParam)
+        {
+            return false;
+        }
+        public bool GetParameters(out string strParam)
+        {
+            strParam = "";
+            return false;
+        }
+        public bool EditParameters()
+        {
+            return false;
         }
         public int GetProperty(GEOTHEME_KIND tkKind, int lClass, GEOTHEME_PROPID PropID, ref GEOVALUE lpParam)
         {

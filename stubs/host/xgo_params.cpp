@@ -1,0 +1,140 @@
+// Stand-in for the host program's settings (the profile functions of the GIS desktop host behind
+// Xgo32.dll): string parameters by section and variable, as the add-ons keep their settings.
+//
+// The host keeps one settings file for the program: here it is the plain text file xgo_params.ini
+// in the folder of the current map's file, read at each call and written back at each write, so
+// that what an add-on keeps is there the next time the host opens that map. While no map file is
+// open the parameters live in memory only.
+// Format: "[section]" lines, then "variable=value" lines; in a value a backslash escapes newline
+// (\n) and itself (\\).
+#include "host_model.h"
+
+#include <stdio.h>
+#include <string.h>
+
+typedef std::map<std::string, std::map<std::string, std::string> > Params;
+
+static Params g_memoryParams;
+
+// The settings file beside the current map's file, or "" when no map file is open.
+static std::string ParamsFile()
+{
+	Map* map = FindMap(g_currentMap);
+	if (map == 0 || map->file.empty())
+		return std::string();
+	size_t slash = map->file.rfind('/');
+	return (slash == std::string::npos ? std::string() : map->file.substr(0, slash + 1)) + "xgo_params.ini";
+}
+
+static std::string EscapeValue(const std::string& text)
+{
+	std::string out;
+	for (size_t i = 0; i < text.size(); i++)
+	{
+		if (text[i] == '\\')
+			out += "\\\\";
+		else if (text[i] == '\n')
+			out += "\\n";
+		else
+			out += text[i];
+	}
+	return out;
+}
+
+static std::string UnescapeValue(const std::string& text)
+{
+	std::string out;
+	for (size_t i = 0; i < text.size(); i++)
+	{
+		if (text[i] == '\\' && i + 1 < text.size())
+		{
+			i++;
+			out += text[i] == 'n' ? '\n' : text[i];
+		}
+		else
+			out += text[i];
+	}
+	return out;
+}
+
+static void ReadParams(const std::string& path, Params& params)
+{
+	FILE* file = fopen(path.c_str(), "r");
+	if (file == 0)
+		return;
+	std::string section;
+	std::string line;
+	int c;
+	do
+	{
+		c = fgetc(file);
+		if (c != EOF && c != '\n')
+		{
+			line += (char)c;
+			continue;
+		}
+		if (!line.empty() && line[line.size() - 1] == '\r')
+			line.erase(line.size() - 1);
+		if (line.size() >= 2 && line[0] == '[' && line[line.size() - 1] == ']')
+			section = line.substr(1, line.size() - 2);
+		else
+		{
+			size_t equal = line.find('=');
+			if (equal != std::string::npos)
+				params[section][line.substr(0, equal)] = UnescapeValue(line.substr(equal + 1));
+		}
+		line.clear();
+	}
+	while (c != EOF);
+	fclose(file);
+}
+
+static bool WriteParams(const std::string& path, const Params& params)
+{
+	FILE* file = fopen(path.c_str(), "w");
+	if (file == 0)
+		return false;
+	for (Params::const_iterator s = params.begin(); s != params.end(); ++s)
+	{
+		fprintf(file, "[%s]\n", s->first.c_str());
+		for (std::map<std::string, std::string>::const_iterator v = s->second.begin(); v != s->second.end(); ++v)
+			fprintf(file, "%s=%s\n", v->first.c_str(), EscapeValue(v->second).c_str());
+	}
+	return fclose(file) == 0;
+}
+
+// Copies the value of szVariable in szSection (szDefault when it is not set) to szValue, the
+// caller's 1024-byte buffer; returns the length copied.
+XGOAPI int XgoGetStringParam(const char* szSection, const char* szVariable, char* szValue, const char* szDefault)
+{
+	std::string path = ParamsFile();
+	Params fileParams;
+	Params& params = path.empty() ? g_memoryParams : fileParams;
+	if (!path.empty())
+		ReadParams(path, fileParams);
+	std::string value = szDefault != 0 ? szDefault : "";
+	Params::iterator section = params.find(szSection != 0 ? szSection : "");
+	if (section != params.end())
+	{
+		std::map<std::string, std::string>::iterator variable = section->second.find(szVariable != 0 ? szVariable : "");
+		if (variable != section->second.end())
+			value = variable->second;
+	}
+	return CopyOut(value, szValue, OUT_MAX);
+}
+
+// Sets szVariable of szSection to szValue and writes the settings back; returns 0 when the
+// settings file cannot be written.
+XGOAPI int XgoWriteStringParam(const char* szSection, const char* szVariable, const char* szValue)
+{
+	std::string path = ParamsFile();
+	if (path.empty())
+	{
+		g_memoryParams[szSection != 0 ? szSection : ""][szVariable != 0 ? szVariable : ""] = szValue != 0 ? szValue : "";
+		return 1;
+	}
+	Params params;
+	ReadParams(path, params);
+	params[szSection != 0 ? szSection : ""][szVariable != 0 ? szVariable : ""] = szValue != 0 ? szValue : "";
+	return WriteParams(path, params) ? 1 : 0;
+}

@@ -1,0 +1,529 @@
+// Stand-in for the host program's API (Xgo32.dll): the map's structure: types (classes),
+// subtypes (subclasses) and fields, read, created, renamed and reordered.
+#include "host_model.h"
+
+#include <string.h>
+
+// ---- Types and subtypes ----
+
+XGOAPI int XgoGetFirstType(int xgoMapID)
+{
+	Map* map = FindMap(xgoMapID);
+	return map != 0 && !map->types.empty() ? (int)map->types[0].id : 0;
+}
+
+XGOAPI int XgoGetNextType(int xgoMapID, unsigned int wPreviousType)
+{
+	Map* map = FindMap(xgoMapID);
+	if (map != 0)
+		for (size_t i = 0; i + 1 < map->types.size(); i++)
+			if (map->types[i].id == wPreviousType)
+				return (int)map->types[i + 1].id;
+	return 0;
+}
+
+// The stand-in has no virtual layers, so enumerating them too gives the same subtypes.
+XGOAPI int XgoGetFirstSubTypeExt(int xgoMapID, unsigned int wType, int bEnumVirtualAlso)
+{
+	Map* map = FindMap(xgoMapID);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	return type != 0 && !type->subtypes.empty() ? (int)type->subtypes[0].id : 0;
+}
+
+XGOAPI int XgoGetNextSubTypeExt(int xgoMapID, unsigned int wType, unsigned int wPreviousSubType, int bEnumVirtualAlso)
+{
+	Map* map = FindMap(xgoMapID);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	if (type != 0)
+		for (size_t i = 0; i + 1 < type->subtypes.size(); i++)
+			if (type->subtypes[i].id == wPreviousSubType)
+				return (int)type->subtypes[i + 1].id;
+	return 0;
+}
+
+XGOAPI int XgoGetFirstSubType(int xgoMapID, unsigned int wType)
+{
+	return XgoGetFirstSubTypeExt(xgoMapID, wType, 0);
+}
+
+XGOAPI int XgoGetNextSubType(int xgoMapID, unsigned int wType, unsigned int wPreviousSubType)
+{
+	return XgoGetNextSubTypeExt(xgoMapID, wType, wPreviousSubType, 0);
+}
+
+XGOAPI int XgoGetSubTypeKind(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	Map* map = FindMap(xgoMapID);
+	SubType* sub = map != 0 ? FindSubType(map, wType, wSubType) : 0;
+	return sub != 0 ? sub->kind : 0;
+}
+
+// Whether all subtypes of the type have the same kind; gives that kind, or 0.
+XGOAPI int XgoIsKindCommon(int xgoMapID, unsigned int wType)
+{
+	Map* map = FindMap(xgoMapID);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	if (type == 0 || type->subtypes.empty())
+		return 0;
+	for (size_t i = 1; i < type->subtypes.size(); i++)
+		if (type->subtypes[i].kind != type->subtypes[0].kind)
+			return 0;
+	return type->subtypes[0].kind;
+}
+
+// A subtype is 3D when one of its objects has an altitude.
+XGOAPI unsigned short XgoIs3DSubType(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	Map* map = FindMap(xgoMapID);
+	if (map == 0)
+		return 0;
+	for (size_t i = 0; i < map->objects.size(); i++)
+	{
+		Object* object = FindObject(map->objects[i]);
+		if (object == 0 || object->type != wType || object->subtype != wSubType)
+			continue;
+		for (size_t p = 0; p < object->geometry.parts.size(); p++)
+			for (size_t j = 0; j < object->geometry.parts[p].size(); j++)
+				if (object->geometry.parts[p][j].z != 0)
+					return 1;
+	}
+	return 0;
+}
+
+XGOAPI int XgoNumberOfObjectsForType(int xgoMapID, unsigned int wType)
+{
+	Map* map = FindMap(xgoMapID);
+	int count = 0;
+	if (map != 0)
+		for (size_t i = 0; i < map->objects.size(); i++)
+			if (FindObject(map->objects[i]) != 0 && FindObject(map->objects[i])->type == wType)
+				count++;
+	return count;
+}
+
+static SubType* Sub(int xgoMapID, unsigned wType, unsigned wSubType)
+{
+	Map* map = FindMap(xgoMapID);
+	return map != 0 ? FindSubType(map, wType, wSubType) : 0;
+}
+
+// A subtype of 0 sets the flag on all subtypes of the type.
+static int SetSubTypeFlag(int xgoMapID, unsigned wType, unsigned wSubType, int SubType::*flag, int value)
+{
+	Map* map = FindMap(xgoMapID);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	if (type == 0)
+		return 0;
+	int changed = 0;
+	for (size_t i = 0; i < type->subtypes.size(); i++)
+		if (wSubType == 0 || type->subtypes[i].id == wSubType)
+		{
+			type->subtypes[i].*flag = value != 0;
+			changed = 1;
+		}
+	if (changed)
+		map->modified = true;
+	return changed;
+}
+
+XGOAPI int XgoGetTypeSubTypeVisibility(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	SubType* sub = Sub(xgoMapID, wType, wSubType);
+	return sub != 0 ? sub->visible : 0;
+}
+
+XGOAPI int XgoSetTypeSubTypeVisibility(int xgoMapID, unsigned int wType, unsigned int wSubType, int bVisible)
+{
+	return SetSubTypeFlag(xgoMapID, wType, wSubType, &SubType::visible, bVisible);
+}
+
+XGOAPI int XgoGetTypeSubTypeSelectability(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	SubType* sub = Sub(xgoMapID, wType, wSubType);
+	return sub != 0 ? sub->selectable : 0;
+}
+
+XGOAPI int XgoSetTypeSubTypeSelectability(int xgoMapID, unsigned int wType, unsigned int wSubType, int bSelectable)
+{
+	return SetSubTypeFlag(xgoMapID, wType, wSubType, &SubType::selectable, bSelectable);
+}
+
+XGOAPI int XgoGetTypeSubTypeProtection(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	SubType* sub = Sub(xgoMapID, wType, wSubType);
+	return sub != 0 ? sub->protection : 0;
+}
+
+XGOAPI int XgoSetTypeSubTypeProtection(int xgoMapID, unsigned int wType, unsigned int wSubType, int bProtected)
+{
+	return SetSubTypeFlag(xgoMapID, wType, wSubType, &SubType::protection, bProtected);
+}
+
+// Moves a type before or after another one in the map's order.
+XGOAPI int XgoMoveType(int xgoMapID, unsigned short wType, unsigned short wInsertType, int bInsertAfter)
+{
+	Map* map = FindMap(xgoMapID);
+	if (map == 0 || FindType(map, wType) == 0 || FindType(map, wInsertType) == 0 || wType == wInsertType)
+		return 0;
+	Type moved = *FindType(map, wType);
+	for (size_t i = 0; i < map->types.size(); i++)
+		if (map->types[i].id == wType)
+			map->types.erase(map->types.begin() + i);
+	for (size_t i = 0; i < map->types.size(); i++)
+		if (map->types[i].id == wInsertType)
+		{
+			map->types.insert(map->types.begin() + i + (bInsertAfter ? 1 : 0), moved);
+			break;
+		}
+	map->modified = true;
+	return 1;
+}
+
+XGOAPI int XgoMoveSubType(int xgoMapID, unsigned short wType, unsigned short wSubType, unsigned short wInsertSubType, int bInsertAfter)
+{
+	Map* map = FindMap(xgoMapID);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	if (type == 0 || FindSubType(map, wType, wSubType) == 0 || FindSubType(map, wType, wInsertSubType) == 0 || wSubType == wInsertSubType)
+		return 0;
+	SubType moved = *FindSubType(map, wType, wSubType);
+	for (size_t i = 0; i < type->subtypes.size(); i++)
+		if (type->subtypes[i].id == wSubType)
+			type->subtypes.erase(type->subtypes.begin() + i);
+	for (size_t i = 0; i < type->subtypes.size(); i++)
+		if (type->subtypes[i].id == wInsertSubType)
+		{
+			type->subtypes.insert(type->subtypes.begin() + i + (bInsertAfter ? 1 : 0), moved);
+			break;
+		}
+	map->modified = true;
+	return 1;
+}
+
+// ---- Fields ----
+
+XGOAPI int XgoNumberOfFields(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	Map* map = FindMap(xgoMapID);
+	return map != 0 ? (int)FieldsOf(map, wType, wSubType, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD).size() : 0;
+}
+
+// Field enumeration: global fields, then those common to the type, then the subtype's, at the
+// levels given by wFlags (FIELD_LEVEL_FLAG). Returns the field ID, 0 at the end.
+XGOAPI int XgoGetFirstFieldExt(int xgoMapID, unsigned int wType, unsigned int wSubType, unsigned short wFlags)
+{
+	Map* map = FindMap(xgoMapID);
+	if (map == 0)
+		return 0;
+	std::vector<Field*> fields = FieldsOf(map, wType, wSubType, wFlags);
+	return fields.empty() ? 0 : fields[0]->id;
+}
+
+XGOAPI int XgoGetNextFieldExt(int xgoMapID, unsigned int wType, unsigned int wSubType, int xgoPreviousFieldID, unsigned short wFlags)
+{
+	Map* map = FindMap(xgoMapID);
+	if (map == 0)
+		return 0;
+	std::vector<Field*> fields = FieldsOf(map, wType, wSubType, wFlags);
+	for (size_t i = 0; i + 1 < fields.size(); i++)
+		if (fields[i]->id == xgoPreviousFieldID)
+			return fields[i + 1]->id;
+	return 0;
+}
+
+XGOAPI int XgoGetFirstField(int xgoMapID, unsigned int wType, unsigned int wSubType)
+{
+	return XgoGetFirstFieldExt(xgoMapID, wType, wSubType, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD);
+}
+
+XGOAPI int XgoGetNextField(int xgoMapID, unsigned int wType, unsigned int wSubType, int xgoPreviousFieldID)
+{
+	return XgoGetNextFieldExt(xgoMapID, wType, wSubType, xgoPreviousFieldID, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD);
+}
+
+// The kind of a field (STANDARD_FIELD_KIND), or 0 when the type/subtype has no such field.
+XGOAPI int XgoGetFieldKindExt(int xgoMapID, unsigned int wType, unsigned int wSubType, int xgoFldID)
+{
+	Map* map = FindMap(xgoMapID);
+	Field* field = map != 0 ? FindField(map, wType, wSubType, xgoFldID, 0) : 0;
+	return field != 0 ? field->kind : 0;
+}
+
+// The level of a field: 1 global, 2 common to the type, 4 of the subtype; 0 when unknown.
+XGOAPI unsigned short XgoGetFieldPosition(int xgoMapID, unsigned int wType, unsigned int wSubType, int xgoFieldID)
+{
+	Map* map = FindMap(xgoMapID);
+	int level = 0;
+	if (map != 0)
+		FindField(map, wType, wSubType, xgoFieldID, &level);
+	return (unsigned short)level;
+}
+
+// ---- Names ----
+
+static Type* TypeByName(Map* map, const char* name)
+{
+	for (size_t i = 0; name != 0 && i < map->types.size(); i++)
+		if (strcasecmp(map->types[i].name.c_str(), name) == 0)
+			return &map->types[i];
+	return 0;
+}
+
+static SubType* SubTypeByName(Type* type, const char* name)
+{
+	for (size_t i = 0; type != 0 && name != 0 && i < type->subtypes.size(); i++)
+		if (strcasecmp(type->subtypes[i].name.c_str(), name) == 0)
+			return &type->subtypes[i];
+	return 0;
+}
+
+// Copies the type's name; gives its length, 0 when the type is unknown.
+XGOAPI unsigned int XgoGetTypeName(int geoMap, unsigned int wType, char* szTypeName)
+{
+	Map* map = FindMap(geoMap);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	return type != 0 ? (unsigned)CopyOut(type->name, szTypeName, OUT_MAX) : 0;
+}
+
+XGOAPI unsigned int XgoGetTypeNumber(int geoMap, const char* szTypeName)
+{
+	Map* map = FindMap(geoMap);
+	Type* type = map != 0 ? TypeByName(map, szTypeName) : 0;
+	return type != 0 ? type->id : 0;
+}
+
+XGOAPI unsigned int XgoGetSubTypeName(int geoMap, unsigned int wType, unsigned int wSubType, char* szSubTypeName)
+{
+	Map* map = FindMap(geoMap);
+	SubType* sub = map != 0 ? FindSubType(map, wType, wSubType) : 0;
+	return sub != 0 ? (unsigned)CopyOut(sub->name, szSubTypeName, OUT_MAX) : 0;
+}
+
+XGOAPI unsigned int XgoGetSubTypeNumber(int geoMap, const char* szTypeName, const char* szSubTypeName)
+{
+	Map* map = FindMap(geoMap);
+	SubType* sub = map != 0 ? SubTypeByName(TypeByName(map, szTypeName), szSubTypeName) : 0;
+	return sub != 0 ? sub->id : 0;
+}
+
+XGOAPI int XgoChangeTypeName(int geoMap, const char* szType, const char* szNewTypeName)
+{
+	Map* map = FindMap(geoMap);
+	Type* type = map != 0 ? TypeByName(map, szType) : 0;
+	if (type == 0 || szNewTypeName == 0 || *szNewTypeName == 0 || (TypeByName(map, szNewTypeName) != 0 && TypeByName(map, szNewTypeName) != type))
+		return 0;
+	type->name = szNewTypeName;
+	map->modified = true;
+	return 1;
+}
+
+XGOAPI int XgoChangeSubTypeName(int geoMap, const char* szType, const char* szSubType, const char* szNewSubType)
+{
+	Map* map = FindMap(geoMap);
+	Type* type = map != 0 ? TypeByName(map, szType) : 0;
+	SubType* sub = SubTypeByName(type, szSubType);
+	if (sub == 0 || szNewSubType == 0 || *szNewSubType == 0 || (SubTypeByName(type, szNewSubType) != 0 && SubTypeByName(type, szNewSubType) != sub))
+		return 0;
+	sub->name = szNewSubType;
+	map->modified = true;
+	return 1;
+}
+
+// Copies the field's name; gives 1, or 0 when the type/subtype has no such field.
+XGOAPI int XgoGetFieldName(int geoMap, unsigned int wType, unsigned int wSubType, int xgoFieldID, char* szFieldName)
+{
+	Map* map = FindMap(geoMap);
+	Field* field = map != 0 ? FindField(map, wType, wSubType, xgoFieldID, 0) : 0;
+	if (field == 0)
+		return 0;
+	CopyOut(field->name, szFieldName, OUT_MAX);
+	return 1;
+}
+
+XGOAPI int XgoGetFieldNumber(int geoMap, unsigned int wType, unsigned int wSubType, const char* szFieldName)
+{
+	Map* map = FindMap(geoMap);
+	Field* field = map != 0 ? FindFieldByName(map, wType, wSubType, szFieldName, 0) : 0;
+	return field != 0 ? field->id : 0;
+}
+
+XGOAPI int XgoGetFieldKind(int geoMap, unsigned int wType, unsigned int wSubType, const char* szFieldName)
+{
+	Map* map = FindMap(geoMap);
+	Field* field = map != 0 ? FindFieldByName(map, wType, wSubType, szFieldName, 0) : 0;
+	return field != 0 ? field->kind : 0;
+}
+
+XGOAPI int XgoChangeFieldName(int geoMap, unsigned int wType, unsigned int wSubType, int xgoField, const char* szNewFieldName)
+{
+	Map* map = FindMap(geoMap);
+	Field* field = map != 0 ? FindField(map, wType, wSubType, xgoField, 0) : 0;
+	Field* other = map != 0 ? FindFieldByName(map, wType, wSubType, szNewFieldName, 0) : 0;
+	if (field == 0 || szNewFieldName == 0 || *szNewFieldName == 0 || (other != 0 && other != field))
+		return 0;
+	field->name = szNewFieldName;
+	map->modified = true;
+	return 1;
+}
+
+// ---- Creating types, subtypes and fields ----
+
+static unsigned NewTypeId(Map* map)
+{
+	unsigned id = 1;
+	for (size_t i = 0; i < map->types.size(); i++)
+		if (map->types[i].id >= id)
+			id = map->types[i].id + 1;
+	return id;
+}
+
+static SubType* NewSubType(Map* map, Type* type, const char* name, int kind)
+{
+	SubType sub;
+	sub.id = 1;
+	for (size_t i = 0; i < type->subtypes.size(); i++)
+		if (type->subtypes[i].id >= sub.id)
+			sub.id = type->subtypes[i].id + 1;
+	sub.name = name;
+	sub.kind = kind >= GEOM_POINT && kind <= GEOM_POLY ? kind : GEOM_POINT;
+	sub.visible = sub.selectable = 1;
+	sub.protection = 0;
+	sub.app = DefaultAppearance(sub.kind);
+	type->subtypes.push_back(sub);
+	map->modified = true;
+	return &type->subtypes.back();
+}
+
+static Type* NewType(Map* map, const char* name)
+{
+	Type type;
+	type.id = NewTypeId(map);
+	type.name = name;
+	map->types.push_back(type);
+	map->modified = true;
+	return &map->types.back();
+}
+
+// Adds a field to the global fields (type 0), to those common to a type (subtype 0) or to a
+// subtype; gives its ID, 0 when the name is taken there or the place does not exist.
+static int NewField(Map* map, unsigned wType, unsigned wSubType, const char* name, int kind)
+{
+	if (name == 0 || *name == 0 || FindFieldByName(map, wType, wSubType, name, 0) != 0)
+		return 0;
+	std::vector<Field>* fields = &map->fields;
+	if (wType != 0 && wSubType == 0 && FindType(map, wType) != 0)
+		fields = &FindType(map, wType)->fields;
+	else if (wType != 0 && FindSubType(map, wType, wSubType) != 0)
+		fields = &FindSubType(map, wType, wSubType)->fields;
+	else if (wType != 0)
+		return 0;
+	Field field = { map->nextFieldId++, name, kind != 0 ? kind : KIND_TEXT };
+	fields->push_back(field);
+	map->modified = true;
+	return field.id;
+}
+
+// Adds a type with its first subtype; gives the type's ID, 0 when the name is taken.
+XGOAPI int XgoAddTypeExt(int geoMap, const char* szType, const char* szSubType, int wKind, int w3DKind)
+{
+	Map* map = FindMap(geoMap);
+	if (map == 0 || szType == 0 || *szType == 0 || szSubType == 0 || *szSubType == 0 || TypeByName(map, szType) != 0)
+		return 0;
+	Type* type = NewType(map, szType);
+	NewSubType(map, type, szSubType, wKind);
+	return (int)type->id;
+}
+
+XGOAPI int XgoAddType(int geoMap, const char* szType, const char* szSubType, int wKind)
+{
+	return XgoAddTypeExt(geoMap, szType, szSubType, wKind, 0);
+}
+
+// Adds a subtype to an existing type; gives the subtype's ID, 0 when the name is taken.
+XGOAPI int XgoAddSubTypeExt(int geoMap, const char* szType, const char* szSubType, int wKind, int w3DKind)
+{
+	Map* map = FindMap(geoMap);
+	Type* type = map != 0 ? TypeByName(map, szType) : 0;
+	if (type == 0 || szSubType == 0 || *szSubType == 0 || SubTypeByName(type, szSubType) != 0)
+		return 0;
+	return (int)NewSubType(map, type, szSubType, wKind)->id;
+}
+
+XGOAPI int XgoAddSubType(int geoMap, const char* szType, const char* szSubType, int wKind)
+{
+	return XgoAddSubTypeExt(geoMap, szType, szSubType, wKind, 0);
+}
+
+XGOAPI int XgoAddField(int geoMap, unsigned int wType, unsigned int wSubType, const char* szFieldName, unsigned short wFieldKind)
+{
+	Map* map = FindMap(geoMap);
+	return map != 0 ? NewField(map, wType, wSubType, szFieldName, wFieldKind) : 0;
+}
+
+// Each record names (or numbers) a type, a subtype and a field; what does not exist yet is
+// created (a subtype with the record's kind, a field of the record's kind). The record gets the
+// IDs back and a flag: ADDED (4) when something was created, ALREADY (1) when all existed,
+// ERROR (2) when a part is missing and cannot be made.
+XGOAPI int XgoAddTypeSubTypeFields(int geoMap, unsigned char* lpxgoAdds, int lNbAdd)
+{
+	Map* map = FindMap(geoMap);
+	if (map == 0 || lpxgoAdds == 0 || lNbAdd <= 0)
+		return 0;
+	int allAdded = 1;
+	for (int i = 0; i < lNbAdd; i++)
+	{
+		XGOADDTSTF* add = (XGOADDTSTF*)(lpxgoAdds + i * sizeof(XGOADDTSTF));
+		const char* typeName = (const char*)(unsigned long)add->xatTypeName;
+		const char* subTypeName = (const char*)(unsigned long)add->xatSubTypeName;
+		const char* fieldName = (const char*)(unsigned long)add->xatFieldName;
+		bool hasField = fieldName != 0 && *fieldName != 0;
+		bool added = false;
+		add->xatFlags = 2;
+		Type* type = add->xatType != 0 ? FindType(map, add->xatType) : TypeByName(map, typeName);
+		if (type == 0 && add->xatType == 0 && typeName != 0 && *typeName != 0)
+		{
+			type = NewType(map, typeName);
+			added = true;
+		}
+		bool typeGiven = add->xatType != 0 || (typeName != 0 && *typeName != 0);
+		bool subTypeGiven = add->xatSubType != 0 || (subTypeName != 0 && *subTypeName != 0);
+		SubType* sub = 0;
+		if (type != 0 && add->xatSubType != 0)
+			sub = FindSubType(map, type->id, add->xatSubType);
+		else if (type != 0 && subTypeGiven)
+		{
+			sub = SubTypeByName(type, subTypeName);
+			if (sub == 0)
+			{
+				sub = NewSubType(map, type, subTypeName, hasField ? GEOM_POINT : add->xatKind);
+				added = true;
+			}
+		}
+		if ((typeGiven && type == 0) || (subTypeGiven && sub == 0) || (!subTypeGiven && !hasField))
+		{
+			allAdded = 0;
+			continue;
+		}
+		add->xatType = (unsigned short)(type != 0 ? type->id : 0);
+		add->xatSubType = (unsigned short)(sub != 0 ? sub->id : 0);
+		if (hasField)
+		{
+			Field* field = FindFieldByName(map, add->xatType, add->xatSubType, fieldName, 0);
+			if (field == 0)
+			{
+				add->xatFieldID = NewField(map, add->xatType, add->xatSubType, fieldName, add->xatKind);
+				added = add->xatFieldID != 0;
+				if (!added)
+				{
+					allAdded = 0;
+					continue;
+				}
+			}
+			else
+				add->xatFieldID = field->id;
+		}
+		add->xatFlags = added ? 4 : 1;
+		if (!added)
+			allAdded = 0;
+	}
+	return allAdded;
+}
