@@ -1335,7 +1335,11 @@ namespace SmartIso
 			        bRes = graphProperties.ComputeRoute(itiMode);
 
 			        if (bRes == true)
+                    {
+                        foreach (SessionProperties leg in graphProperties.TripResults)
+                            leg.DrawRoute(this, geoMap);
                         graphProperties.ShowRoadMap();
+                    }
 		        }
 	        }
 

@@ -122,6 +122,15 @@ namespace SmartIso
             SetValues(geoMap, "ITI_ROUTETST", uiType, uiSubType);
         }
 
+        // false when the map has none yet
+        public static bool GetDefaultRouteTST(GEOMAP geoMap, ref uint uiType, ref uint uiSubType)
+        {
+            string[] values = GetValues(geoMap, "ITI_ROUTETST");
+            uiType = (uint)GetNumber(values, 0, 0);
+            uiSubType = (uint)GetNumber(values, 1, 0);
+            return uiType != 0 && uiSubType != 0;
+        }
+
         // the reference time of the traffic patterns; false when none is set for the map
         public static bool GetTrafficInformations(GEOMAP geoMap, ref bool bEnable, ref bool bUseAsStart, ref bool bUseCurrentTime, ref DateTime dtTime)
         {

@@ -1,4 +1,5 @@
 using System;
+using TalviBex;
 using ValtaVo.SmartIti;
 
 namespace SmartIso
@@ -64,6 +65,68 @@ namespace SmartIso
             if (m_results == null)
                 return -1;
             return m_results.GetCost(m_bUseAsStart ? m_results.CoordArrival : m_results.CoordStart, costKind);
+        }
+
+        /// <summary>
+        /// Draws the leg into the map: a line of the route type/subtype (the ITI type's route
+        /// subtype, created with the ITI types when the map has none yet) along the points of the
+        /// leg's route sheet, named "start - arrival". Gives the object, invalid when none was
+        /// added.
+        /// </summary>
+        public GEOOBJECT DrawRoute(GCAddon gcAddon, GEOMAP geoMap)
+        {
+            IXgoApi api = gcAddon.GetXgoApi();
+            GEOOBJECT geoObject = new GEOOBJECT();
+            uint uiType = 0, uiSubType = 0;
+            if (m_results == null)
+                return geoObject;
+            if (!GlobalParametersDlg.GetDefaultRouteTST(geoMap, ref uiType, ref uiSubType))
+            {
+                gcAddon.AddTypeSubTypes(geoMap);
+                if (!GlobalParametersDlg.GetDefaultRouteTST(geoMap, ref uiType, ref uiSubType))
+                    return geoObject;
+            }
+            CoordinateConverter coordConverter = new CoordinateConverter(geoMap, m_graph);
+            GEOGEOMETRY geoGeometry = api.Geom_Create(GEOMETRY_KIND.LINE);
+            GEOPOINT3D firstPoint = new GEOPOINT3D();
+            int lPoints = 0;
+            using (RouteSheet sheet = new RouteSheet(m_graph))
+            {
+                if (sheet.AddStartPoint(m_results.CoordStart, m_results.StartName, 0) &&
+                    sheet.AddSubRoute(m_routeResults, m_results.CoordArrival, m_results.ArrivalName, 0) &&
+                    sheet.Build(new RouteSheetParameters()))
+                {
+                    for (int i = 0; i < sheet.GetNumberbOfPoints(); i++)
+                    {
+                        TimeLinePoint timePoint = new TimeLinePoint();
+                        GEOPOINT3D point = new GEOPOINT3D();
+                        if (sheet.GetPoint(i, ref timePoint) && coordConverter.SitiToGC(timePoint.coordinate, ref point))
+                        {
+                            if (lPoints++ == 0)
+                                firstPoint = point;
+                            api.Geom_AddPoint(geoGeometry, 0, point);
+                        }
+                    }
+                }
+            }
+            if (lPoints >= 2)
+            {
+                geoObject = api.CreateObject(geoMap, uiType, uiSubType, firstPoint.X, firstPoint.Y);
+                if (geoObject.IsValid() && api.Geom_SetToObject(geoMap, geoGeometry, geoObject))
+                {
+                    GEOHFIELD hField = api.Fields_Get(geoMap, geoObject);
+                    if (hField.IsValid())
+                    {
+                        // field 2 is the object's name
+                        if (api.Fields_SetTextValue(geoMap, hField, 2, m_results.StartName + " - " + m_results.ArrivalName))
+                            api.Fields_Save(geoMap, hField);
+                        else
+                            api.Fields_Free(geoMap, hField);
+                    }
+                }
+            }
+            api.Geom_Destroy(geoGeometry);
+            return geoObject;
         }
 
         public Session Session

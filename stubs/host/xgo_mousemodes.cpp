@@ -3,7 +3,8 @@
 // host gives the mode an ID and, while the mode is in use, calls the procedure with the map, the
 // map window and each window message (WM_MOUSEMOVE to WM_MOUSEWHEEL, WM_SETCURSOR, and the host's
 // own mode messages: 0x8000 init, 0x8001 is activable, 0x8002 start, 0x8003 end, 0x8004 the
-// activated map is changing). The host's start calls a mode through XgoHost_CallMouseMode.
+// activated map is changing). An add-on puts a mode in use with XgoSetMouseMode (XgoGetMouseMode
+// gives it); the host's start calls a mode through XgoHost_CallMouseMode.
 #include "host_model.h"
 
 #include <stdio.h>
@@ -85,4 +86,36 @@ XGOAPI int XgoHost_GetMouseModes(char* buffer, int size)
 	if (buffer != 0)
 		CopyOut(text, buffer, size);
 	return (int)text.size() + 1;
+}
+
+// The mouse mode in use: 0 for the host's own selection mode, else the ID of an add-on's mode.
+static int g_currentMouseMode = 0;
+
+XGOAPI int XgoGetMouseMode()
+{
+	return g_currentMouseMode;
+}
+
+// Puts a mouse mode in use (lFlags: context dependent, unused here), as the user's choice in the
+// host's tool bar does: an add-on's mode is asked first whether it can start (it may refuse:
+// 0 then), the mode in use hears that it ends, then the new mode that it starts, in the
+// current map. 0 for an unknown mode.
+XGOAPI int XgoSetMouseMode(int lModeID, int lFlags)
+{
+	bool known = lModeID == 0;
+	for (size_t i = 0; i < g_mouseModes.size(); i++)
+		known |= g_mouseModes[i].id == lModeID;
+	if (!known)
+		return 0;
+	int former = g_currentMouseMode;
+	if (lModeID == former)
+		return 1;
+	if (lModeID != 0 && XgoHost_CallMouseMode(lModeID, g_currentMap, 0x8001, (unsigned)former, 0) == 0)
+		return 0;
+	if (former != 0)
+		XgoHost_CallMouseMode(former, g_currentMap, 0x8003, (unsigned)lModeID, 0);
+	g_currentMouseMode = lModeID;
+	if (lModeID != 0)
+		XgoHost_CallMouseMode(lModeID, g_currentMap, 0x8002, (unsigned)former, 0);
+	return 1;
 }

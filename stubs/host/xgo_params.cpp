@@ -1,5 +1,6 @@
 // Stand-in for the host program's settings (the profile functions of the GIS desktop host behind
-// Xgo32.dll): string parameters by section and variable, as the add-ons keep their settings.
+// Xgo32.dll): string, number and boolean parameters by section and variable, as the add-ons keep
+// their settings.
 //
 // The host keeps one settings file for the program: here it is the plain text file xgo_params.ini
 // in the folder of the current map's file, read at each call and written back at each write, so
@@ -10,6 +11,7 @@
 #include "host_model.h"
 
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 
 typedef std::map<std::string, std::map<std::string, std::string> > Params;
@@ -137,4 +139,35 @@ XGOAPI int XgoWriteStringParam(const char* szSection, const char* szVariable, co
 	ReadParams(path, params);
 	params[szSection != 0 ? szSection : ""][szVariable != 0 ? szVariable : ""] = szValue != 0 ? szValue : "";
 	return WriteParams(path, params) ? 1 : 0;
+}
+
+// Gives the value of szVariable in szSection as a number (lDefault when it is not set or is not
+// a number).
+XGOAPI int XgoGetLongParam(const char* szSection, const char* szVariable, int lDefault)
+{
+	char value[OUT_MAX];
+	XgoGetStringParam(szSection, szVariable, value, "");
+	char* end;
+	long number = strtol(value, &end, 10);
+	return value[0] != '\0' && *end == '\0' ? (int)number : lDefault;
+}
+
+// Sets szVariable of szSection to the number lValue; returns 0 when it cannot be written.
+XGOAPI int XgoWriteLongParam(const char* szSection, const char* szVariable, int lValue)
+{
+	char value[32];
+	snprintf(value, sizeof value, "%d", lValue);
+	return XgoWriteStringParam(szSection, szVariable, value);
+}
+
+// Gives the value of szVariable in szSection as a boolean (1 or 0; wDefault when it is not set).
+XGOAPI int XgoGetBooleanParam(const char* szSection, const char* szVariable, unsigned short wDefault)
+{
+	return XgoGetLongParam(szSection, szVariable, wDefault) != 0 ? 1 : 0;
+}
+
+// Sets szVariable of szSection to the boolean wValue (written 1 or 0).
+XGOAPI int XgoWriteBooleanParam(const char* szSection, const char* szVariable, unsigned short wValue)
+{
+	return XgoWriteLongParam(szSection, szVariable, wValue != 0 ? 1 : 0);
 }

@@ -20,10 +20,13 @@
 //   widget-config        edit the widget's configuration
 //   save                 write the map back to its file
 //   close                close the map (written back when changed)
+//   select <objectID> ...
+//                        select these objects of the map (the selection is replaced)
 //   mouse <mode> down|up|dblclick <x> <y> [left|right|middle]
 //   mouse <mode> move <x> <y>, mouse <mode> wheel <x> <y> <delta>
 //                        a mouse message in the map's view, at pixel x, y, to the mode with
-//                        that ID (the ID the host gave when the add-on added the mode)
+//                        that ID (the ID the host gave when the add-on added the mode); without
+//                        the ID, to the mode in use (the one the add-on put in use)
 //   mouse <mode> init|activable|start|end|mapchanging|cursor
 //                        the host's own messages to the mode
 //   import <file>        import the file through the add-on's import filter
@@ -34,11 +37,16 @@
 //   layer passes | layer draw <pass> | layer properties | layer set <kind> <value> | layer destroy
 //                        the host's calls to that layer
 // While a dialog of the add-on is open, the next actions fill it as a user would:
-//   set <field> <value>  type a text field, or choose an item of a list by its text
+//   set <field> <value>  type a text field, tick a box (1 or 0), set a number, or choose an
+//                        item of a list by its text, also in the host's filter and class
+//                        pickers (their items are shown when the dialog opens; a class is
+//                        Type, Type/Subtype or Type/Subtype/Field)
 //   click <button>       press a button, by its name or its text (OK, Yes, No ...)
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -109,12 +117,14 @@ namespace XgoHost
 		private int m_menusShown;
 		private int m_messagesShown;
 		private int m_mouseModesShown;
+		private int m_mouseModeInUse;
 		private int m_importFiltersShown;
 		private int m_storagesShown;
 		private unsafe CDotNetVLayer* m_layer;
 		private readonly Dictionary<string, int> m_widgetRefreshesShown = new Dictionary<string, int>();
 		private Timer m_dialogTimer;
 		private Form m_lastDialog;
+		private readonly List<Form> m_windowsShown = new List<Form>();
 
 		/// <summary>
 		/// actions: the user's actions, or null to read them from input, one per line.
@@ -246,6 +256,9 @@ namespace XgoHost
 				case "close":
 					CloseMap();
 					break;
+				case "select":
+					SelectObjects(argument);
+					break;
 				case "mouse":
 					MouseMessage(argument);
 					break;
@@ -341,6 +354,13 @@ namespace XgoHost
 			uint wMsg;
 			uint wParam = 0;
 			int lParam = 0;
+			if (words.Length > 0 && !int.TryParse(words[0], out mode))
+			{
+				// No ID: the mode in use.
+				List<string> withMode = new List<string>(words);
+				withMode.Insert(0, Module1.XgoGetMouseMode().ToString());
+				words = withMode.ToArray();
+			}
 			if (words.Length < 2 || !int.TryParse(words[0], out mode))
 			{
 				m_output.WriteLine("mouse takes a mode ID and a message.");
@@ -381,6 +401,24 @@ namespace XgoHost
 			}
 			int answer = XgoHost_CallMouseMode(mode, m_map, wMsg, wParam, lParam);
 			m_output.WriteLine("Mouse mode {0} answers {1} to {2} (0x{3:X}).", mode, answer, words[1], wMsg);
+		}
+
+		/// <summary>
+		/// The user selects objects of the map (by their IDs), as a click in the map does.
+		/// </summary>
+		private void SelectObjects(string argument)
+		{
+			Module1.XgoClearSelection(m_map);
+			foreach (string word in argument.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				int objectID;
+				int xgoObject = int.TryParse(word, out objectID) ? Module1.XgoGetObjectFromID(m_map, objectID) : 0;
+				if (xgoObject == 0 || Module1.XgoAddObjectToSelection(m_map, xgoObject) == 0)
+				{
+					m_output.WriteLine("No object {0} in the map.", word);
+				}
+			}
+			m_output.WriteLine("{0} objects selected.", Module1.XgoNumberOfSelectedObjects(m_map));
 		}
 
 		/// <summary>
@@ -647,8 +685,8 @@ namespace XgoHost
 
 		/// <summary>
 		/// Prints what the add-on changed in the host since the last time: menu items inserted,
-		/// messages, widgets registered, and the widget text again when the add-on asked the host
-		/// to refresh the widget of the open map.
+		/// the mouse mode in use, messages, widgets registered, its modeless windows, and the
+		/// widget text again when the add-on asked the host to refresh the widget of the open map.
 		/// </summary>
 		public void ShowHostChanges()
 		{
@@ -663,6 +701,11 @@ namespace XgoHost
 			{
 				string[] columns = mouseModes[m_mouseModesShown].Split('\t');
 				m_output.WriteLine("Mouse mode added: ID {0} (accepted events 0x{1})", columns[0], columns[1]);
+			}
+			if (Module1.XgoGetMouseMode() != m_mouseModeInUse)
+			{
+				m_mouseModeInUse = Module1.XgoGetMouseMode();
+				m_output.WriteLine("Mouse mode in use: {0}", m_mouseModeInUse != 0 ? "ID " + m_mouseModeInUse : "the host's selection");
 			}
 			string[] importFilters = Listing(XgoHost_GetImportFilters);
 			for (; m_importFiltersShown < importFilters.Length; m_importFiltersShown++)
@@ -681,6 +724,7 @@ namespace XgoHost
 			{
 				m_output.WriteLine("Message: {0}", messages[m_messagesShown]);
 			}
+			ShowWindows();
 			bool refresh = false;
 			foreach (string widget in Listing(XgoHost_GetWidgets))
 			{
@@ -703,6 +747,57 @@ namespace XgoHost
 			{
 				m_output.Write("Refreshed. ");
 				ShowWidget();
+			}
+		}
+
+		/// <summary>
+		/// Prints the modeless windows of the add-on that appeared (their title, the text they
+		/// show in multiline boxes and the rows of their lists) and those that went away.
+		/// </summary>
+		private void ShowWindows()
+		{
+			for (int i = m_windowsShown.Count - 1; i >= 0; i--)
+			{
+				if (m_windowsShown[i].IsDisposed || !m_windowsShown[i].Visible)
+				{
+					m_output.WriteLine("Window \"{0}\" closed.", m_windowsShown[i].Text);
+					m_windowsShown.RemoveAt(i);
+				}
+			}
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.Visible && !form.Modal && !m_windowsShown.Contains(form))
+				{
+					m_windowsShown.Add(form);
+					m_output.WriteLine("Window \"{0}\" shown.", form.Text);
+					ShowWindowText(form);
+				}
+			}
+		}
+
+		private void ShowWindowText(Control parent)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				TextBoxBase box = control as TextBoxBase;
+				if (box != null && box.Multiline)
+				{
+					m_output.WriteLine(box.Text.Replace("\r\n", "\n").TrimEnd());
+				}
+				ListView view = control as ListView;
+				if (view != null)
+				{
+					foreach (ListViewItem item in view.Items)
+					{
+						List<string> columns = new List<string>();
+						foreach (ListViewItem.ListViewSubItem subItem in item.SubItems)
+						{
+							columns.Add(subItem.Text);
+						}
+						m_output.WriteLine(string.Join("\t", columns.ToArray()));
+					}
+				}
+				ShowWindowText(control);
 			}
 		}
 
@@ -760,6 +855,7 @@ namespace XgoHost
 			{
 				m_output.WriteLine("Dialog \"{0}\" open.", dialog.Text);
 				m_lastDialog = dialog;
+				ShowPickers(dialog);
 			}
 			// The timer waits while the action is read. The action is carried out after this tick,
 			// from the dialog's own message loop, as it may open another dialog (a message box)
@@ -809,6 +905,13 @@ namespace XgoHost
 				{
 					m_output.WriteLine("Dialog \"{0}\" has no field {1}.", dialog.Text, words[1]);
 				}
+				else if (Picker.Of(found[0], m_strAddonFile) != null)
+				{
+					if (!Picker.Of(found[0], m_strAddonFile).Click(value))
+					{
+						m_output.WriteLine("{0} has no item \"{1}\".", words[1], value);
+					}
+				}
 				else if (found[0] is ListControl)
 				{
 					ListControl list = (ListControl)found[0];
@@ -816,11 +919,32 @@ namespace XgoHost
 					int index = items.IndexOf(items.Find(delegate (object item) { return item.ToString() == value; }));
 					if (index < 0)
 					{
-						m_output.WriteLine("{0} has no item \"{1}\".", words[1], value);
+						m_output.WriteLine("{0} has no item \"{1}\" (items: {2}).", words[1], value, string.Join(" | ", items.ConvertAll(delegate (object item) { return item.ToString(); }).ToArray()));
 					}
 					else
 					{
 						list.SelectedIndex = index;
+					}
+				}
+				else if (found[0] is NumericUpDown)
+				{
+					decimal number;
+					if (decimal.TryParse(value, out number))
+					{
+						((NumericUpDown)found[0]).Value = number;
+					}
+				}
+				else if (found[0] is CheckBox || found[0] is RadioButton)
+				{
+					// a box: checked with 1, on or yes
+					bool check = value == "1" || value == "on" || value == "yes";
+					if (found[0] is CheckBox)
+					{
+						((CheckBox)found[0]).Checked = check;
+					}
+					else
+					{
+						((RadioButton)found[0]).Checked = check;
 					}
 				}
 				else
@@ -836,6 +960,10 @@ namespace XgoHost
 				{
 					m_output.WriteLine("Dialog \"{0}\" has no button {1}.", dialog.Text, name);
 				}
+				else if (!button.Enabled)
+				{
+					m_output.WriteLine("The button {0} is disabled.", name);
+				}
 				else
 				{
 					button.PerformClick();
@@ -844,6 +972,24 @@ namespace XgoHost
 			else
 			{
 				m_output.WriteLine("Dialog \"{0}\" is open: set <field> <value>, or click <button>.", dialog.Text);
+			}
+			ShowHostChanges();
+		}
+
+		/// <summary>
+		/// Shows the items of the host's filter and class pickers in the dialog, as the user sees
+		/// them.
+		/// </summary>
+		private void ShowPickers(Control parent)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				Picker picker = Picker.Of(control, m_strAddonFile);
+				if (picker != null)
+				{
+					m_output.WriteLine("{0}: {1}", control.Name, string.Join(" | ", picker.Items().ToArray()));
+				}
+				ShowPickers(control);
 			}
 		}
 
@@ -883,6 +1029,173 @@ namespace XgoHost
 				}
 			}
 			return null;
+		}
+	}
+
+	/// <summary>
+	/// A filter or class picker of VelviVia (GCFilter, GCClassList) in a dialog: a window of the
+	/// host's control windows (libGCNetCtrl.so beside the add-on), reached through their test
+	/// hooks: its items, named from the map, and the user's click on one.
+	/// </summary>
+	internal class Picker
+	{
+		private delegate int GetNextControlFunction(int hWndPrevious);
+		private delegate int GetItemCountFunction(int hWnd);
+		private delegate int GetItemFunction(int hWnd, int index, int[] values);
+		private delegate int ClickItemFunction(int hWnd, int index);
+
+		[DllImport("libdl.so.2")]
+		private static extern IntPtr dlopen(string file, int mode);
+		[DllImport("libdl.so.2")]
+		private static extern IntPtr dlsym(IntPtr handle, string name);
+
+		// Where the control object of VelviVia keeps its window (Module.cs).
+		private const int WindowOffset = 84;
+		private const int RTLD_LAZY = 1;
+
+		private static GetItemCountFunction s_getItemCount;
+		private static GetItemFunction s_getItem;
+		private static ClickItemFunction s_clickItem;
+
+		private readonly int m_hWnd;
+		private readonly int m_map;
+
+		private Picker(int hWnd, int map)
+		{
+			m_hWnd = hWnd;
+			m_map = map;
+		}
+
+		/// <summary>
+		/// The picker of a control of the add-on, or null when the control is none.
+		/// </summary>
+		public static unsafe Picker Of(Control control, string strAddonFile)
+		{
+			FieldInfo field = null;
+			for (Type type = control.GetType(); type != null && field == null; type = type.BaseType)
+			{
+				if (type.FullName == "VelviVia.GCFilter" || type.FullName == "VelviVia.GCClassList")
+				{
+					field = type.GetField("m_pCtrl", BindingFlags.Instance | BindingFlags.NonPublic);
+				}
+			}
+			if (field == null || !Bind(strAddonFile))
+			{
+				return null;
+			}
+			byte* native = (byte*)ReadPointer(field, control).ToPointer();
+			return native == null ? null : new Picker(*(int*)(native + WindowOffset), Module1.XgoGetCurrentMapID());
+		}
+
+		// The value of a pointer field (Mono's FieldInfo.GetValue gives a null Pointer for these).
+		private static IntPtr ReadPointer(FieldInfo field, object target)
+		{
+			DynamicMethod method = new DynamicMethod("ReadPointer", typeof(IntPtr), new Type[] { typeof(object) }, typeof(Picker).Module, true);
+			ILGenerator il = method.GetILGenerator();
+			il.Emit(OpCodes.Ldarg_0);
+			il.Emit(OpCodes.Castclass, field.DeclaringType);
+			il.Emit(OpCodes.Ldfld, field);
+			il.Emit(OpCodes.Conv_I);
+			il.Emit(OpCodes.Ret);
+			return ((Func<object, IntPtr>)method.CreateDelegate(typeof(Func<object, IntPtr>)))(target);
+		}
+
+		// The hooks of the control windows that VelviVia loaded from the add-on's folder.
+		private static bool Bind(string strAddonFile)
+		{
+			if (s_clickItem == null)
+			{
+				IntPtr library = dlopen(Path.Combine(Path.GetDirectoryName(strAddonFile), "libGCNetCtrl.so"), RTLD_LAZY);
+				if (library == IntPtr.Zero)
+				{
+					return false;
+				}
+				s_getItemCount = (GetItemCountFunction)Marshal.GetDelegateForFunctionPointer(dlsym(library, "GCNetCtrl_GetItemCount"), typeof(GetItemCountFunction));
+				s_getItem = (GetItemFunction)Marshal.GetDelegateForFunctionPointer(dlsym(library, "GCNetCtrl_GetItem"), typeof(GetItemFunction));
+				s_clickItem = (ClickItemFunction)Marshal.GetDelegateForFunctionPointer(dlsym(library, "GCNetCtrl_ClickItem"), typeof(ClickItemFunction));
+			}
+			return true;
+		}
+
+		public List<string> Items()
+		{
+			List<string> items = new List<string>();
+			int count = s_getItemCount(m_hWnd);
+			int[] values = new int[3];
+			for (int i = 0; i < count; i++)
+			{
+				int kind = s_getItem(m_hWnd, i, values);
+				items.Add(kind == 1 ? FilterText(values[0], values[1]) : ClassText((uint)values[0], (uint)values[1], values[2]));
+			}
+			return items;
+		}
+
+		/// <summary>
+		/// The user clicks the item with that text; false when there is none.
+		/// </summary>
+		public bool Click(string text)
+		{
+			int index = Items().IndexOf(text);
+			return index >= 0 && s_clickItem(m_hWnd, index) != 0;
+		}
+
+		// A filter entry: FILTER_KIND and its ID (a named list, a stored query, a view).
+		private unsafe string FilterText(int kind, int id)
+		{
+			sbyte* name = stackalloc sbyte[1024];
+			name[0] = 0;
+			switch (kind)
+			{
+				case 1:
+					return "All objects";
+				case 2:
+					return "No objects";
+				case 3:
+					if (id == -1)
+					{
+						return "Selection";
+					}
+					if (id == -2)
+					{
+						return "Memory";
+					}
+					Module1.XgoList_GetName(m_map, id, name);
+					break;
+				case 4:
+					Module1.XgoGetQueryName(m_map, id, name);
+					break;
+				case 5:
+					Module1.XgoGetViewName(m_map, id, name);
+					break;
+			}
+			return new string(name);
+		}
+
+		// A class list node: Type, Type/Subtype, Type/Subtype/Field (Type/Field for a field of the
+		// type, the field alone for a field of the map, * for any type).
+		private unsafe string ClassText(uint type, uint subType, int fieldID)
+		{
+			sbyte* name = stackalloc sbyte[1024];
+			List<string> parts = new List<string>();
+			if (type != 0)
+			{
+				name[0] = 0;
+				Module1.XgoGetTypeName(m_map, type, name);
+				parts.Add(new string(name));
+			}
+			if (subType != 0)
+			{
+				name[0] = 0;
+				Module1.XgoGetSubTypeName(m_map, type, subType, name);
+				parts.Add(new string(name));
+			}
+			if (fieldID != 0)
+			{
+				name[0] = 0;
+				Module1.XgoGetFieldName(m_map, type, subType, fieldID, name);
+				parts.Add(new string(name));
+			}
+			return parts.Count == 0 ? "*" : string.Join("/", parts.ToArray());
 		}
 	}
 }
