@@ -7,7 +7,9 @@
 //               unit: LENGTHUNIT (6 = meter); precision: coordinates are in 10^precision units
 //   type      <typeID> <name>
 //   subtype   <typeID> <subtypeID> <kind> <name> [<visible> <selectable> <protected>]
-//               kind: 1 point, 2 line, 3 text, 4 polygon
+//               [<assocTypeID> <assocSubtypeID> <unique> <minLogScale> <maxLogScale>]
+//               kind: 1 point, 2 line, 3 text, 4 polygon; a subtypeID from 16000 on is a virtual
+//               layer of that kind (VLAYER_KIND), drawing the associated subtype's objects
 //   field     <typeID> <subtypeID> <fieldID> <kind> <name>
 //               typeID 0: global (every type); subtypeID 0: common to the subtypes of the type;
 //               kind: 1 text, 2 integer, 3 real, 4 boolean, 5 date, 10 list, 11 memo ...
@@ -17,7 +19,7 @@
 //               geometry: parts separated by ';', points by ' ', coordinates by ',' (x,y or x,y,z)
 //   list      <listID> <name> <objectID>,<objectID>,...
 //   query     <queryID> <name> <text>          text: <field> <op> <value> [and|or ...]
-//   position  <positionID> <name> <scale> <x> <y> <tabID>
+//   position  <positionID> <name> <scale> <x> <y> <tabID> [<flags>]   flags: 1 invisible
 //   tab       <tabID> <name> <flags> <typeID>.<subtypeID>,...   (the hidden subtypes)
 //   view      <viewID> <tabID> <scale> <x> <y> [<name>]   (the first one is the active view)
 //   resource  <resource> <name> <data>          (string resources, e.g. widget configurations)
@@ -452,6 +454,11 @@ int LoadMapFile(const char* path)
 			sub.visible = ToInt(cols, 5, 1);
 			sub.selectable = ToInt(cols, 6, 1);
 			sub.protection = ToInt(cols, 7, 0);
+			sub.assocType = (unsigned)ToInt(cols, 8, 0);
+			sub.assocSubtype = (unsigned)ToInt(cols, 9, 0);
+			sub.unique = ToInt(cols, 10, 0);
+			sub.minLogScale = (unsigned)ToInt(cols, 11, 0);
+			sub.maxLogScale = (unsigned)ToInt(cols, 12, 0);
 			sub.app = DefaultAppearance(sub.kind);
 			FindType(&map, (unsigned)ToInt(cols, 1, 0))->subtypes.push_back(sub);
 		}
@@ -508,6 +515,7 @@ int LoadMapFile(const char* path)
 			position.x = ToInt(cols, 4, 0);
 			position.y = ToInt(cols, 5, 0);
 			position.tab = ToInt(cols, 6, 0);
+			position.flags = ToInt(cols, 7, 0);
 			map.positions.push_back(position);
 		}
 		else if (record == "tab" && cols.size() >= 4)
@@ -607,8 +615,11 @@ bool SaveMapFile(Map* map, const char* path)
 		for (size_t s = 0; s < type.subtypes.size(); s++)
 		{
 			SubType& sub = type.subtypes[s];
-			fprintf(file, "subtype\t%u\t%u\t%d\t%s\t%d\t%d\t%d\n", type.id, sub.id, sub.kind, Escape(sub.name).c_str(),
+			fprintf(file, "subtype\t%u\t%u\t%d\t%s\t%d\t%d\t%d", type.id, sub.id, sub.kind, Escape(sub.name).c_str(),
 				sub.visible, sub.selectable, sub.protection);
+			if (sub.id >= FIRST_LAYER)
+				fprintf(file, "\t%u\t%u\t%d\t%u\t%u", sub.assocType, sub.assocSubtype, sub.unique, sub.minLogScale, sub.maxLogScale);
+			fprintf(file, "\n");
 			fprintf(file, "app\t%u\t%u\t%s\n", type.id, sub.id, AppearanceToText(sub.app).c_str());
 			WriteFields(file, type.id, sub.id, sub.fields);
 		}
@@ -637,7 +648,7 @@ bool SaveMapFile(Map* map, const char* path)
 	for (size_t i = 0; i < map->positions.size(); i++)
 	{
 		Position& p = map->positions[i];
-		fprintf(file, "position\t%d\t%s\t%g\t%d\t%d\t%d\n", p.id, Escape(p.name).c_str(), p.scale, p.x, p.y, p.tab);
+		fprintf(file, "position\t%d\t%s\t%g\t%d\t%d\t%d\t%d\n", p.id, Escape(p.name).c_str(), p.scale, p.x, p.y, p.tab, p.flags);
 	}
 	for (size_t i = 0; i < map->tabs.size(); i++)
 	{

@@ -6,6 +6,7 @@
 
 #include <deque>
 #include <map>
+#include <mutex>
 #include <set>
 #include <string>
 #include <vector>
@@ -82,7 +83,14 @@ struct SubType
 	int visible, selectable, protection;
 	Appearance app;
 	std::vector<Field> fields;
+	// A virtual layer (ID from FIRST_LAYER on, kind: VLAYER_KIND): the subtype it draws, whether
+	// it has one appearance for all its objects, and its logical scales.
+	unsigned assocType = 0, assocSubtype = 0;
+	int unique = 0;
+	unsigned minLogScale = 0, maxLogScale = 0;
 };
+
+enum { FIRST_LAYER = 16000 };
 
 struct Type
 {
@@ -126,6 +134,7 @@ struct Position
 	double scale;
 	int x, y;
 	int tab;
+	int flags;
 };
 
 struct Tab
@@ -300,6 +309,7 @@ struct GEOPOSITION
 	int posID;
 };
 struct WINPOINT { int x, y; };
+struct GEOTYPESUBTYPE { unsigned Type, SubType; };
 struct GEOACCEL { unsigned char fVirt; unsigned short key; unsigned short cmd; };
 // The 32-bit host's record of AddTypeSubTypeFields (26 bytes, packed; strings as 32-bit pointers).
 #pragma pack(push, 1)
@@ -312,22 +322,26 @@ struct XGOADDTSTF
 };
 #pragma pack(pop)
 
+// The SDK's finalizers release handles (iterators, lists, appearances, queries) from the
+// runtime's finalizer thread: each operation on a table holds the table's lock.
 template <class T> class HandleTable
 {
 public:
 	explicit HandleTable(int base) : m_base(base), m_next(base + 1) {}
-	int Add(const T& item) { m_items[m_next] = item; return m_next++; }
+	int Add(const T& item) { std::lock_guard<std::mutex> lock(m_lock); m_items[m_next] = item; return m_next++; }
 	T* Get(int handle)
 	{
+		std::lock_guard<std::mutex> lock(m_lock);
 		typename std::map<int, T>::iterator it = m_items.find(handle);
 		return it == m_items.end() ? 0 : &it->second;
 	}
-	bool Remove(int handle) { return m_items.erase(handle) != 0; }
+	bool Remove(int handle) { std::lock_guard<std::mutex> lock(m_lock); return m_items.erase(handle) != 0; }
 	std::map<int, T>& Items() { return m_items; }
 private:
 	int m_base;
 	int m_next;
 	std::map<int, T> m_items;
+	std::mutex m_lock;
 };
 
 // State of the host: open maps, objects of all maps and the handle tables.

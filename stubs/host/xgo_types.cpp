@@ -1,5 +1,5 @@
 // Stand-in for the host program's API (Xgo32.dll): the map's structure: types (classes),
-// subtypes (subclasses) and fields, read, created, renamed and reordered.
+// subtypes (subclasses), their virtual layers and fields, read, created, renamed and reordered.
 #include "host_model.h"
 
 #include <string.h>
@@ -22,22 +22,28 @@ XGOAPI int XgoGetNextType(int xgoMapID, unsigned int wPreviousType)
 	return 0;
 }
 
-// The stand-in has no virtual layers, so enumerating them too gives the same subtypes.
+// The subtypes of a type from index on; the virtual layers too when asked.
+static int SubTypeFrom(Type* type, size_t index, int bEnumVirtualAlso)
+{
+	for (; type != 0 && index < type->subtypes.size(); index++)
+		if (bEnumVirtualAlso || type->subtypes[index].id < FIRST_LAYER)
+			return (int)type->subtypes[index].id;
+	return 0;
+}
+
 XGOAPI int XgoGetFirstSubTypeExt(int xgoMapID, unsigned int wType, int bEnumVirtualAlso)
 {
 	Map* map = FindMap(xgoMapID);
-	Type* type = map != 0 ? FindType(map, wType) : 0;
-	return type != 0 && !type->subtypes.empty() ? (int)type->subtypes[0].id : 0;
+	return SubTypeFrom(map != 0 ? FindType(map, wType) : 0, 0, bEnumVirtualAlso);
 }
 
 XGOAPI int XgoGetNextSubTypeExt(int xgoMapID, unsigned int wType, unsigned int wPreviousSubType, int bEnumVirtualAlso)
 {
 	Map* map = FindMap(xgoMapID);
 	Type* type = map != 0 ? FindType(map, wType) : 0;
-	if (type != 0)
-		for (size_t i = 0; i + 1 < type->subtypes.size(); i++)
-			if (type->subtypes[i].id == wPreviousSubType)
-				return (int)type->subtypes[i + 1].id;
+	for (size_t i = 0; type != 0 && i < type->subtypes.size(); i++)
+		if (type->subtypes[i].id == wPreviousSubType)
+			return SubTypeFrom(type, i + 1, bEnumVirtualAlso);
 	return 0;
 }
 
@@ -381,7 +387,7 @@ static SubType* NewSubType(Map* map, Type* type, const char* name, int kind)
 	SubType sub;
 	sub.id = 1;
 	for (size_t i = 0; i < type->subtypes.size(); i++)
-		if (type->subtypes[i].id >= sub.id)
+		if (type->subtypes[i].id >= sub.id && type->subtypes[i].id < FIRST_LAYER)
 			sub.id = type->subtypes[i].id + 1;
 	sub.name = name;
 	sub.kind = kind >= GEOM_POINT && kind <= GEOM_POLY ? kind : GEOM_POINT;
@@ -526,4 +532,193 @@ XGOAPI int XgoAddTypeSubTypeFields(int geoMap, unsigned char* lpxgoAdds, int lNb
 			allAdded = 0;
 	}
 	return allAdded;
+}
+
+// ---- Virtual layers: subtypes from FIRST_LAYER on, drawing the objects of another subtype ----
+
+static SubType* Layer(int geoMap, unsigned wType, unsigned wLayer)
+{
+	return wLayer >= FIRST_LAYER ? Sub(geoMap, wType, wLayer) : 0;
+}
+
+// Adds a layer of the kind to the type; gives its ID, 0 when the name is taken in the type or the
+// associated subtype does not exist.
+XGOAPI unsigned int XgoVLayer_Add(int geoMap, unsigned int wType, const char* szLayer, unsigned int wKind, unsigned int wAssType, unsigned int wAssSubType)
+{
+	Map* map = FindMap(geoMap);
+	Type* type = map != 0 ? FindType(map, wType) : 0;
+	if (type == 0 || szLayer == 0 || *szLayer == 0 || SubTypeByName(type, szLayer) != 0 || FindSubType(map, wAssType, wAssSubType) == 0)
+		return 0;
+	SubType layer;
+	layer.id = FIRST_LAYER;
+	for (size_t i = 0; i < type->subtypes.size(); i++)
+		if (type->subtypes[i].id >= layer.id)
+			layer.id = type->subtypes[i].id + 1;
+	layer.name = szLayer;
+	layer.kind = (int)wKind;
+	layer.visible = layer.selectable = 1;
+	layer.protection = 0;
+	layer.app = FindSubType(map, wAssType, wAssSubType)->app;
+	layer.assocType = wAssType;
+	layer.assocSubtype = wAssSubType;
+	type->subtypes.push_back(layer);
+	map->modified = true;
+	return layer.id;
+}
+
+XGOAPI int XgoVLayer_Remove(int xgoMap, unsigned short wType, unsigned short wLayer)
+{
+	Map* map = FindMap(xgoMap);
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	if (layer == 0)
+		return 0;
+	Type* type = FindType(map, wType);
+	type->subtypes.erase(type->subtypes.begin() + (layer - &type->subtypes[0]));
+	map->modified = true;
+	return 1;
+}
+
+XGOAPI int XgoVLayer_GetAssociated(int geoMap, unsigned int wType, unsigned int wLayer, unsigned int* lpwType, unsigned int* lpwSubType)
+{
+	SubType* layer = Layer(geoMap, wType, wLayer);
+	if (layer == 0 || lpwType == 0 || lpwSubType == 0)
+		return 0;
+	*lpwType = layer->assocType;
+	*lpwSubType = layer->assocSubtype;
+	return 1;
+}
+
+XGOAPI int XgoVLayer_GetName(int geoMap, unsigned int wType, unsigned int wLayer, char* szLayer)
+{
+	SubType* layer = Layer(geoMap, wType, wLayer);
+	return layer != 0 ? CopyOut(layer->name, szLayer, OUT_MAX) : 0;
+}
+
+XGOAPI unsigned int XgoVLayer_GetNumber(int geoMap, unsigned int wType, const char* szLayer)
+{
+	Map* map = FindMap(geoMap);
+	SubType* layer = map != 0 ? SubTypeByName(FindType(map, wType), szLayer) : 0;
+	return layer != 0 && layer->id >= FIRST_LAYER ? layer->id : 0;
+}
+
+// The stand-in keeps one kind for all logical scales.
+XGOAPI int XgoVLayer_GetKind(int xgoMap, unsigned short wType, unsigned short wLayer, unsigned short wLogScale)
+{
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	return layer != 0 ? layer->kind : 0;
+}
+
+XGOAPI int XgoVLayer_SetKind(int xgoMap, unsigned short wType, unsigned short wLayer, unsigned short wLogScale, unsigned short wKind)
+{
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	if (layer == 0)
+		return 0;
+	layer->kind = wKind;
+	FindMap(xgoMap)->modified = true;
+	return 1;
+}
+
+XGOAPI int XgoVLayer_IsUnique(int xgoMap, unsigned short wType, unsigned short wLayer)
+{
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	return layer != 0 && layer->unique;
+}
+
+XGOAPI int XgoVLayer_SetUnique(int xgoMap, unsigned short wType, unsigned short wLayer, int bUnique)
+{
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	if (layer == 0)
+		return 0;
+	layer->unique = bUnique != 0;
+	FindMap(xgoMap)->modified = true;
+	return 1;
+}
+
+XGOAPI int XgoVLayer_GetLogScales(int geoMap, unsigned int wType, unsigned int wLayer, unsigned int* lpwMinLogScale, unsigned int* lpwMaxLogScale)
+{
+	SubType* layer = Layer(geoMap, wType, wLayer);
+	if (layer == 0 || lpwMinLogScale == 0 || lpwMaxLogScale == 0)
+		return 0;
+	*lpwMinLogScale = layer->minLogScale;
+	*lpwMaxLogScale = layer->maxLogScale;
+	return 1;
+}
+
+XGOAPI int XgoVLayer_SetLogScales(int xgoMap, unsigned short wType, unsigned short wLayer, unsigned short wMinLogScale, unsigned short wMaxLogScale)
+{
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	if (layer == 0 || wMinLogScale > wMaxLogScale)
+		return 0;
+	layer->minLogScale = wMinLogScale;
+	layer->maxLogScale = wMaxLogScale;
+	FindMap(xgoMap)->modified = true;
+	return 1;
+}
+
+// The layers (their type and ID, as many as fit in size) drawing the objects of the type's
+// subtype (of any subtype of the type for 0); gives how many there are.
+static unsigned LayersOf(int xgoMap, unsigned wType, unsigned wSubType, GEOTYPESUBTYPE* layers, unsigned size)
+{
+	Map* map = FindMap(xgoMap);
+	unsigned count = 0;
+	for (size_t t = 0; map != 0 && t < map->types.size(); t++)
+		for (size_t s = 0; s < map->types[t].subtypes.size(); s++)
+		{
+			SubType& layer = map->types[t].subtypes[s];
+			if (layer.id < FIRST_LAYER || layer.assocType != wType || (wSubType != 0 && layer.assocSubtype != wSubType))
+				continue;
+			if (layers != 0 && count < size)
+			{
+				layers[count].Type = map->types[t].id;
+				layers[count].SubType = layer.id;
+			}
+			count++;
+		}
+	return count;
+}
+
+XGOAPI unsigned int XgoVLayer_GetNumberOf(int xgoMap, unsigned short wType, unsigned short wSubType)
+{
+	return LayersOf(xgoMap, wType, wSubType, 0, 0);
+}
+
+XGOAPI unsigned int XgoVLayer_Get(int geoMap, unsigned int wType, unsigned int wSubType, GEOTYPESUBTYPE* lpxgoTypeSubType, unsigned int dwNrLayers)
+{
+	unsigned count = LayersOf(geoMap, wType, wSubType, lpxgoTypeSubType, dwNrLayers);
+	return count < dwNrLayers ? count : dwNrLayers;
+}
+
+// Property fields (GEOVLAYER_PROPID): fields of the associated subtype whose values the layer
+// reads when it draws an object.
+static const struct { unsigned id; const char* name; int kind; } s_layerProperties[] =
+{
+	{ 1, "Visible", KIND_BOOLEAN }, { 2, "Arrow", KIND_BOOLEAN }, { 3, "DeltaX", KIND_INTEGER },
+	{ 4, "DeltaY", KIND_INTEGER }, { 5, "DeltaXArrow", KIND_INTEGER }, { 6, "DeltaYArrow", KIND_INTEGER }
+};
+
+XGOAPI int XgoVLayer_AddPropertyFields(int xgoMap, unsigned short wType, unsigned short wLayer)
+{
+	Map* map = FindMap(xgoMap);
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	if (layer == 0)
+		return 0;
+	for (size_t i = 0; i < sizeof s_layerProperties / sizeof s_layerProperties[0]; i++)
+		if (FindFieldByName(map, layer->assocType, layer->assocSubtype, s_layerProperties[i].name, 0) == 0)
+			NewField(map, layer->assocType, layer->assocSubtype, s_layerProperties[i].name, s_layerProperties[i].kind);
+	return 1;
+}
+
+XGOAPI int XgoVLayer_GetPropertyField(int xgoMap, unsigned short wType, unsigned short wLayer, unsigned int xgoVLayPropID)
+{
+	Map* map = FindMap(xgoMap);
+	SubType* layer = Layer(xgoMap, wType, wLayer);
+	if (layer == 0)
+		return 0;
+	for (size_t i = 0; i < sizeof s_layerProperties / sizeof s_layerProperties[0]; i++)
+		if (s_layerProperties[i].id == xgoVLayPropID)
+		{
+			Field* field = FindFieldByName(map, layer->assocType, layer->assocSubtype, s_layerProperties[i].name, 0);
+			return field != 0 ? field->id : 0;
+		}
+	return 0;
 }

@@ -316,6 +316,7 @@ XGOAPI int XgoPos_Create(int geoMap, const char* szName, double dScale, GEOPOINT
 	position.x = lpOrgPoint->X;
 	position.y = lpOrgPoint->Y;
 	position.tab = ActiveView(map) != 0 ? ActiveView(map)->tab : 0;
+	position.flags = lFlags;
 	map->positions.push_back(position);
 	map->modified = true;
 	return position.id;
@@ -340,10 +341,18 @@ XGOAPI int XgoPos_GetID(int geoMap, const char* szName)
 	return position != 0 ? position->id : 0;
 }
 
+// The positions from index on; with lFlags 1 (POS_SEEKING_FLAGS ONLYVISIBLE), the visible ones.
+static int PositionFrom(Map* map, size_t index, int lFlags)
+{
+	for (; map != 0 && index < map->positions.size(); index++)
+		if (!(lFlags & 1) || !(map->positions[index].flags & 1))
+			return map->positions[index].id;
+	return 0;
+}
+
 XGOAPI int XgoPos_GetFirst(int xgoMapID, int lFlags)
 {
-	Map* map = FindMap(xgoMapID);
-	return map != 0 && !map->positions.empty() ? map->positions[0].id : 0;
+	return PositionFrom(FindMap(xgoMapID), 0, lFlags);
 }
 
 XGOAPI int XgoPos_GetNext(int xgoMapID, int posPreviousID, int lFlags)
@@ -352,8 +361,7 @@ XGOAPI int XgoPos_GetNext(int xgoMapID, int posPreviousID, int lFlags)
 	Position* previous = FindPosition(map, posPreviousID);
 	if (previous == 0)
 		return 0;
-	size_t index = previous - &map->positions[0];
-	return index + 1 < map->positions.size() ? map->positions[index + 1].id : 0;
+	return PositionFrom(map, previous - &map->positions[0] + 1, lFlags);
 }
 
 XGOAPI int XgoPos_GetName(int geoMap, int posID, char* szName)
@@ -375,7 +383,7 @@ XGOAPI int XgoPos_SetName(int geoMap, int posID, const char* szName)
 
 static void FillPosition(const Position& position, GEOPOSITION* out)
 {
-	out->posFlags = 0;
+	out->posFlags = position.flags;
 	out->posScale = position.scale;
 	out->posPoint.X = position.x;
 	out->posPoint.Y = position.y;
@@ -401,6 +409,7 @@ XGOAPI int XgoPos_Change(int geoMap, int posID, double dScale, GEOPOINT* lpOrgPo
 	position->scale = dScale;
 	position->x = lpOrgPoint->X;
 	position->y = lpOrgPoint->Y;
+	position->flags = lFlags;
 	map->modified = true;
 	return 1;
 }
@@ -429,7 +438,7 @@ XGOAPI int XgoPos_GetCurrent(int geoMap, GEOPOSITION* lpPosition)
 	View* view = map != 0 ? ActiveView(map) : 0;
 	if (view == 0 || lpPosition == 0)
 		return 0;
-	Position position = { 0, "", view->scale, view->x, view->y, view->tab };
+	Position position = { 0, "", view->scale, view->x, view->y, view->tab, 0 };
 	Position* current = FindPosition(map, map->currentPosition);
 	if (current != 0 && current->scale == view->scale && current->x == view->x && current->y == view->y)
 		position = *current;
@@ -668,4 +677,16 @@ XGOAPI int XgoIsObjectOnScreen(int xgoMapID, int xgoObject)
 		return 0;
 	double halfWidth = VIEW_WIDTH / 2 * PixelSize(map, view->scale), halfHeight = VIEW_HEIGHT / 2 * PixelSize(map, view->scale);
 	return x2 >= view->x - halfWidth && x1 <= view->x + halfWidth && y2 >= view->y - halfHeight && y1 <= view->y + halfHeight;
+}
+
+// user32's GetClientRect for the host's view windows (those of XgoGetMapClientWindow): the
+// client area of the view, 800 x 600 pixels; 0 for any other window.
+XGOAPI int host_GetClientRect(long hWnd, WINRECT* rect)
+{
+	if (rect == 0 || ViewOfWindow((int)hWnd >> 16, (int)hWnd) == 0)
+		return 0;
+	rect->left = rect->top = 0;
+	rect->right = VIEW_WIDTH;
+	rect->bottom = VIEW_HEIGHT;
+	return 1;
 }

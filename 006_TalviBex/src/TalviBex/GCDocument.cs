@@ -95,6 +95,7 @@ namespace TalviBex
                         valid = true;
                         break;
                     }
+                    mapId = Api.GetNextMap(mapId);
                 }
             }
             // Forgets the map handle when the kernel no longer lists it, so later calls see it as

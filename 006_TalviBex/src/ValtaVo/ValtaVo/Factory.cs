@@ -258,7 +258,7 @@ namespace ValtaVo.ValtaVo
 			ValtaVo.Data.ObjectFieldsContainer returned= null;
 			
 			if( document != null  &&  fieldsHandle.IsValid() == true )
-				returned = CreateFieldsContainer(document, fieldsHandle, bIsOwnedByNewObject);
+				returned = new ValtaVo.Data.ObjectFieldsContainer(Api, document.MapID, fieldsHandle, bIsOwnedByNewObject);
 	        
 			return returned;
 		}

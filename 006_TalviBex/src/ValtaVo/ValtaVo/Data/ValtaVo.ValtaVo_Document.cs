@@ -57,11 +57,11 @@ namespace ValtaVo.ValtaVo.Data
         /// <summary>
         /// Returns the kind of geometry of this object
         /// </summary>
-        public int Kind { get { return Api.GetObjectKind(MapID, m_ObjectHandle); } }
+        public int Kind { get { return Api.GetObjectKind(MapID, Handle); } }
         /// <summary>
         /// Returns the dimensions of this geometry
         /// </summary>
-        public Subclass.GeometryDimensions Dimensions { get { return (Subclass.GeometryDimensions)Api.Is3DObject(MapID, m_ObjectHandle); } }
+        public Subclass.GeometryDimensions Dimensions { get { return (Subclass.GeometryDimensions)Api.Is3DObject(MapID, Handle); } }
         /// <summary>
         /// Returns the key of this object
         /// </summary>
@@ -102,11 +102,11 @@ namespace ValtaVo.ValtaVo.Data
         /// <summary>
         /// Returns a collection of FieldValue or QLArst() for this object
         /// </summary>
-        public FieldValues FieldValues { get { return new FieldValues(Api, MapID, m_ObjectHandle); } }
+        public FieldValues FieldValues { get { return new FieldValues(Api, MapID, Handle); } }
         /// <summary>
         /// Returns the bounding box of this object
         /// </summary>
-        public Rectangle BoundingRectangle { get { Rectangle rect = null; GEORECT imageRect = new GEORECT(); if (Api.GetSelectRectExt(MapID, m_ObjectHandle, out imageRect)) rect = new Rectangle(imageRect, OwnerDocument); return rect; } }
+        public Rectangle BoundingRectangle { get { Rectangle rect = null; GEORECT imageRect = new GEORECT(); if (Api.GetSelectRectExt(MapID, Handle, out imageRect)) rect = new Rectangle(imageRect, OwnerDocument); return rect; } }
         
         /// <summary>
         /// Returns the position of this object
@@ -122,15 +122,13 @@ namespace ValtaVo.ValtaVo.Data
                 GEOBIFIELDS fields = new GEOBIFIELDS();
                 // X and Y come from the built-in fields; the return value is not checked, so a
                 // failed read leaves the default field values in the result.
-                Api.GetBuiltInFields(MapID, m_ObjectHandle, out fields);
+                Api.GetBuiltInFields(MapID, Handle, out fields);
 
                 GEOPOINT3D pt = new GEOPOINT3D();
                 // Altitude is a UInt16 from the engine, so Z is always a non-negative whole
                 // number.
-                UInt16 altitude = Api.GetObjectAltitude(MapID, m_ObjectHandle);
+                UInt16 altitude = Api.GetObjectAltitude(MapID, Handle);
                 pt.Set(fields.biX, fields.biY, altitude);
-                // Uses m_ObjectHandle directly, not Handle, so an object built from an ID or a key
-                // is not resolved here.
                 return new Coordinates3D(pt, doc); ;
             }
         }
@@ -149,13 +147,9 @@ namespace ValtaVo.ValtaVo.Data
             GEOPOINT newPoint = newPosition.ToGEOPOINT(this.OwnerDocument);
             return Move(newPoint, bSave, bRefresh);
         }
-        /// <summary>
-        /// Takes the raw field, not Handle, so the object must have been built from a handle or had
-        /// Handle read first.
-        /// </summary>
         public bool Move(GEOPOINT newPosition, bool bSave, bool bRefresh)
         {
-            return Api.MoveObject(MapID, m_ObjectHandle, newPosition.X, newPosition.Y, bSave, bRefresh);
+            return Api.MoveObject(MapID, Handle, newPosition.X, newPosition.Y, bSave, bRefresh);
         }
         /// <summary>
         /// Edits the geographical attributes (QLArst()) of the object.
@@ -165,7 +159,7 @@ namespace ValtaVo.ValtaVo.Data
         {
             EditedMapObject edited = null;
             // Returns null when the engine gives back no valid field handle.
-            GEOHFIELD hGeogAttr = Api.Fields_Get(MapID, m_ObjectHandle);
+            GEOHFIELD hGeogAttr = Api.Fields_Get(MapID, Handle);
             if (hGeogAttr.IsValid())
                 edited = new EditedMapObject(Api, MapID, hGeogAttr);
 
@@ -185,7 +179,7 @@ namespace ValtaVo.ValtaVo.Data
             bool bSuccess = false;
             if (null != newGeometry) {
                 if (newGeometry.Handle.IsValid())
-                    bSuccess = Api.Geom_SetToObject(MapID, newGeometry.Handle, m_ObjectHandle);
+                    bSuccess = Api.Geom_SetToObject(MapID, newGeometry.Handle, Handle);
             }
             return bSuccess;
         }
@@ -208,12 +202,12 @@ namespace ValtaVo.ValtaVo.Data
                 if (newAppearance.Handle.IsValid())
                     appHandle = newAppearance.Handle;
             }
-            bSuccess = Api.App_ApplyToObject(MapID, m_ObjectHandle, appHandle);
+            bSuccess = Api.App_ApplyToObject(MapID, Handle, appHandle);
             // The appearance is saved only after it has been applied, and only if that step
             // succeeded.
             if (bSuccess) {
                 if (bSave) {
-                    bSuccess = Api.SaveObjectAppearance(MapID, m_ObjectHandle);
+                    bSuccess = Api.SaveObjectAppearance(MapID, Handle);
                 }
             }
             return bSuccess;

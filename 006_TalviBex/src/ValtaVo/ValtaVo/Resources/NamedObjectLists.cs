@@ -54,7 +54,8 @@ namespace ValtaVo.ValtaVo.Resources
 
 		public bool Remove(string strQueryName)
 		{
-			return Api.Query_Remove(MapID, strQueryName);
+			int iListID = Api.List_GetID(MapID, strQueryName);
+			return iListID != 0 && Api.List_Destroy(MapID, iListID);
 		}
 
 		/// <summary>
@@ -66,9 +67,9 @@ namespace ValtaVo.ValtaVo.Resources
 
 			string queryName = "" ;
 
-			if ( Api.Query_GetName(MapID, iQueryID,out queryName)  ) 
+			if ( Api.List_GetName(MapID, iQueryID,out queryName)  ) 
 			{
-				res = Api.Query_Remove(MapID, queryName);
+				res = Api.List_Destroy(MapID, iQueryID);
 			}
 
 			return res ;

@@ -42,8 +42,11 @@ namespace ValtaVo.ValtaVo.Resources
 		public bool Execute()
 		{
 			bool bSuccess = false;
-			if(m_hQuery.IsValid())
-				bSuccess=Api.Query_Execute(MapID,m_hQuery);
+			GEOQUERY hQuery = m_hQuery.IsValid() ? m_hQuery : Api.Query_Get(MapID,ID);
+			if(hQuery.IsValid())
+				bSuccess=Api.Query_Execute(MapID,hQuery);
+			if(hQuery.val != m_hQuery.val)
+				Api.Query_Destroy(hQuery);
 			return bSuccess;
 		}
 
@@ -67,7 +70,10 @@ namespace ValtaVo.ValtaVo.Resources
 			get
 			{
 				string strText;
-				Api.Query_GetText(MapID,m_hQuery,out strText);
+				GEOQUERY hQuery = m_hQuery.IsValid() ? m_hQuery : Api.Query_Get(MapID,ID);
+				Api.Query_GetText(MapID,hQuery,out strText);
+				if(hQuery.val != m_hQuery.val)
+					Api.Query_Destroy(hQuery);
 				return strText;
 			}
 			set
