@@ -1120,7 +1120,18 @@ internal partial class Module1
 	}
 	internal unsafe static int DrawVLayer(CDotNetVLayer* p, HDC__* hDC, tagRECT rcDraw)
 	{
-		return 0;
+		// The legend item of the layer, drawn by the add-on's layer.
+		try
+		{
+			using (Graphics graphics = GetVLayerGraphics(hDC))
+			{
+				return GetVLayer(p).DrawLegend(graphics, GetVLayerRectangle(rcDraw)) ? 1 : 0;
+			}
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
 	}
 	internal unsafe static uint GetVLayerFieldFlags(CDotNetVLayer* p, uint dwFieldIndex)
 	{

@@ -683,6 +683,443 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// The object of a disk record that the host hands to a callback (the data that XgoLoadObject
+	/// gives): its ID is the record's built-in field OBJECTID.
+	/// </summary>
+	internal unsafe static GEOOBJECT GetVLayerObject(CDotNetVLayer* p, sbyte* xgoDiskObject)
+	{
+		double objectID;
+		GEOOBJECT gcObject = default(GEOOBJECT);
+		int map = GetVLayer(p).MapID.val;
+		if (Module1.XgoGetFieldNumericValue(map, (int)xgoDiskObject, (int)FIELD_BUILTIN.OBJECTID, out objectID) != 0)
+		{
+			gcObject.val = Module1.XgoGetObjectFromID(map, (int)objectID);
+		}
+		return gcObject;
+	}
+
+	/// <summary>
+	/// A Graphics on the host's device context, for the time of one callback (null without one).
+	/// </summary>
+	internal unsafe static Graphics GetVLayerGraphics(HDC__* hDC)
+	{
+		return (hDC != null) ? Graphics.FromHdc(new IntPtr(hDC)) : null;
+	}
+
+	internal static Rectangle GetVLayerRectangle(tagRECT rc)
+	{
+		return Rectangle.FromLTRB(rc.left, rc.top, rc.right, rc.bottom);
+	}
+
+	// Selection and hit tests: the host asks about one object, given by its disk record.
+
+	internal unsafe static int CanAcceptVLayerObject(CDotNetVLayer* p, sbyte* xgoDiskObject)
+	{
+		try
+		{
+			return GetVLayer(p).IsObjectVisible(GetVLayerObject(p, xgoDiskObject)) ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 1;
+		}
+	}
+
+	internal unsafe static int SelectVLayerObjectsInRect(CDotNetVLayer* p, sbyte* xgoDiskObject, tagRECT rc, int bStrict)
+	{
+		try
+		{
+			return GetVLayer(p).IsInRect(GetVLayerObject(p, xgoDiskObject), GetVLayerRectangle(rc), bStrict != 0) ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	internal unsafe static int SelectVLayerObjectsInCircle(CDotNetVLayer* p, sbyte* xgoDiskObject, tagPOINT ptCenter, ushort wRadius, int bStrict)
+	{
+		try
+		{
+			return GetVLayer(p).IsInCircle(GetVLayerObject(p, xgoDiskObject), new Point(ptCenter.x, ptCenter.y), wRadius, bStrict != 0) ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	internal unsafe static int SelectVLayerObjectsInPolygon(CDotNetVLayer* p, sbyte* xgoDiskObject, int xgoPolyGeom, int bStrict)
+	{
+		try
+		{
+			GEOGEOMETRY polygon = default(GEOGEOMETRY);
+			polygon.val = xgoPolyGeom;
+			return GetVLayer(p).IsInPoly(GetVLayerObject(p, xgoDiskObject), polygon, bStrict != 0) ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	internal unsafe static int HitTestVLayer(CDotNetVLayer* p, sbyte* xgoDiskObject, tagPOINT ptPoint)
+	{
+		try
+		{
+			return GetVLayer(p).IsOnObject(GetVLayerObject(p, xgoDiskObject), new Point(ptPoint.x, ptPoint.y)) ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// While the user drags objects, the layer draws (inverts) the object at its offset.
+	/// </summary>
+	internal unsafe static int DragVLayerObjects(CDotNetVLayer* p, HDC__* hDC, sbyte* xgoDiskObject, int lDragPoint, int lXOffset, int lYOffset)
+	{
+		try
+		{
+			using (Graphics graphics = GetVLayerGraphics(hDC))
+			{
+				return GetVLayer(p).InvertObject(graphics, GetVLayerObject(p, xgoDiskObject), lXOffset, lYOffset) ? 1 : 0;
+			}
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	// Drawing, on the host's device context.
+
+	internal unsafe static int PaintVLayer(CDotNetVLayer* p, HDC__* hDC)
+	{
+		try
+		{
+			using (Graphics graphics = GetVLayerGraphics(hDC))
+			{
+				return GetVLayer(p).InitDrawing(graphics) ? 1 : 0;
+			}
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	internal unsafe static void ResetVLayer(CDotNetVLayer* p)
+	{
+		try
+		{
+			GetVLayer(p).EndDrawing();
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	internal unsafe static void DrawVLayerFrame(CDotNetVLayer* p, tagXGORECT grcFrame, HDC__* hDC)
+	{
+		try
+		{
+			GEORECT frame;
+			frame.X1 = grcFrame.x1;
+			frame.Y1 = grcFrame.y1;
+			frame.X2 = grcFrame.x2;
+			frame.Y2 = grcFrame.y2;
+			using (Graphics graphics = GetVLayerGraphics(hDC))
+			{
+				GetVLayer(p).InitFrameDrawing(frame, graphics);
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	internal unsafe static void PrepareVLayerDraw(CDotNetVLayer* p, HDC__* hDC)
+	{
+		try
+		{
+			using (Graphics graphics = GetVLayerGraphics(hDC))
+			{
+				GetVLayer(p).EndFrameDrawing(graphics);
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	internal unsafe static int GetVLayerState(CDotNetVLayer* p)
+	{
+		try
+		{
+			return GetVLayer(p).WantEnumInFrame() ? 1 : 0;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	internal unsafe static void SetVLayerActivated(CDotNetVLayer* p, int bActivated)
+	{
+		try
+		{
+			GetVLayer(p).SetFrameEnumMode(bActivated != 0);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// A theme property of the layer: the value crosses in its kind's native form (as the host's
+	/// theme calls take it), copied when it fits in the host's lSize bytes at lpParam.
+	/// </summary>
+	internal unsafe static int GetVLayerProperty(CDotNetVLayer* p, int tkKind, int lClass, int PropID, int lSize, void* lpParam)
+	{
+		try
+		{
+			GEOTHEME_KIND kind = default(GEOTHEME_KIND);
+			GEOTHEME_PROPID propID = default(GEOTHEME_PROPID);
+			kind.val = tkKind;
+			propID.val = PropID;
+			GEOVALUE value = new GEOVALUE(GetVLayer(p).GetPropertyKind(kind, lClass, propID));
+			int result = GetVLayer(p).GetProperty(kind, lClass, propID, ref value);
+			byte[] data = XgoApi.GeoValueToNative(value);
+			if (lpParam != null && data.Length <= lSize)
+			{
+				Marshal.Copy(data, 0, new IntPtr(lpParam), data.Length);
+			}
+			return result;
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	internal unsafe static int SetVLayerProperty(CDotNetVLayer* p, int tkKind, int lClass, int PropID, int lSize, void* lpParam)
+	{
+		try
+		{
+			GEOTHEME_KIND kind = default(GEOTHEME_KIND);
+			GEOTHEME_PROPID propID = default(GEOTHEME_PROPID);
+			kind.val = tkKind;
+			propID.val = PropID;
+			GEOVALUE value = new GEOVALUE(GetVLayer(p).GetPropertyKind(kind, lClass, propID));
+			XgoApi.GeoValueFromNative(ref value, (byte*)lpParam, lSize);
+			return GetVLayer(p).SetProperty(kind, lClass, propID, value);
+		}
+		catch (Exception)
+		{
+			return 0;
+		}
+	}
+
+	// Saving the layer with the map (XML) and reading it back.
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SaveVLayerToXml(CDotNetVLayer* p, [MarshalAs(UnmanagedType.U1)] bool bToXML)
+	{
+		try
+		{
+			return GetVLayer(p).XMLStart(bToXML);
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	/// <summary>
+	/// The host's infos record holds the version of the saved layer.
+	/// </summary>
+	internal unsafe static void LoadVLayerInfos(CDotNetVLayer* p, tagXGOLAYERXMLINFOS* xgoLayerInfos)
+	{
+		try
+		{
+			GetVLayer(p).XMLInfos(*(int*)xgoLayerInfos);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	internal unsafe static void FinishVLayerLoad(CDotNetVLayer* p)
+	{
+		try
+		{
+			GetVLayer(p).XMLEnd();
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	internal unsafe static uint GetVLayerFieldCount(CDotNetVLayer* p)
+	{
+		try
+		{
+			return GetVLayer(p).XMLGetNrFields();
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool GetVLayerFieldId(CDotNetVLayer* p, uint dwFieldIndex0, int* xgoFieldID)
+	{
+		try
+		{
+			return GetVLayer(p).XMLGetFieldNumber(dwFieldIndex0, out *xgoFieldID);
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	internal unsafe static uint GetVLayerFieldPropertyCount(CDotNetVLayer* p, uint dwFieldIndex0)
+	{
+		try
+		{
+			return GetVLayer(p).XMLGetFieldNrProperties(dwFieldIndex0);
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	/// <summary>
+	/// Texts go back as GetVLayerPropertyKind's: the length, and the text when the buffer is given.
+	/// </summary>
+	internal unsafe static uint GetVLayerFieldPropertyKind(CDotNetVLayer* p, uint dwFieldIndex0, uint dwPropertyIndex0, sbyte* szPropertyKind)
+	{
+		try
+		{
+			string propertyKind;
+			GetVLayer(p).XMLGetFieldPropertyKind(dwFieldIndex0, dwPropertyIndex0, out propertyKind);
+			return CopyVLayerText(propertyKind, szPropertyKind);
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	internal unsafe static uint GetVLayerFieldPropertyValue(CDotNetVLayer* p, uint dwFieldIndex0, uint dwPropertyIndex0, sbyte* szPropertyValue)
+	{
+		try
+		{
+			string propertyValue;
+			GetVLayer(p).XMLGetFieldPropertyValue(dwFieldIndex0, dwPropertyIndex0, out propertyValue);
+			return CopyVLayerText(propertyValue, szPropertyValue);
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SetVLayerFieldProperty(CDotNetVLayer* p, int xgoFieldID, sbyte* szPropertyKind, sbyte* szPropertyValue)
+	{
+		try
+		{
+			return GetVLayer(p).XMLSetFieldPropertyValue(xgoFieldID, new string(szPropertyKind), new string(szPropertyValue));
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	// Classifications of the layer's fields.
+
+	internal unsafe static uint GetVLayerClassificationCount(CDotNetVLayer* p, uint dwFieldIndex0)
+	{
+		try
+		{
+			return GetVLayer(p).XMLGetFieldNrClassifications(dwFieldIndex0);
+		}
+		catch (Exception)
+		{
+			return 0u;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool GetVLayerClassificationInfo(CDotNetVLayer* p, uint dwFieldIndex0, uint dwClassificationIndex0, uint* dwClassificationKindLen, sbyte* szClassificationKind, uint* dwNrClasses, uint* dwMethodLen, sbyte* szMethod)
+	{
+		try
+		{
+			string classificationKind, method;
+			bool result = GetVLayer(p).XMLGetFieldClassificationInfos(dwFieldIndex0, dwClassificationIndex0, out classificationKind, out *dwNrClasses, out method);
+			*dwClassificationKindLen = CopyVLayerText(classificationKind, szClassificationKind);
+			*dwMethodLen = CopyVLayerText(method, szMethod);
+			return result;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool GetVLayerClassificationBounds(CDotNetVLayer* p, uint dwFieldIndex0, uint dwClassificationIndex0, uint dwClassNr, uint* dwMinValueLen, sbyte* szMinValue, uint* dwMinBoundLen, sbyte* szMinBound, uint* dwMaxValueLen, sbyte* szMaxValue, uint* dwMaxBoundLen, sbyte* szMaxBound)
+	{
+		try
+		{
+			string minValue, minBound, maxValue, maxBound;
+			bool result = GetVLayer(p).XMLGetFieldClassInfos(dwFieldIndex0, dwClassificationIndex0, dwClassNr, out minValue, out minBound, out maxValue, out maxBound);
+			*dwMinValueLen = CopyVLayerText(minValue, szMinValue);
+			*dwMinBoundLen = CopyVLayerText(minBound, szMinBound);
+			*dwMaxValueLen = CopyVLayerText(maxValue, szMaxValue);
+			*dwMaxBoundLen = CopyVLayerText(maxBound, szMaxBound);
+			return result;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SetVLayerClassificationMethod(CDotNetVLayer* p, int xgoFieldID, sbyte* szClassificationKind, uint dwNrClasses, sbyte* szMethod)
+	{
+		try
+		{
+			return GetVLayer(p).XMLAddClassification(xgoFieldID, new string(szClassificationKind), dwNrClasses, new string(szMethod));
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SetVLayerClassificationRange(CDotNetVLayer* p, int xgoFieldID, sbyte* szClassificationKind, uint dwClassNr, sbyte* szMinValue, sbyte* szMaxValue, sbyte* szMinBound, sbyte* szMaxBound)
+	{
+		try
+		{
+			return GetVLayer(p).XMLSetClassInfos(xgoFieldID, new string(szClassificationKind), dwClassNr, new string(szMinValue), new string(szMaxValue), new string(szMinBound), new string(szMaxBound));
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	/// <summary>
 	/// The event of a window mouse message: buttons from the message, position from lParam (signed
 	/// low and high words), wheel delta from the high word of wParam, modifier keys from its low
 	/// word, and the position on the map from the host. MouseModeEventArgs keeps its drawing

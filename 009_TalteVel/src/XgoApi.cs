@@ -230,7 +230,7 @@ namespace TalteVel
 		// areas, four ints for GEORECT and WINRECT, an OLE date for the date kinds, the ANSI text
 		// with its terminating zero for the text kinds, and the raw bytes for the others. A null
 		// value has no bytes.
-		private static byte[] GeoValueToNative(GEOVALUE value)
+		internal static byte[] GeoValueToNative(GEOVALUE value)
 		{
 			if (value.IsNull())
 			{
@@ -297,7 +297,7 @@ namespace TalteVel
 
 		// Reads lSize bytes written by the engine into value, in the native form GeoValueToNative
 		// gives for the value's kind. No bytes leave the value null.
-		private static unsafe void GeoValueFromNative(ref GEOVALUE value, byte* pData, int lSize)
+		internal static unsafe void GeoValueFromNative(ref GEOVALUE value, byte* pData, int lSize)
 		{
 			if (pData == null || lSize <= 0)
 			{

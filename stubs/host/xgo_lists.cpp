@@ -332,10 +332,13 @@ static std::vector<int> NamedListObjects(Map* map, NamedList* list)
 	return objects;
 }
 
-// A new GEOLIST holding the objects of the named list.
+// A new GEOLIST holding the objects of the named list; for the selection (-1) and the memory list
+// (-2), the GEOLIST that stands for them (-1, -2).
 XGOAPI int XgoList_GetList(int xgoMapID, int lListID)
 {
 	Map* map = FindMap(xgoMapID);
+	if (lListID == -1 || lListID == -2)
+		return map != 0 ? lListID : 0;
 	NamedList* list = FindNamedList(map, lListID);
 	return list != 0 ? NewList(xgoMapID, NamedListObjects(map, list)) : 0;
 }

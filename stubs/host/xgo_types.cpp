@@ -236,14 +236,47 @@ XGOAPI int XgoGetNextFieldExt(int xgoMapID, unsigned int wType, unsigned int wSu
 	return 0;
 }
 
+// Built-in fields (FIELD_BUILTIN) whose values every object has (ObjectValue), read-only; their
+// kinds: integers, and the SDK's AREA (13) and LENGTH (12) kinds for the surface and the length.
+struct BuiltInField
+{
+	int id;
+	const char* name;
+	int kind;
+};
+
+static const BuiltInField s_builtInFields[] =
+{
+	{ FIELD_OBJECTID, "ObjectID", KIND_INTEGER }, { FIELD_X, "X", KIND_INTEGER }, { FIELD_Y, "Y", KIND_INTEGER },
+	{ FIELD_TYPE, "Type", KIND_INTEGER }, { FIELD_SUBTYPE, "SubType", KIND_INTEGER },
+	{ FIELD_SURFACE, "Surface", 13 }, { FIELD_LENGTH, "Length", 12 }
+};
+static const size_t s_builtInCount = sizeof s_builtInFields / sizeof s_builtInFields[0];
+
+// The built-in field with that ID or (when name is not null) that name; none without a map.
+static const BuiltInField* FindBuiltIn(Map* map, int id, const char* name)
+{
+	for (size_t i = 0; map != 0 && i < s_builtInCount; i++)
+		if (name != 0 ? strcasecmp(s_builtInFields[i].name, name) == 0 : s_builtInFields[i].id == id)
+			return &s_builtInFields[i];
+	return 0;
+}
+
+// The plain field walk lists all fields: those of all levels, then the built-in fields.
 XGOAPI int XgoGetFirstField(int xgoMapID, unsigned int wType, unsigned int wSubType)
 {
-	return XgoGetFirstFieldExt(xgoMapID, wType, wSubType, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD);
+	int first = XgoGetFirstFieldExt(xgoMapID, wType, wSubType, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD);
+	return first != 0 || FindMap(xgoMapID) == 0 ? first : s_builtInFields[0].id;
 }
 
 XGOAPI int XgoGetNextField(int xgoMapID, unsigned int wType, unsigned int wSubType, int xgoPreviousFieldID)
 {
-	return XgoGetNextFieldExt(xgoMapID, wType, wSubType, xgoPreviousFieldID, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD);
+	Map* map = FindMap(xgoMapID);
+	const BuiltInField* builtIn = FindBuiltIn(map, xgoPreviousFieldID, 0);
+	if (builtIn != 0)
+		return builtIn + 1 < s_builtInFields + s_builtInCount ? builtIn[1].id : 0;
+	int next = XgoGetNextFieldExt(xgoMapID, wType, wSubType, xgoPreviousFieldID, LEVEL_GLOBAL | LEVEL_COMMON | LEVEL_STANDARD);
+	return next != 0 || map == 0 || FindField(map, wType, wSubType, xgoPreviousFieldID, 0) == 0 ? next : s_builtInFields[0].id;
 }
 
 // The kind of a field (STANDARD_FIELD_KIND), or 0 when the type/subtype has no such field.
@@ -251,7 +284,8 @@ XGOAPI int XgoGetFieldKindExt(int xgoMapID, unsigned int wType, unsigned int wSu
 {
 	Map* map = FindMap(xgoMapID);
 	Field* field = map != 0 ? FindField(map, wType, wSubType, xgoFldID, 0) : 0;
-	return field != 0 ? field->kind : 0;
+	const BuiltInField* builtIn = field == 0 ? FindBuiltIn(map, xgoFldID, 0) : 0;
+	return field != 0 ? field->kind : builtIn != 0 ? builtIn->kind : 0;
 }
 
 // The level of a field: 1 global, 2 common to the type, 4 of the subtype; 0 when unknown.
@@ -339,9 +373,10 @@ XGOAPI int XgoGetFieldName(int geoMap, unsigned int wType, unsigned int wSubType
 {
 	Map* map = FindMap(geoMap);
 	Field* field = map != 0 ? FindField(map, wType, wSubType, xgoFieldID, 0) : 0;
-	if (field == 0)
+	const BuiltInField* builtIn = field == 0 ? FindBuiltIn(map, xgoFieldID, 0) : 0;
+	if (field == 0 && builtIn == 0)
 		return 0;
-	CopyOut(field->name, szFieldName, OUT_MAX);
+	CopyOut(field != 0 ? field->name : builtIn->name, szFieldName, OUT_MAX);
 	return 1;
 }
 
@@ -349,14 +384,16 @@ XGOAPI int XgoGetFieldNumber(int geoMap, unsigned int wType, unsigned int wSubTy
 {
 	Map* map = FindMap(geoMap);
 	Field* field = map != 0 ? FindFieldByName(map, wType, wSubType, szFieldName, 0) : 0;
-	return field != 0 ? field->id : 0;
+	const BuiltInField* builtIn = field == 0 && szFieldName != 0 ? FindBuiltIn(map, 0, szFieldName) : 0;
+	return field != 0 ? field->id : builtIn != 0 ? builtIn->id : 0;
 }
 
 XGOAPI int XgoGetFieldKind(int geoMap, unsigned int wType, unsigned int wSubType, const char* szFieldName)
 {
 	Map* map = FindMap(geoMap);
 	Field* field = map != 0 ? FindFieldByName(map, wType, wSubType, szFieldName, 0) : 0;
-	return field != 0 ? field->kind : 0;
+	const BuiltInField* builtIn = field == 0 && szFieldName != 0 ? FindBuiltIn(map, 0, szFieldName) : 0;
+	return field != 0 ? field->kind : builtIn != 0 ? builtIn->kind : 0;
 }
 
 XGOAPI int XgoChangeFieldName(int geoMap, unsigned int wType, unsigned int wSubType, int xgoField, const char* szNewFieldName)

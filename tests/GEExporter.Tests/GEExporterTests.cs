@@ -233,6 +233,38 @@ namespace GEExporter.Tests
 		}
 
 		[Fact]
+		public void ExportMenu_InImageMode_AddsTheViewsImageAsAGroundOverlayOverTheView()
+		{
+			GEOMAP map = OpenMap(true);
+			GCAddon addon = StartAddon(map);
+			using (User user = new User())
+			{
+				user.InSettings = form =>
+				{
+					((CheckBox)form.Controls.Find("m_chkImageExport", true)[0]).Checked = true;
+					((Button)form.Controls.Find("m_btnOK", true)[0]).PerformClick();
+				};
+				Assert.True(addon.OnSelectMenu(MenuSettings));
+				Assert.True(addon.OnSelectMenu(MenuExport));
+				Assert.Equal(new[] { Text("IDS_EXPORT_SUCCESS_MSG") }, user.Messages);
+			}
+
+			List<string> entries;
+			XElement document = ReadKmz(Path.Combine(m_folder, "out.kmz"), out entries).Root.Element(Kml + "Document");
+			Assert.Contains("out.jpg", entries);
+			XElement overlay = document.Element(Kml + "GroundOverlay");
+			Assert.Equal("out.jpg", (string)overlay.Element(Kml + "Icon").Element(Kml + "href"));
+			// The map's view: 800 x 600 pixels at 96 dpi, scale 10000, centred on (1000, 1000); its
+			// corners in whole map units.
+			double pixel = 10000 * 0.0254 / 96;
+			XElement box = overlay.Element(Kml + "LatLonBox");
+			Assert.Equal(Degrees(1000 + 300 * pixel), (double)box.Element(Kml + "north"), Degrees(1));
+			Assert.Equal(Degrees(1000 - 300 * pixel), (double)box.Element(Kml + "south"), Degrees(1));
+			Assert.Equal(Degrees(1000 + 400 * pixel), (double)box.Element(Kml + "east"), Degrees(1));
+			Assert.Equal(Degrees(1000 - 400 * pixel), (double)box.Element(Kml + "west"), Degrees(1));
+		}
+
+		[Fact]
 		public void ExportFilter_ExportsTheHostsObjectsIntoTheHostsFileWithoutMessage()
 		{
 			GEOMAP map = OpenMap(true);

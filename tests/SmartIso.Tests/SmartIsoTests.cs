@@ -319,6 +319,27 @@ namespace SmartIso.Tests
 		}
 
 		[Fact]
+		public void FillFieldDialog_WithTheSelectionAsTheSource_FillsTheSelectedObjectsOnly()
+		{
+			CreateGraph();
+			Graph.StartNodesList = List(IdS2);
+			Select(IdH1);
+
+			Host.AnswerDialog(dialog =>
+			{
+				Host.ClickPickerItem(1, (int)FILTER_KIND.LISTS, -1); // the selection
+				((CheckBox)dialog.Controls.Find("checkBoxIsodistance", true)[0]).Checked = true;
+				ComboBox fields = (ComboBox)dialog.Controls.Find("comboSrcName", true)[0];
+				fields.SelectedIndex = fields.FindStringExact("Distance");
+				((ComboBox)dialog.Controls.Find("comboDistanceUnit", true)[0]).SelectedIndex = 1; // m
+				Host.ClickOK(dialog);
+			}, () => m_addon.OnSelectMenu(18));
+
+			Assert.Equal("2505", Field(IdH1, FieldDistance));
+			Assert.Equal("", Field(IdH2, FieldDistance));
+		}
+
+		[Fact]
 		public void FillField_WithTwoStartsWritesNothing()
 		{
 			CreateGraph();

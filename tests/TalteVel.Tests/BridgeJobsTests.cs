@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -122,6 +123,44 @@ namespace TalteVel.Tests
 			Assert.Equal("blue", Encoding.Default.GetString(buffer, 0, 4));
 			Module1.VLayer_Destroy(layer);
 			Module1.XgoCloseMap(map);
+		}
+
+		[Fact]
+		public void VirtualLayerHitTestAndSelection_ReachTheLayerWithTheObjectOfTheHostsRecord()
+		{
+			int map = XgoHost_OpenMap(WidgetTodoHost.CopySampleMap());
+			CDotNetVLayer* layer = Module1.VLayer_Create(map, 7, 2, 0u, 2, 2);
+			// The stop Hill Top (ID 13) is at map point 1000,2000.
+			sbyte* hillTopRecord = Module1.XgoLoadObject(map, Module1.XgoGetObjectFromID(map, 13));
+			GEOPOINT hillTop = default(GEOPOINT);
+			hillTop.Set(1000, 2000);
+			Point pixel = Point.Empty;
+			Module1.XgoMapToScreen(map, ref hillTop, ref pixel);
+			Assert.Equal(1, Module1.HitTestVLayer(layer, hillTopRecord, new tagPOINT { x = pixel.X + 2, y = pixel.Y }));
+			Assert.Equal(0, Module1.HitTestVLayer(layer, hillTopRecord, new tagPOINT { x = pixel.X + 8, y = pixel.Y }));
+			Assert.Equal(1, Module1.SelectVLayerObjectsInRect(layer, hillTopRecord, new tagRECT { left = pixel.X - 5, top = pixel.Y - 5, right = pixel.X + 5, bottom = pixel.Y + 5 }, 0));
+			Assert.Equal(0, Module1.SelectVLayerObjectsInRect(layer, hillTopRecord, new tagRECT { left = pixel.X + 5, top = pixel.Y, right = pixel.X + 50, bottom = pixel.Y + 5 }, 0));
+			Module1.VLayer_Destroy(layer);
+			Module1.XgoCloseMap(map);
+		}
+
+		[Fact]
+		public void VirtualLayerLegend_IsDrawnOnTheHostsDeviceContext()
+		{
+			CDotNetVLayer* layer = Module1.VLayer_Create(1, 7, 2, 0u, 2, 2);
+			using (Bitmap bitmap = new Bitmap(20, 10))
+			{
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+				{
+					IntPtr hDC = graphics.GetHdc();
+					Assert.Equal(1, Module1.DrawVLayer(layer, (HDC__*)hDC.ToPointer(), new tagRECT { right = 10, bottom = 10 }));
+					graphics.ReleaseHdc(hDC);
+				}
+				// The legend fills the host's rectangle in the layer's colour, and only it.
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(5, 5).ToArgb());
+				Assert.Equal(0, bitmap.GetPixel(15, 5).A);
+			}
+			Module1.VLayer_Destroy(layer);
 		}
 
 		[Fact]

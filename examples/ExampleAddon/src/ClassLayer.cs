@@ -1,15 +1,104 @@
+using System;
+using System.Drawing;
 using TalviBex;
 
 namespace ExampleAddon
 {
 	/// <summary>
 	/// A virtual layer that draws the objects of its associated class and subclass, in the colour
-	/// of its one property. The other members keep defVirtualLayer's defaults.
+	/// of its one property: it finds them at their point on the screen, draws its legend in that
+	/// colour, gives the colour as its theme property and keeps one classification that the host
+	/// sets. The other members keep defVirtualLayer's defaults.
 	/// </summary>
 	public class ClassLayer : defVirtualLayer, IVirtualLayer
 	{
 		private const string ColourProperty = "Colour";
+		private const int HitTolerance = 3;
 		private string m_strColour = "red";
+		private int m_classifiedFieldID;
+		private string m_strClassificationKind;
+		private uint m_dwNrClasses;
+		private string m_strClassificationMethod;
+
+		/// <summary>
+		/// The object's first point, on the screen of the map.
+		/// </summary>
+		private Point GetScreenPoint(GEOOBJECT gcObject)
+		{
+			double x, y;
+			Api.GetFieldNumericValue(MapID, gcObject, (int)FIELD_BUILTIN.X, out x);
+			Api.GetFieldNumericValue(MapID, gcObject, (int)FIELD_BUILTIN.Y, out y);
+			GEOPOINT mapPoint = default(GEOPOINT);
+			mapPoint.Set((int)x, (int)y);
+			Point ptObject = Point.Empty;
+			Api.MapToScreen(MapID, ref mapPoint, ref ptObject);
+			return ptObject;
+		}
+
+		public new bool IsOnObject(GEOOBJECT gcObject, Point ptTest)
+		{
+			Point ptObject = GetScreenPoint(gcObject);
+			return Math.Abs(ptObject.X - ptTest.X) <= HitTolerance && Math.Abs(ptObject.Y - ptTest.Y) <= HitTolerance;
+		}
+
+		public new bool IsInRect(GEOOBJECT gcObject, Rectangle rc, bool bStrict)
+		{
+			return rc.Contains(GetScreenPoint(gcObject));
+		}
+
+		public new bool DrawLegend(Graphics graphics, Rectangle rcDraw)
+		{
+			using (SolidBrush brush = new SolidBrush(Color.FromName(m_strColour)))
+			{
+				graphics.FillRectangle(brush, rcDraw);
+			}
+			return true;
+		}
+
+		public new VALUE_KIND GetPropertyKind(GEOTHEME_KIND tkKind, int lClass, GEOTHEME_PROPID PropID)
+		{
+			return VALUE_KIND.TEXT;
+		}
+
+		public new int GetProperty(GEOTHEME_KIND tkKind, int lClass, GEOTHEME_PROPID PropID, ref GEOVALUE lpParam)
+		{
+			lpParam.Set(m_strColour);
+			return 1;
+		}
+
+		public new uint XMLGetNrFields()
+		{
+			return (m_strClassificationKind != null) ? 1u : 0u;
+		}
+
+		public new bool XMLGetFieldNumber(uint dwFieldIndex, out int xgoFieldID)
+		{
+			xgoFieldID = m_classifiedFieldID;
+			return dwFieldIndex < XMLGetNrFields();
+		}
+
+		public new uint XMLGetFieldNrClassifications(uint dwFieldIndex)
+		{
+			return XMLGetNrFields();
+		}
+
+		public new bool XMLGetFieldClassificationInfos(uint dwFieldIndex, uint dwClassificationIndex, out string szClassificationKind, out uint dwNrClasses, out string szMethod)
+		{
+			bool known = dwFieldIndex < XMLGetNrFields() && dwClassificationIndex == 0;
+			szClassificationKind = known ? m_strClassificationKind : "";
+			dwNrClasses = known ? m_dwNrClasses : 0;
+			szMethod = known ? m_strClassificationMethod : "";
+			return known;
+		}
+
+		public new bool XMLAddClassification(int xgoFieldID, string szClassificationKind, uint dwNrClasses, string szMethod)
+		{
+			m_classifiedFieldID = xgoFieldID;
+			m_strClassificationKind = szClassificationKind;
+			m_dwNrClasses = dwNrClasses;
+			m_strClassificationMethod = szMethod;
+			return true;
+		}
 
 		public new ushort GetNrPasses()
 		{

@@ -36,6 +36,14 @@
 //                        create a virtual layer of the add-on's layer class
 //   layer passes | layer draw <pass> | layer properties | layer set <kind> <value> | layer destroy
 //                        the host's calls to that layer
+//   layer hit <objectID> <x> <y> | layer select <objectID> <left> <top> <right> <bottom>
+//                        ask the layer whether the object is at that pixel, or in that rectangle
+//   layer legend <width> <height>
+//                        the layer draws its legend on a bitmap's device context
+//   layer property <theme kind> <class> <property ID>
+//                        ask the layer for a theme property
+//   layer classify <fieldID> <kind> <classes> <method>
+//                        give the layer a classification of a field, then list its classifications
 // While a dialog of the add-on is open, the next actions fill it as a user would:
 //   set <field> <value>  type a text field, tick a box (1 or 0), set a number, or choose an
 //                        item of a list by its text, also in the host's filter and class
@@ -586,6 +594,86 @@ namespace XgoHost
 						Marshal.FreeHGlobal(ansiValue);
 					}
 					break;
+				case "hit":
+				case "select":
+					int[] values = LayerNumbers(argument, call == "hit" ? 3 : 5);
+					if (values == null)
+					{
+						m_output.WriteLine(call == "hit" ? "layer hit takes an object ID, x and y." : "layer select takes an object ID, left, top, right and bottom.");
+						return;
+					}
+					sbyte* diskObject = Module1.XgoLoadObject(m_map, Module1.XgoGetObjectFromID(m_map, values[0]));
+					int answer;
+					if (call == "hit")
+					{
+						tagPOINT point = new tagPOINT { x = values[1], y = values[2] };
+						answer = Module1.HitTestVLayer(m_layer, diskObject, point);
+					}
+					else
+					{
+						tagRECT rect = new tagRECT { left = values[1], top = values[2], right = values[3], bottom = values[4] };
+						answer = Module1.SelectVLayerObjectsInRect(m_layer, diskObject, rect, 0);
+					}
+					m_output.WriteLine("The layer answers {0} to {1} for object {2}.", answer, call, values[0]);
+					break;
+				case "legend":
+					int[] size = LayerNumbers(argument, 2);
+					if (size == null || size[0] <= 0 || size[1] <= 0)
+					{
+						m_output.WriteLine("layer legend takes a width and a height.");
+						return;
+					}
+					using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(size[0], size[1]))
+					{
+						int legendAnswer;
+						using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
+						{
+							IntPtr hDC = graphics.GetHdc();
+							legendAnswer = Module1.DrawVLayer(m_layer, (HDC__*)hDC.ToPointer(), new tagRECT { right = size[0], bottom = size[1] });
+							graphics.ReleaseHdc(hDC);
+						}
+						System.Drawing.Color centre = bitmap.GetPixel(size[0] / 2, size[1] / 2);
+						m_output.WriteLine("The layer answers {0} to legend: the centre pixel is #{1:X2}{2:X2}{3:X2}.", legendAnswer, centre.R, centre.G, centre.B);
+					}
+					break;
+				case "property":
+					int[] property = LayerNumbers(argument, 3);
+					if (property == null)
+					{
+						m_output.WriteLine("layer property takes a theme kind, a class and a property ID.");
+						return;
+					}
+					byte[] propertyValue = new byte[1024];
+					int propertyAnswer;
+					fixed (byte* value = propertyValue)
+					{
+						propertyAnswer = Module1.GetVLayerProperty(m_layer, property[0], property[1], property[2], propertyValue.Length - 1, value);
+					}
+					m_output.WriteLine("The layer answers {0} to property {1}: {2}", propertyAnswer, property[2], Encoding.Default.GetString(propertyValue, 0, Array.IndexOf(propertyValue, (byte)0)));
+					break;
+				case "classify":
+					string[] classification = argument.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+					int classifiedField;
+					uint classes;
+					if (classification.Length < 5 || !int.TryParse(classification[1], out classifiedField) || !uint.TryParse(classification[3], out classes))
+					{
+						m_output.WriteLine("layer classify takes a field ID, a kind, a number of classes and a method.");
+						return;
+					}
+					IntPtr ansiClassKind = Marshal.StringToHGlobalAnsi(classification[2]);
+					IntPtr ansiMethod = Marshal.StringToHGlobalAnsi(classification[4]);
+					try
+					{
+						bool added = Module1.SetVLayerClassificationMethod(m_layer, classifiedField, (sbyte*)ansiClassKind.ToPointer(), classes, (sbyte*)ansiMethod.ToPointer());
+						m_output.WriteLine(added ? "The layer takes the classification." : "The layer refuses the classification.");
+					}
+					finally
+					{
+						Marshal.FreeHGlobal(ansiClassKind);
+						Marshal.FreeHGlobal(ansiMethod);
+					}
+					ShowLayerClassifications();
+					break;
 				case "destroy":
 					Module1.VLayer_Destroy(m_layer);
 					m_layer = null;
@@ -595,6 +683,49 @@ namespace XgoHost
 					m_output.WriteLine("Unknown layer call: {0}", call);
 					break;
 			}
+		}
+
+		/// <summary>
+		/// The count numbers after a layer call, or null when they are not all there.
+		/// </summary>
+		private static int[] LayerNumbers(string argument, int count)
+		{
+			string[] words = argument.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			int[] numbers = new int[count];
+			for (int i = 0; i < count; i++)
+			{
+				if (words.Length <= i + 1 || !int.TryParse(words[i + 1], out numbers[i]))
+				{
+					return null;
+				}
+			}
+			return numbers;
+		}
+
+		/// <summary>
+		/// The layer's classifications, field by field, as the host reads them to save the map.
+		/// </summary>
+		private unsafe void ShowLayerClassifications()
+		{
+			uint fields = Module1.GetVLayerFieldCount(m_layer);
+			for (uint field = 0; field < fields; field++)
+			{
+				int fieldID = 0;
+				Module1.GetVLayerFieldId(m_layer, field, &fieldID);
+				uint count = Module1.GetVLayerClassificationCount(m_layer, field);
+				for (uint i = 0; i < count; i++)
+				{
+					byte[] kind = new byte[256];
+					byte[] method = new byte[256];
+					uint kindLength, classes, methodLength;
+					fixed (byte* kindText = kind, methodText = method)
+					{
+						Module1.GetVLayerClassificationInfo(m_layer, field, i, &kindLength, (sbyte*)kindText, &classes, &methodLength, (sbyte*)methodText);
+					}
+					m_output.WriteLine("Field {0}: classification {1} in {2} classes by {3}.", fieldID, Encoding.Default.GetString(kind, 0, (int)kindLength), classes, Encoding.Default.GetString(method, 0, (int)methodLength));
+				}
+			}
+			m_output.WriteLine("{0} classified fields.", fields);
 		}
 
 		/// <summary>
