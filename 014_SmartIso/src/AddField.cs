@@ -106,33 +106,7 @@ namespace SmartIso
             GlobalParametersDlg.AddRow(table, res.GetString("IDS_FIELD_LEVEL"), comboLevel);
             GlobalParametersDlg.AddRow(table, res.GetString("IDS_FIELD_KIND"), comboKind);
 
-            Button buttonOK = new Button();
-            buttonOK.Name = "buttonOK";
-            buttonOK.Text = res.GetString("IDS_OK");
-            buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            Button buttonCancel = new Button();
-            buttonCancel.Name = "buttonCancel";
-            buttonCancel.Text = res.GetString("IDS_CANCEL");
-            buttonCancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            buttons.Controls.Add(buttonCancel);
-            buttons.Controls.Add(buttonOK);
-
-            Text = res.GetString("IDS_ADDFIELD_TITLE");
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            ClientSize = new Size(340, 150);
-            Controls.Add(table);
-            Controls.Add(buttons);
+            GlobalParametersDlg.LayOutDialog(this, res, res.GetString("IDS_ADDFIELD_TITLE"), new Size(340, 150), table, new EventHandler(buttonOK_Click));
         }
     }
 }

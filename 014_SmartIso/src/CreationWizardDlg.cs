@@ -225,33 +225,7 @@ namespace SmartIso
             GlobalParametersDlg.AddRow(table, res.GetString("IDS_WIZARD_LEVEL"), numericLevel);
             GlobalParametersDlg.AddRow(table, res.GetString("IDS_WIZARD_REJECTFIELDS"), listRejectFields);
 
-            Button buttonOK = new Button();
-            buttonOK.Name = "buttonOK";
-            buttonOK.Text = res.GetString("IDS_OK");
-            buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            Button buttonCancel = new Button();
-            buttonCancel.Name = "buttonCancel";
-            buttonCancel.Text = res.GetString("IDS_CANCEL");
-            buttonCancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            buttons.Controls.Add(buttonCancel);
-            buttons.Controls.Add(buttonOK);
-
-            Text = res.GetString("IDS_SITI_CREATE");
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            ClientSize = new Size(460, 480);
-            Controls.Add(table);
-            Controls.Add(buttons);
+            GlobalParametersDlg.LayOutDialog(this, res, res.GetString("IDS_SITI_CREATE"), new Size(460, 480), table, new EventHandler(buttonOK_Click));
         }
     }
 }

@@ -319,11 +319,17 @@ namespace SmartIso
             AddRow(table, res.GetString("IDS_PARAM_SWAPSIZE"), numericSwapSize);
             AddRow(table, res.GetString("IDS_PARAM_KEEPINMEMORY"), checkKeepInMemory);
 
+            LayOutDialog(this, res, res.GetString("IDS_PARAMETERS_TITLE"), new Size(420, 560), table, new EventHandler(buttonOK_Click));
+        }
+
+        // the dialog's frame: its content above an OK and a Cancel button
+        internal static void LayOutDialog(Form dialog, System.Resources.ResourceManager res, string strTitle, Size clientSize, Control content, EventHandler onOK)
+        {
             Button buttonOK = new Button();
             buttonOK.Name = "buttonOK";
             buttonOK.Text = res.GetString("IDS_OK");
             buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Click += new EventHandler(buttonOK_Click);
+            buttonOK.Click += onOK;
             Button buttonCancel = new Button();
             buttonCancel.Name = "buttonCancel";
             buttonCancel.Text = res.GetString("IDS_CANCEL");
@@ -335,17 +341,17 @@ namespace SmartIso
             buttons.Controls.Add(buttonCancel);
             buttons.Controls.Add(buttonOK);
 
-            Text = res.GetString("IDS_PARAMETERS_TITLE");
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
-            ClientSize = new Size(420, 560);
-            Controls.Add(table);
-            Controls.Add(buttons);
+            dialog.Text = strTitle;
+            dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+            dialog.MaximizeBox = false;
+            dialog.MinimizeBox = false;
+            dialog.ShowInTaskbar = false;
+            dialog.StartPosition = FormStartPosition.CenterParent;
+            dialog.AcceptButton = buttonOK;
+            dialog.CancelButton = buttonCancel;
+            dialog.ClientSize = clientSize;
+            dialog.Controls.Add(content);
+            dialog.Controls.Add(buttons);
         }
 
         // a labelled control on its own row
