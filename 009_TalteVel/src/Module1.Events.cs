@@ -6,10 +6,10 @@ using TalteVel;
 
 /// <summary>
 /// The host's entry points that pass its events to the add-on: the map events, a deleted object
-/// and a selected menu command (through the add-on's observer and command-handler members), the
-/// widget of each map, and the add-on's close. Like the other entry points, each one reaches the
-/// add-on of the manager's slot 0 and returns 0 while there is none; exceptions from the add-on
-/// stop at this boundary.
+/// and a menu command's state and choice (through the add-on's observer and command-handler
+/// members), the widget of each map, and the add-on's close. Like the other entry points, each
+/// one reaches the add-on of the manager's slot 0 and returns 0 while there is none; exceptions
+/// from the add-on stop at this boundary.
 /// </summary>
 internal partial class Module1
 {
@@ -20,6 +20,7 @@ internal partial class Module1
 	internal const ushort MAPEVENT_CLOSE = 4;
 	internal const ushort MAPEVENT_REDRAW = 5;
 	internal const ushort MAPEVENT_OBJECTSLOADED = 6;
+	internal const ushort MAPEVENT_ENDREDRAW = 7;
 
 	/// <summary>
 	/// The add-on of the manager, or null.
@@ -90,6 +91,9 @@ internal partial class Module1
 					case MAPEVENT_OBJECTSLOADED:
 						addon.OnObjectsLoaded(map);
 						break;
+					case MAPEVENT_ENDREDRAW:
+						addon.OnEndRedrawMap(map);
+						break;
 					default:
 						result = 0;
 						break;
@@ -139,6 +143,28 @@ internal partial class Module1
 			if (addon != null)
 			{
 				result = addon.OnSelectMenu(wMenuID) ? 1 : 0;
+			}
+		}
+		catch (Exception)
+		{
+			result = 0;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// The host shows its menus: the state of the add-on's menu command (MENU_STATUS: 0 normal,
+	/// or its DISABLED and CHECKED bits).
+	/// </summary>
+	internal unsafe static int Addon_OnInitMenu(ushort wMenuID)
+	{
+		int result = 0;
+		try
+		{
+			defAddon addon = GetManagerAddon(g_pMgr);
+			if (addon != null)
+			{
+				result = (int)addon.OnInitMenu(wMenuID);
 			}
 		}
 		catch (Exception)

@@ -11,6 +11,7 @@
 #include "host_model.h"
 
 #include <math.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <algorithm>
@@ -233,11 +234,34 @@ XGOAPI int XgoApp_Draw(int xgoApp, int hWnd, int hDC, WINRECT* lprcClip)
 	return 0;
 }
 
-// The host's colour picker is a window of its own, which the stand-in does not show: the colour
-// stays as it was, as when the user closes the picker without choosing.
+// The host's colour picker is a window of its own, which the stand-in does not show: the user's
+// answer, given beforehand to the host's start (XgoHost_SetAnswer: "#RRGGBB"), is the colour
+// picked (0x00BBGGRR). Without one the colour stays as it was, as when the user closes the picker
+// without choosing.
+static std::string g_answer;
+
+XGOAPI int XgoHost_SetAnswer(const char* szAnswer)
+{
+	g_answer = szAnswer != 0 ? szAnswer : "";
+	return 1;
+}
+
+// For the host's start: the answer not yet taken (its length), then none.
+XGOAPI int XgoHost_TakeAnswer(char* buffer, int size)
+{
+	int length = CopyOut(g_answer, buffer, size);
+	g_answer.clear();
+	return length;
+}
+
 XGOAPI int XgoCtl_Color(int hWndParent, WINPOINT* lpColorsCoords, unsigned int* lpdwColor, int bEnableTransparency)
 {
-	return 0;
+	unsigned int red, green, blue;
+	if (lpdwColor == 0 || sscanf(g_answer.c_str(), "#%2x%2x%2x", &red, &green, &blue) != 3)
+		return 0;
+	g_answer.clear();
+	*lpdwColor = red | (green << 8) | (blue << 16);
+	return 1;
 }
 
 // ---- Export filters ----
@@ -270,5 +294,7 @@ XGOAPI int XgoHost_GetExportFilters(char* buffer, int size)
 	std::string text;
 	for (size_t i = 0; i < g_exportFilters.size(); i++)
 		text += g_exportFilters[i].name + "\t" + g_exportFilters[i].specs + "\t" + (g_exportFilters[i].managesIterator ? "1" : "0") + "\n";
-	return CopyOut(text, buffer, size);
+	if (buffer != 0)
+		CopyOut(text, buffer, size);
+	return (int)text.size() + 1;
 }

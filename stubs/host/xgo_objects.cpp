@@ -27,15 +27,18 @@ static bool IsSelected(Object* object)
 	return false;
 }
 
-// The text of a field of an object; built-in fields (negative IDs) come from the object itself.
+// The text of a field of an object; built-in fields (negative IDs) come from the object itself,
+// X and Y in map units like the geometry (its stored coordinates are in 10^precision units).
 std::string ObjectValue(Object* object, int field)
 {
 	const Point* origin = !object->geometry.parts.empty() && !object->geometry.parts[0].empty() ? &object->geometry.parts[0][0] : 0;
+	Map* map = FindMap(object->map);
+	double unit = map != 0 ? pow(10.0, map->precision) : 1;
 	switch (field)
 	{
 	case FIELD_OBJECTID: return Number(object->id);
-	case FIELD_X: return Number(origin != 0 ? origin->x : 0);
-	case FIELD_Y: return Number(origin != 0 ? origin->y : 0);
+	case FIELD_X: return Number(origin != 0 ? origin->x * unit : 0);
+	case FIELD_Y: return Number(origin != 0 ? origin->y * unit : 0);
 	case FIELD_TYPE: return Number(object->type);
 	case FIELD_SUBTYPE: return Number(object->subtype);
 	case FIELD_SELECTION: return IsSelected(object) ? "65536" : "0";
@@ -744,8 +747,10 @@ XGOAPI unsigned int XgoGetBuiltInFields(int geoMap, int xgoObject, GEOBIFIELDS* 
 	GeometryBounds(object->geometry, &x1, &y1, &x2, &y2);
 	lpxgoBIFields->biType = (unsigned short)object->type;
 	lpxgoBIFields->biSubType = (unsigned short)object->subtype;
-	lpxgoBIFields->biX = lpxgoBIFields->biXP = atoi(ObjectValue(object, FIELD_X).c_str());
-	lpxgoBIFields->biY = lpxgoBIFields->biYP = atoi(ObjectValue(object, FIELD_Y).c_str());
+	// The origin in stored coordinates, like the select rectangle.
+	bool origin = !object->geometry.parts.empty() && !object->geometry.parts[0].empty();
+	lpxgoBIFields->biX = lpxgoBIFields->biXP = origin ? object->geometry.parts[0][0].x : 0;
+	lpxgoBIFields->biY = lpxgoBIFields->biYP = origin ? object->geometry.parts[0][0].y : 0;
 	lpxgoBIFields->biOrientation = 0;
 	lpxgoBIFields->selectX = x1;
 	lpxgoBIFields->selectY = y1;

@@ -3,29 +3,27 @@
 // their settings.
 //
 // The host keeps one settings file for the program: here it is the plain text file xgo_params.ini
-// in the folder of the current map's file, read at each call and written back at each write, so
-// that what an add-on keeps is there the next time the host opens that map. While no map file is
-// open the parameters live in memory only.
+// in the folder of this library (libXgo32.so, beside the host's start), read when the host starts
+// and written back at each write, so that what an add-on keeps is there the next time the host
+// starts, whether a map is open or not.
 // Format: "[section]" lines, then "variable=value" lines; in a value a backslash escapes newline
 // (\n) and itself (\\).
 #include "host_model.h"
 
+#include <dlfcn.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
 typedef std::map<std::string, std::map<std::string, std::string> > Params;
 
-static Params g_memoryParams;
-
-// The settings file beside the current map's file, or "" when no map file is open.
+// The settings file in the folder of this library.
 static std::string ParamsFile()
 {
-	Map* map = FindMap(g_currentMap);
-	if (map == 0 || map->file.empty())
-		return std::string();
-	size_t slash = map->file.rfind('/');
-	return (slash == std::string::npos ? std::string() : map->file.substr(0, slash + 1)) + "xgo_params.ini";
+	Dl_info info;
+	std::string library = dladdr((void*)&ParamsFile, &info) != 0 && info.dli_fname != 0 ? info.dli_fname : "";
+	size_t slash = library.rfind('/');
+	return (slash == std::string::npos ? std::string() : library.substr(0, slash + 1)) + "xgo_params.ini";
 }
 
 static std::string EscapeValue(const std::string& text)
@@ -105,18 +103,23 @@ static bool WriteParams(const std::string& path, const Params& params)
 	return fclose(file) == 0;
 }
 
+static Params ReadSettings()
+{
+	Params params;
+	ReadParams(ParamsFile(), params);
+	return params;
+}
+
+// The settings, read when the host starts.
+static Params g_params = ReadSettings();
+
 // Copies the value of szVariable in szSection (szDefault when it is not set) to szValue, the
 // caller's 1024-byte buffer; returns the length copied.
 XGOAPI int XgoGetStringParam(const char* szSection, const char* szVariable, char* szValue, const char* szDefault)
 {
-	std::string path = ParamsFile();
-	Params fileParams;
-	Params& params = path.empty() ? g_memoryParams : fileParams;
-	if (!path.empty())
-		ReadParams(path, fileParams);
 	std::string value = szDefault != 0 ? szDefault : "";
-	Params::iterator section = params.find(szSection != 0 ? szSection : "");
-	if (section != params.end())
+	Params::iterator section = g_params.find(szSection != 0 ? szSection : "");
+	if (section != g_params.end())
 	{
 		std::map<std::string, std::string>::iterator variable = section->second.find(szVariable != 0 ? szVariable : "");
 		if (variable != section->second.end())
@@ -129,16 +132,8 @@ XGOAPI int XgoGetStringParam(const char* szSection, const char* szVariable, char
 // settings file cannot be written.
 XGOAPI int XgoWriteStringParam(const char* szSection, const char* szVariable, const char* szValue)
 {
-	std::string path = ParamsFile();
-	if (path.empty())
-	{
-		g_memoryParams[szSection != 0 ? szSection : ""][szVariable != 0 ? szVariable : ""] = szValue != 0 ? szValue : "";
-		return 1;
-	}
-	Params params;
-	ReadParams(path, params);
-	params[szSection != 0 ? szSection : ""][szVariable != 0 ? szVariable : ""] = szValue != 0 ? szValue : "";
-	return WriteParams(path, params) ? 1 : 0;
+	g_params[szSection != 0 ? szSection : ""][szVariable != 0 ? szVariable : ""] = szValue != 0 ? szValue : "";
+	return WriteParams(ParamsFile(), g_params) ? 1 : 0;
 }
 
 // Gives the value of szVariable in szSection as a number (lDefault when it is not set or is not

@@ -1,6 +1,6 @@
 // Stand-in for the 32-bit Windows process heap, as the bridge's CRT and MFC stand-ins of this
 // folder use it: blocks whose addresses fit in 32 bits, since the bridge keeps pointers in 4-byte
-// ints (shared/DESIGN.md). Internal to libWin32.so.
+// ints (in 32-bit layouts kept unchanged on a 64-bit machine). Internal to libWin32.so.
 #ifndef WIN32_LOW_MEMORY_H
 #define WIN32_LOW_MEMORY_H
 

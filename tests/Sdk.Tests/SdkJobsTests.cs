@@ -13,9 +13,11 @@ using Xunit;
 namespace Sdk.Tests
 {
 	/// <summary>
-	/// Jobs 10 to 19 of the SDK (DESIGN.md) through the ValtaVo object model, the GC* wrappers and
-	/// the tools, over the bridge's XgoApi and the host's stand-in, against the sample map: a town
-	/// of roads (Motorway, Street), places (Town, Stop) and a park.
+	/// The SDK's jobs for add-on authors (maps and their settings, classes and fields, objects,
+	/// lists and queries, positions and views, geometry, units and logs, the GC* wrapper model,
+	/// the tools) through the ValtaVo object model, the GC* wrappers and the tools, over the
+	/// bridge's XgoApi and the host's stand-in, against the sample map: a town of roads (Motorway,
+	/// Street), places (Town, Stop) and a park.
 	/// </summary>
 	[Collection("Sdk")]
 	public class SdkJobsTests

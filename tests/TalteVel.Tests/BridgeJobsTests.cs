@@ -189,6 +189,17 @@ namespace TalteVel.Tests
 		}
 
 		[Fact]
+		public void EndOfRedraw_ReachesTheAddonsMapObserver()
+		{
+			RedrawnAddon addon = new RedrawnAddon();
+			Module1.g_pMgr = (AddonManager*)Module1.@new(20u);
+			*(int*)Module1.g_pMgr = (int)Module1.AllocAddonHandle((AddonRoot*)Module1.@new(4u));
+			Module1.SetAddonTarget(Module1.GetAddonSlot0(Module1.g_pMgr), addon);
+			Assert.Equal(1, Module1.Addon_OnMapEvent(Module1.MAPEVENT_ENDREDRAW, 5));
+			Assert.Equal(5, addon.EndOfRedraw.val);
+		}
+
+		[Fact]
 		public void EntryPoints_Return0_BeforeTheManagerExists()
 		{
 			Module1.g_pMgr = null;
@@ -220,6 +231,16 @@ namespace TalteVel.Tests
 			public override ArrayList GetMouseModes()
 			{
 				return m_modes;
+			}
+		}
+
+		private class RedrawnAddon : defAddon
+		{
+			public GEOMAP EndOfRedraw;
+
+			public override void OnEndRedrawMap(GEOMAP gcMapID)
+			{
+				EndOfRedraw = gcMapID;
 			}
 		}
 

@@ -12,9 +12,10 @@
 //   open                 open the map file (the add-on's widget gets a panel for it)
 //   activate             activate the map
 //   loaded               the map's objects are loaded
-//   redraw               redraw the map
+//   redraw               redraw the map (the add-on hears the redraw, then its end)
 //   delete <objectID>    delete an object of the map (the add-on may refuse)
-//   menu <id>            select a menu command
+//   menu <id>            select a menu command (its state first, as the host shows its menu:
+//                        a greyed command is not run)
 //   widget               show the text of the map's widget
 //   widget-link <link>   click a link of the widget (its msg, e.g. add, up-<title>)
 //   widget-config        edit the widget's configuration
@@ -30,6 +31,11 @@
 //   mouse <mode> init|activable|start|end|mapchanging|cursor
 //                        the host's own messages to the mode
 //   import <file>        import the file through the add-on's import filter
+//   export <file> [list <ID> | query <ID>]
+//                        export the map (or a named list or stored query of it) to the file
+//                        through the add-on's export filter
+//   answer <value>       the user's answer to the next common dialog that the add-on opens (a
+//                        colour #RRGGBB, a file name, a folder) or to the host's colour control
 //   storage native|text|validate <objectID> <fieldID>
 //                        ask the add-on's deported storage for an object's field
 //   layer create <layerID> <type> <associated type> <associated subtype>
@@ -48,8 +54,10 @@
 //   set <field> <value>  type a text field, tick a box (1 or 0), set a number, or choose an
 //                        item of a list by its text, also in the host's filter and class
 //                        pickers (their items are shown when the dialog opens; a class is
-//                        Type, Type/Subtype or Type/Subtype/Field)
-//   click <button>       press a button, by its name or its text (OK, Yes, No ...)
+//                        Type, Type/Subtype or Type/Subtype/Field), or a row of a grid by its
+//                        cells shown (e.g. Places/Town)
+//   click <control>      press a button by its name or its text (OK, Yes, No ...), or click any
+//                        other control by its name (the mouse goes down on it, then it is clicked)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,6 +66,7 @@ using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using TalviBex;
 
 namespace XgoHost
 {
@@ -112,6 +121,12 @@ namespace XgoHost
 		private static extern int XgoHost_ImportLine(int xgoMap, string szLine);
 		[DllImport("Xgo32.dll", EntryPoint = "XgoHost_GetStorages")]
 		private static extern int XgoHost_GetStorages(byte[] buffer, int size);
+		[DllImport("Xgo32.dll", EntryPoint = "XgoHost_GetExportFilters")]
+		private static extern int XgoHost_GetExportFilters(byte[] buffer, int size);
+		[DllImport("Xgo32.dll", EntryPoint = "XgoHost_SetAnswer")]
+		private static extern int XgoHost_SetAnswer(string szAnswer);
+		[DllImport("Xgo32.dll", EntryPoint = "XgoHost_TakeAnswer")]
+		private static extern int XgoHost_TakeAnswer(byte[] buffer, int size);
 
 		private delegate int ListingFunction(byte[] buffer, int size);
 
@@ -128,6 +143,7 @@ namespace XgoHost
 		private int m_mouseModeInUse;
 		private int m_importFiltersShown;
 		private int m_storagesShown;
+		private int m_exportFiltersShown;
 		private unsafe CDotNetVLayer* m_layer;
 		private readonly Dictionary<string, int> m_widgetRefreshesShown = new Dictionary<string, int>();
 		private Timer m_dialogTimer;
@@ -211,7 +227,7 @@ namespace XgoHost
 				verb = action.Substring(0, space);
 				argument = action.Substring(space + 1).Trim();
 			}
-			if (verb != "open" && m_map == 0 && verb != "menu" && verb != "mouse")
+			if (verb != "open" && m_map == 0 && verb != "menu" && verb != "mouse" && verb != "answer")
 			{
 				m_output.WriteLine("No map is open.");
 				return;
@@ -232,6 +248,7 @@ namespace XgoHost
 					break;
 				case "redraw":
 					Module1.Addon_OnMapEvent(Module1.MAPEVENT_REDRAW, m_map);
+					Module1.Addon_OnMapEvent(Module1.MAPEVENT_ENDREDRAW, m_map);
 					m_output.WriteLine("Map {0} redrawn.", m_map);
 					break;
 				case "delete":
@@ -242,6 +259,13 @@ namespace XgoHost
 					if (!ushort.TryParse(argument, out menuID))
 					{
 						m_output.WriteLine("menu takes a menu ID.");
+						break;
+					}
+					int state = Module1.Addon_OnInitMenu(menuID);
+					bool greyed = (state & (int)MENU_STATUS.DISABLED) != 0;
+					m_output.WriteLine("Menu {0} is {1}.", menuID, greyed ? "greyed: not run" : (state & (int)MENU_STATUS.CHECKED) != 0 ? "checked" : "enabled");
+					if (greyed)
+					{
 						break;
 					}
 					int handled = 0;
@@ -272,6 +296,12 @@ namespace XgoHost
 					break;
 				case "import":
 					ImportFile(argument);
+					break;
+				case "export":
+					RunDialogs(delegate { ExportMap(argument); });
+					break;
+				case "answer":
+					XgoHost_SetAnswer(argument);
 					break;
 				case "storage":
 					AskStorage(argument);
@@ -484,6 +514,59 @@ namespace XgoHost
 				}
 			}
 			m_output.WriteLine("Import closed with {0} objects: the filter answers {1}.", imported, Module1.Import_Filter_Close(imported, lParam));
+		}
+
+		/// <summary>
+		/// Exports the map, or a named list or stored query of it, to a file through the add-on's
+		/// export filter as the host's export dialog does: Init with the record of the export,
+		/// Execute once when the filter walks the objects itself (else once per object), End.
+		/// </summary>
+		private unsafe void ExportMap(string argument)
+		{
+			string[] words = argument.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			int iteratorID = -1;
+			if (words.Length != 1 && (words.Length != 3 || (words[1] != "list" && words[1] != "query") || !int.TryParse(words[2], out iteratorID)))
+			{
+				m_output.WriteLine("export takes a file, then list <ID> or query <ID> for a part of the map.");
+				return;
+			}
+			string[] filters = Listing(XgoHost_GetExportFilters);
+			if (filters.Length == 0)
+			{
+				m_output.WriteLine("The add-on has no export filter.");
+				return;
+			}
+			string[] filter = filters[0].Split('\t');
+			int iteratorKind = words.Length == 1 ? (int)ITERATOR_KIND.ALLOBJECTS : words[1] == "list" ? (int)ITERATOR_KIND.LISTS : (int)ITERATOR_KIND.QUERIES;
+			int iterator = Module1.XgoIterator_Create(m_map, (ushort)iteratorKind, iteratorID);
+			int steps = filter[2] == "1" ? 1 : Module1.XgoIterator_GetCount(iterator);
+			Module1.XgoIterator_Destroy(iterator);
+			// The record that the bridge reads, in the host's 32-bit memory: map, ANSI file name,
+			// iterator kind and ID.
+			byte[] name = Encoding.Default.GetBytes(Path.GetFullPath(words[0]) + "\0");
+			int* record = (int*)Module1.@new(16u);
+			byte* file = (byte*)Module1.@new((uint)name.Length);
+			Marshal.Copy(name, 0, new IntPtr(file), name.Length);
+			record[0] = m_map;
+			record[1] = (int)file;
+			record[2] = iteratorKind;
+			record[3] = iteratorID;
+			int answer = Module1.Export_Filter_Execute(Module1.EXPORTFILTER_INIT, (int)record);
+			int executed = 0;
+			for (; answer != 0 && executed < steps; executed++)
+			{
+				answer = Module1.Export_Filter_Execute(Module1.EXPORTFILTER_EXECUTE, 0);
+			}
+			if (executed == 0 && answer == 0)
+			{
+				m_output.WriteLine("The export filter \"{0}\" does not start for {1}.", filter[0], words[0]);
+			}
+			else
+			{
+				m_output.WriteLine("Export through \"{0}\" to {1}: Execute {2} times, End answers {3}.", filter[0], words[0], executed, Module1.Export_Filter_Execute(Module1.EXPORTFILTER_END, 0));
+			}
+			Module1.delete(file);
+			Module1.delete(record);
 		}
 
 		/// <summary>
@@ -844,6 +927,12 @@ namespace XgoHost
 				string[] columns = importFilters[m_importFiltersShown].Split('\t');
 				m_output.WriteLine("Import filter registered: \"{0}\" ({1})", columns[0], columns[1]);
 			}
+			string[] exportFilters = Listing(XgoHost_GetExportFilters);
+			for (; m_exportFiltersShown < exportFilters.Length; m_exportFiltersShown++)
+			{
+				string[] columns = exportFilters[m_exportFiltersShown].Split('\t');
+				m_output.WriteLine("Export filter registered: \"{0}\" ({1})", columns[0], columns[1]);
+			}
 			string[] storages = Listing(XgoHost_GetStorages);
 			for (; m_storagesShown < storages.Length; m_storagesShown++)
 			{
@@ -988,6 +1077,10 @@ namespace XgoHost
 				m_lastDialog = dialog;
 				ShowPickers(dialog);
 			}
+			if (AnswerCommonDialog(dialog))
+			{
+				return;
+			}
 			// The timer waits while the action is read. The action is carried out after this tick,
 			// from the dialog's own message loop, as it may open another dialog (a message box)
 			// that the timer must reach in turn.
@@ -1003,6 +1096,42 @@ namespace XgoHost
 			{
 				dialog.BeginInvoke((MethodInvoker)delegate { FillDialog(dialog, action.Trim()); });
 			}
+		}
+
+		/// <summary>
+		/// A common dialog of the framework (Mono shows it in a form of its own) takes the user's
+		/// answer: the colour, the folder, or the file name typed in its name box before its Save
+		/// or Open button. False when it is no common dialog or there is no answer.
+		/// </summary>
+		private bool AnswerCommonDialog(Form dialog)
+		{
+			const BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+			FieldInfo owner = dialog.GetType().GetField("owner", hidden);
+			CommonDialog common = owner != null ? owner.GetValue(dialog) as CommonDialog : null;
+			byte[] buffer = new byte[1024];
+			int length = common != null ? XgoHost_TakeAnswer(buffer, buffer.Length) : 0;
+			if (length == 0)
+			{
+				return false;
+			}
+			string answer = Encoding.Default.GetString(buffer, 0, length);
+			m_output.WriteLine("Dialog \"{0}\" answered: {1}", dialog.Text, answer);
+			if (common is FileDialog)
+			{
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", hidden).GetValue(common)).Text = answer;
+				((Button)typeof(FileDialog).GetField("openSaveButton", hidden).GetValue(common)).PerformClick();
+				return true;
+			}
+			if (common is ColorDialog)
+			{
+				((ColorDialog)common).Color = System.Drawing.ColorTranslator.FromHtml(answer);
+			}
+			else if (common is FolderBrowserDialog)
+			{
+				((FolderBrowserDialog)common).SelectedPath = answer;
+			}
+			dialog.DialogResult = DialogResult.OK;
+			return true;
 		}
 
 		/// <summary>
@@ -1057,6 +1186,10 @@ namespace XgoHost
 						list.SelectedIndex = index;
 					}
 				}
+				else if (found[0] is DataGrid)
+				{
+					ChooseRow((DataGrid)found[0], value);
+				}
 				else if (found[0] is NumericUpDown)
 				{
 					decimal number;
@@ -1086,7 +1219,8 @@ namespace XgoHost
 			else if (words[0] == "click" && words.Length >= 2)
 			{
 				string name = action.Substring("click".Length).Trim();
-				Button button = FindButton(dialog, name);
+				Control[] named = dialog.Controls.Find(name, true);
+				Control button = FindButton(dialog, name) ?? (named.Length > 0 ? named[0] : null);
 				if (button == null)
 				{
 					m_output.WriteLine("Dialog \"{0}\" has no button {1}.", dialog.Text, name);
@@ -1097,12 +1231,16 @@ namespace XgoHost
 				}
 				else
 				{
-					button.PerformClick();
+					Click(button);
 				}
+			}
+			else if (words[0] == "answer" && words.Length >= 2)
+			{
+				XgoHost_SetAnswer(action.Substring("answer".Length).Trim());
 			}
 			else
 			{
-				m_output.WriteLine("Dialog \"{0}\" is open: set <field> <value>, or click <button>.", dialog.Text);
+				m_output.WriteLine("Dialog \"{0}\" is open: set <field> <value>, click <control>, or answer <value>.", dialog.Text);
 			}
 			ShowHostChanges();
 		}
@@ -1142,6 +1280,70 @@ namespace XgoHost
 				}
 			}
 			return items;
+		}
+
+		/// <summary>
+		/// A user's click on the control: the mouse goes down on it, then it is clicked (a button
+		/// as by the keyboard), and the mouse goes up, while it is still there.
+		/// </summary>
+		private static void Click(Control control)
+		{
+			MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, control.Width / 2, control.Height / 2, 0);
+			Raise(control, "OnMouseDown", mouse);
+			if (control is Button && !control.IsDisposed)
+			{
+				((Button)control).PerformClick();
+			}
+			else if (!control.IsDisposed)
+			{
+				Raise(control, "OnClick", EventArgs.Empty);
+			}
+			if (!control.IsDisposed)
+			{
+				Raise(control, "OnMouseUp", mouse);
+			}
+		}
+
+		private static void Raise(Control control, string handler, EventArgs e)
+		{
+			typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		/// <summary>
+		/// Chooses the first row of the grid whose cells shown, joined by /, are the text.
+		/// </summary>
+		private void ChooseRow(DataGrid grid, string text)
+		{
+			CurrencyManager rows = (CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember];
+			GridColumnStylesCollection columns = grid.TableStyles.Count > 0 ? grid.TableStyles[0].GridColumnStyles : null;
+			List<string> shown = new List<string>();
+			for (int row = 0; row < rows.Count; row++)
+			{
+				List<string> cells = new List<string>();
+				for (int column = 0; columns != null && column < columns.Count; column++)
+				{
+					if (columns[column].Width > 0)
+					{
+						cells.Add(Convert.ToString(grid[row, column]));
+					}
+				}
+				shown.Add(string.Join("/", cells.ToArray()));
+			}
+			int index = shown.IndexOf(text);
+			if (index < 0)
+			{
+				m_output.WriteLine("{0} has no row \"{1}\" (rows: {2}).", grid.Name, text, string.Join(" | ", shown.ToArray()));
+			}
+			else
+			{
+				// Mono's DataGrid leaves these set after an error of its own when a row is added to the
+				// empty grid from code, and then takes no other current row, where a click chooses it.
+				foreach (string stuck in new string[] { "setting_current_cell", "from_positionchanged_handler" })
+				{
+					typeof(DataGrid).GetField(stuck, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, false);
+				}
+				grid.CurrentRowIndex = index;
+			}
 		}
 
 		private static Button FindButton(Control parent, string name)
