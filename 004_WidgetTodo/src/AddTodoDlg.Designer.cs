@@ -225,7 +225,6 @@ namespace Widget_Todo
 			OKBtn.AccessibleName = null;
 			resources.ApplyResources(OKBtn, "OKBtn");
 			OKBtn.BackgroundImage = null;
-			OKBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
 			OKBtn.Font = null;
 			OKBtn.Name = "OKBtn";
 			// 

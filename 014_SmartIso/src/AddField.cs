@@ -72,7 +72,6 @@ namespace SmartIso
             if (strName == "" || m_gcAddon.GetXgoApi().GetFieldKind(m_geoMap, m_ulType, m_ulSubType, strName) != VALUE_KIND.VK_UNKNOWN)
             {
                 m_gcAddon.GetXgoApi().DisplayMessageInBox(m_geoMap, m_gcAddon.ResManager.GetString("IDS_BAD_FIELDNAME"));
-                DialogResult = DialogResult.None;
                 return;
             }
             m_strFieldName = strName;
@@ -81,6 +80,7 @@ namespace SmartIso
             if (comboLevel.SelectedIndex < 1)
                 m_ulType = 0;
             m_vkForced = Kinds[comboKind.SelectedIndex];
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()

@@ -129,7 +129,6 @@ namespace SmartIso
                 !m_gcAddon.GetXgoApi().GetMapFileName(m_geoMap, out strMapFile))
             {
                 m_gcAddon.GetXgoApi().DisplayMessageInBox(m_geoMap, m_gcAddon.ResManager.GetString("IDS_BAD_FORMAT"));
-                DialogResult = DialogResult.None;
                 return;
             }
             ArrayList rejectFields = new ArrayList();
@@ -161,6 +160,7 @@ namespace SmartIso
                 writer.WriteEndElement();
             }
             m_strXMLFileName = strFileName;
+            DialogResult = DialogResult.OK;
         }
 
         // an entry of a list: its text and what it stands for

@@ -224,13 +224,11 @@ namespace SmartIso
             if (!double.TryParse(textSnapDistance.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dSnapDistance) || dSnapDistance < 0)
             {
                 textSnapDistance.Focus();
-                DialogResult = DialogResult.None;
                 return;
             }
             if (!int.TryParse(textSnapSpeed.Text, out lSnapSpeed) || lSnapSpeed <= 0)
             {
                 textSnapSpeed.Focus();
-                DialogResult = DialogResult.None;
                 return;
             }
             SetValues(m_geoMap, "ITI_SNAPDISTANCE", dSnapDistance);
@@ -251,6 +249,7 @@ namespace SmartIso
                 if (graphProperties != null)
                     graphProperties.ResetSnapSpeed();
             }
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()
@@ -322,13 +321,14 @@ namespace SmartIso
             LayOutDialog(this, res, res.GetString("IDS_PARAMETERS_TITLE"), new Size(420, 560), table, new EventHandler(buttonOK_Click));
         }
 
-        // the dialog's frame: its content above an OK and a Cancel button
+        // the dialog's frame: its content above an OK and a Cancel button; OK closes the dialog
+        // only through onOK, which sets DialogResult once its checks pass (under Mono, setting
+        // DialogResult closes the dialog at once)
         internal static void LayOutDialog(Form dialog, System.Resources.ResourceManager res, string strTitle, Size clientSize, Control content, EventHandler onOK)
         {
             Button buttonOK = new Button();
             buttonOK.Name = "buttonOK";
             buttonOK.Text = res.GetString("IDS_OK");
-            buttonOK.DialogResult = DialogResult.OK;
             buttonOK.Click += onOK;
             Button buttonCancel = new Button();
             buttonCancel.Name = "buttonCancel";

@@ -118,7 +118,6 @@ namespace SmartIso
             if (textFile.Text.Trim() == "" || (checkRestriction.Checked && (!UInt32.TryParse(textLimit.Text, out ulLimit) || ulLimit == 0)))
             {
                 m_gcAddon.GetXgoApi().DisplayMessageInBox(m_geoMap, m_gcAddon.ResManager.GetString("IDS_BAD_FORMAT"));
-                DialogResult = DialogResult.None;
                 return;
             }
             m_matrixParams = new MatrixParameters();
@@ -134,6 +133,7 @@ namespace SmartIso
             m_matrixParams.m_ulLimit = ulLimit;
             m_matrixParams.m_lEncoding = comboEncoding.SelectedIndex;
             m_strOutputFile = textFile.Text.Trim();
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()

@@ -87,7 +87,6 @@ namespace SmartIso
             // buttonOK
             // 
             resources.ApplyResources(this.buttonOK, "buttonOK");
-            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
@@ -444,9 +443,9 @@ namespace SmartIso
 
         private void Isochron_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Vetoes the close when OK failed, then re-arms the flag so the next close through
-            // Cancel or the title bar goes through.
-            e.Cancel = !m_bCanClose;
+            // Vetoes a close with OK that buttonOK_Click's checks refused, then re-arms the flag.
+            // Cancel and the title bar always go through, also after a refused OK.
+            e.Cancel = DialogResult == DialogResult.OK && !m_bCanClose;
             m_bCanClose = true;
         }
 
@@ -542,9 +541,8 @@ namespace SmartIso
             Int32 lLimit = 0;
             FILTER_KIND gcSrcFilterKind=default(FILTER_KIND);
             Int32 lSrcFilterID=0;
-            // Clearing the flag makes Isochron_FormClosing cancel the close that buttonOK's
-            // DialogResult.OK starts after this handler. Only the success path re-sets it, so any
-            // early return, or a zero limit, keeps the dialog open.
+            // Only the success path re-sets the flag and sets DialogResult, which closes the dialog
+            // (under Mono at once), so any early return, or a zero limit, keeps the dialog open.
             m_bCanClose = false;
             string strMessage = m_gcAddon.ResManager.GetString("IDS_BAD_FORMAT");
             if (!m_bCanClose)
@@ -620,6 +618,7 @@ namespace SmartIso
                         m_isochronParameters.m_lLimitOrg = lLimit;
                         m_isochronParameters.m_bGenerateHoles = checkBoxHole.Checked;
                         SaveToResources();
+                        DialogResult = DialogResult.OK;
                     }
                 }
             }

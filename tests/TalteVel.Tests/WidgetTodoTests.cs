@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -90,6 +91,25 @@ namespace TalteVel.Tests
 			Assert.Equal(text.IndexOf("<b>Buy milk:</b>"), text.LastIndexOf("<b>Buy milk:</b>"));
 			Assert.DoesNotContain("again", text);
 			m_host.CloseMap(map);
+		}
+
+		[Fact]
+		public void ModifyTask_ToAnotherTasksTitle_IsRefusedAndTheListKeepsBothTasks()
+		{
+			string file = WidgetTodoHost.CopySampleMap();
+			int map = m_host.OpenMap(file);
+			m_host.ClickLink(map, "add", AddTask("Buy milk", "two litres", "High"));
+			m_host.ClickLink(map, "add", AddTask("Paint fence", "white", "Low"));
+			// The refusal leaves the dialog open: the user cancels it then.
+			m_host.ClickLink(map, "modify-Paint fence", AddTask("Buy milk", "white", "Low"),
+				delegate (Form messageBox) { WidgetTodoHost.Press(messageBox, "OK"); }, WidgetTodoHost.Cancel);
+			m_host.CloseMap(map);
+
+			map = m_host.OpenMap(file);
+			string text = m_host.WidgetText(map);
+			m_host.CloseMap(map);
+			Assert.Contains("<b>Paint fence:</b>", text);
+			Assert.Single(Regex.Matches(text, "<b>Buy milk:</b>"));
 		}
 
 		/// <summary>
