@@ -616,7 +616,7 @@ namespace Widget_Locator
 		/// </summary>
 		/// <param name="strNode">grid string to convert</param>
 		/// <returns>type/subtype node</returns>
-		private TalviBex.GEOTSTFNODE TSTNodeFromString(ref string strNode)
+		internal static TalviBex.GEOTSTFNODE TSTNodeFromString(ref string strNode)
 		{
 			TalviBex.GEOTSTFNODE tstNode = new TalviBex.GEOTSTFNODE();
 			char [] split = {'|'};

@@ -7,8 +7,9 @@ using TalviBex;
 namespace Widget_Locator
 {
 	/// <summary>
-	/// Widget that shows the type/subtype pairs chosen for the locator in WidgetSettingsForm. Its
-	/// configuration is the form's text: the "locator" data set as XML, kept by defWidget.Config.
+	/// Widget that shows the type/subtype pairs chosen for the locator in WidgetSettingsForm, each
+	/// as a link that locates the pair's objects. Its configuration is the form's text: the
+	/// "locator" data set as XML, kept by defWidget.Config.
 	/// </summary>
 	public class Widget_Locator : defWidget
 	{
@@ -41,7 +42,8 @@ namespace Widget_Locator
 		}
 
 		/// <summary>
-		/// The heading, then one line per chosen pair: "type / subtype", by name.
+		/// The heading, then one line per chosen pair: "type / subtype", by name, as a link whose
+		/// msg is the pair's key ("TTTT|SSSS").
 		/// </summary>
 		public override void OnQueryText(out string strText)
 		{
@@ -59,8 +61,27 @@ namespace Widget_Locator
 			}
 			foreach (DataRow row in dataSet.Tables[0].Rows)
 			{
-				strText += "</br>" + row["type"] + " / " + row["subtype"];
+				strText += "</br><a msg=\"" + row["key"] + "\">" + row["type"] + " / " + row["subtype"] + "</a>";
 			}
+		}
+
+		/// <summary>
+		/// A pair's link: selects the map's objects of that type and subtype and zooms on them.
+		/// </summary>
+		public override void OnClickLink(string strLink)
+		{
+			GEOTSTFNODE tstNode = WidgetSettingsForm.TSTNodeFromString(ref strLink);
+			GEOITERATOR xgoIterator = XgoApi.Iterator_Create(MapID, (ushort)ITERATOR_KIND.TYPESUBTYPE,
+				(int)TalviBex.Tools.Win32.MakeLong(tstNode.Type, tstNode.SubType));
+			GEOLIST xgoList = XgoApi.CreateNewList(MapID);
+			for (GEOOBJECT xgoObject = XgoApi.Iterator_GetFirst(xgoIterator); xgoObject.IsValid(); xgoObject = XgoApi.Iterator_GetNext(xgoIterator))
+			{
+				XgoApi.AddObjectToList(MapID, xgoList, xgoObject);
+			}
+			XgoApi.Iterator_Destroy(xgoIterator);
+			XgoApi.TransferListToSelection(MapID, xgoList);
+			XgoApi.ZoomOnList(MapID, xgoList);
+			XgoApi.DeleteList(MapID, xgoList);
 		}
 
 		/// <summary>
