@@ -65,13 +65,18 @@ namespace VelviVia
     /// </summary>
     public partial class GCClassList
     {
+        /// <summary>
+        /// Lists the objects of every kind: a filter of kinds that an earlier Init set is dropped.
+        /// </summary>
         public unsafe void Init(GEOMAP mapID, TalviBex.TSTF_OPTIONS Options, bool AllowMultiSelect)
         {
+            Module.SetClassFilter(m_pCtrl, 0);
             Module.InitClassList(m_pCtrl, mapID.val, (int)Options, AllowMultiSelect);
         }
 
         public unsafe void Init(GEOMAP mapID, VelviVia.GCClassList.TSTF_OPTIONS Options, bool AllowMultiSelect)
         {
+            Module.SetClassFilter(m_pCtrl, 0);
             Module.InitClassList(m_pCtrl, mapID.val, (int)Options, AllowMultiSelect);
         }
 
@@ -81,7 +86,7 @@ namespace VelviVia
         public unsafe void Init(GEOMAP mapID, VelviVia.GCClassList.TSTF_OPTIONS Options, TSTF_FILTER Filter, bool AllowMultiSelect)
         {
             Module.SetClassFilter(m_pCtrl, (int)Filter);
-            Init(mapID, Options, AllowMultiSelect);
+            Module.InitClassList(m_pCtrl, mapID.val, (int)Options, AllowMultiSelect);
         }
 
         public void SelectItem(int wType, int wSubType)

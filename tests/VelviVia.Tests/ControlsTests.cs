@@ -89,6 +89,18 @@ namespace VelviVia.Tests
         }
 
         [Fact]
+        public void ClassListInitWithoutFilterAfterOneWithFilter_ListsEveryKindAgain()
+        {
+            using (GCClassCombo classCombo = new GCClassCombo())
+            {
+                classCombo.Init(m_map, GCClassList.TSTF_OPTIONS.TypesSubtypes, GCClassList.TSTF_FILTER.Point, false);
+                classCombo.InitSingleTypeSubType(m_map);
+                classCombo.SelectItem(1, 1);
+                Assert.Equal(1, classCombo.GetCurSel().Type);
+            }
+        }
+
+        [Fact]
         public void FilterHandsTheChosenListToTheIterator()
         {
             using (GCFilterCombo filter = new GCFilterCombo())
