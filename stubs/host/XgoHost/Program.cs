@@ -144,6 +144,7 @@ namespace XgoHost
 		private int m_importFiltersShown;
 		private int m_storagesShown;
 		private int m_exportFiltersShown;
+		private string m_selectionShown = "";
 		private unsafe CDotNetVLayer* m_layer;
 		private readonly Dictionary<string, int> m_widgetRefreshesShown = new Dictionary<string, int>();
 		private Timer m_dialogTimer;
@@ -899,8 +900,9 @@ namespace XgoHost
 
 		/// <summary>
 		/// Prints what the add-on changed in the host since the last time: menu items inserted,
-		/// the mouse mode in use, messages, widgets registered, its modeless windows, and the
-		/// widget text again when the add-on asked the host to refresh the widget of the open map.
+		/// the mouse mode in use, messages, the objects selected, widgets registered, its modeless
+		/// windows, and the widget text again when the add-on asked the host to refresh the widget
+		/// of the open map.
 		/// </summary>
 		public void ShowHostChanges()
 		{
@@ -943,6 +945,16 @@ namespace XgoHost
 			for (; m_messagesShown < messages.Length; m_messagesShown++)
 			{
 				m_output.WriteLine("Message: {0}", messages[m_messagesShown]);
+			}
+			List<string> selected = new List<string>();
+			for (int i = 1; m_map != 0 && i <= Module1.XgoNumberOfSelectedObjects(m_map); i++)
+			{
+				selected.Add(Module1.XgoGetObjectID(m_map, Module1.XgoGetSelectedObject(m_map, i)).ToString());
+			}
+			if (string.Join(" ", selected.ToArray()) != m_selectionShown)
+			{
+				m_selectionShown = string.Join(" ", selected.ToArray());
+				m_output.WriteLine("Selected objects: {0}", m_selectionShown.Length > 0 ? m_selectionShown : "none");
 			}
 			ShowWindows();
 			bool refresh = false;
