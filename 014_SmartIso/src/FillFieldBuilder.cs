@@ -128,7 +128,7 @@ namespace SmartIso
                 // kind.
                 if (lCost == -1)
                     m_gcAddon.GetXgoApi().Fields_SetTextValue(m_geoMap, hField, m_ffParams.m_lDstFldID, "");
-                else if ((m_fldKind == VALUE_KIND.INTEGER) || (m_fldKind == VALUE_KIND.LONG_INTEGER))
+                else if ((m_fldKind == VALUE_KIND.INTEGER) || (m_fldKind == VALUE_KIND.LONG_INTEGER) || (m_fldKind == VALUE_KIND.VK_REAL))
                 {
                     dCost = GetNumericCost(lCost);
                     m_gcAddon.GetXgoApi().Fields_SetNumericValue(m_geoMap, hField, m_ffParams.m_lDstFldID, dCost);
@@ -172,14 +172,14 @@ namespace SmartIso
                     geoValue.Set(geoUnit);
                     m_gcAddon.GetXgoApi().Fields_SetValue(m_geoMap, hField, m_ffParams.m_lDstFldID, geoValue);
                 }
-                else if (m_fldKind == VALUE_KIND.DATE)
+                else if ((m_fldKind == VALUE_KIND.DATE) || (m_fldKind == VALUE_KIND.VK_TIME))
                 {
                     int lTotalSeconds = lCost, hour = 0, min = 0, sec = 0;
                     hour = lTotalSeconds / 100; lTotalSeconds %= 100;
                     min = hour / 60; hour %= 60;
                     sec = min / 60; min %= 60;
                     DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, sec, min, hour);
-                    GEOVALUE geoValue = new GEOVALUE(VALUE_KIND.DATE);
+                    GEOVALUE geoValue = new GEOVALUE(m_fldKind);
                     geoValue.Set(dt);
                     m_gcAddon.GetXgoApi().Fields_SetValue(m_geoMap, hField, m_ffParams.m_lDstFldID, geoValue);
                 }

@@ -357,7 +357,8 @@ namespace SmartIso
                     m_xgoApi.AddObjectToList(m_geoMap, tmpStartList, m_xgoApi.GetObjectFromList(m_geoMap, stageNodesList, nbStageNodes));
                     bResult = this.ExecuteComputation(tmpStartList, arrivalNodesList);
                 }
-                if (bResult == false)
+                // A run that computed no leg (e.g. no start and fewer than two stages) has no route either.
+                if (bResult == false || m_tripResults == null)
                 {
                     bRet = false;
                 }

@@ -27,8 +27,9 @@ namespace SmartIso
         {
             // Every event kind is claimed so the mode receives all mouse input while active, even
             // those it leaves empty.
-            get { return MouseAcceptedEvents.WantLButton | MouseAcceptedEvents.WantMouseMove
-                    | MouseAcceptedEvents.WantMouseWheel; }
+            get { return MouseAcceptedEvents.WantLButton | MouseAcceptedEvents.WantMButton
+                    | MouseAcceptedEvents.WantRButton | MouseAcceptedEvents.WantMouseMove
+                    | MouseAcceptedEvents.WantSetCursor | MouseAcceptedEvents.WantMouseWheel; }
         }
 
         bool IMouseMode.IsMetaMode

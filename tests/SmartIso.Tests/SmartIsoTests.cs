@@ -30,6 +30,17 @@ namespace SmartIso.Tests
 		[DllImport("Xgo32.dll")]
 		public static extern int XgoGetMouseMode();
 
+		[DllImport("Xgo32.dll")]
+		public static extern int XgoHost_GetMessages(byte[] buffer, int size);
+
+		// the last message that the host showed
+		public static string LastMessage()
+		{
+			byte[] buffer = new byte[XgoHost_GetMessages(null, 0)];
+			XgoHost_GetMessages(buffer, buffer.Length);
+			return System.Text.Encoding.Default.GetString(buffer, 0, buffer.Length - 1).TrimEnd('\n').Split('\n').Last();
+		}
+
 		// the user's click in the host's control windows of the dialogs' pickers
 		[DllImport("GCNetCtrl.dll")]
 		public static extern int GCNetCtrl_GetNextControl(int hWndPrevious);
@@ -138,7 +149,7 @@ namespace SmartIso.Tests
 	{
 		private const int IdH1 = 11, IdH2 = 12, IdS1 = 21, IdS2 = 22;
 		private const uint Places = 2, Home = 1, Shop = 2;
-		private const int FieldDistance = 120, FieldNearest = 121, FieldNearestDistance = 122;
+		private const int FieldDistance = 120, FieldNearest = 121, FieldNearestDistance = 122, FieldCost = 123, FieldTime = 124;
 
 		private readonly string m_folder;
 		private readonly GEOMAP m_map;
@@ -160,6 +171,8 @@ namespace SmartIso.Tests
 				"field\t2\t1\t120\t2\tDistance",
 				"field\t2\t1\t121\t1\tNearest",
 				"field\t2\t1\t122\t2\tNearestDistance",
+				"field\t2\t1\t123\t3\tCost",
+				"field\t2\t1\t124\t6\tTime",
 				"subtype\t2\t2\t1\tShop",
 				"subtype\t2\t3\t4\tArea",
 				"object\t1\t1\t1\t0,0 10000,0 20000,0\t2=Main\t100=50\t102=0",
@@ -340,6 +353,27 @@ namespace SmartIso.Tests
 		}
 
 		[Fact]
+		public void FillField_InIsochroneMode_WritesTheTimeIntoARealFieldAndATimeField()
+		{
+			CreateGraph();
+			Graph.StartNodesList = List(IdS2);
+			FillFieldParameters parameters = new FillFieldParameters();
+			parameters.m_gcSrcFilterKind = FILTER_KIND.TYPESUBTYPE;
+			parameters.m_lSrcFilterID = TypeSubType(Places, Home);
+			parameters.m_bIsochrone = true; // in hours (unit index 0) in the real field
+			foreach (int field in new[] { FieldCost, FieldTime })
+			{
+				parameters.m_lDstFldID = field;
+				Assert.True(new FillFieldBuilder(m_addon, parameters, Graph).Build());
+			}
+
+			// S2 -> B -> H2: 500 m of Main and 500 m of North at 50 km/h, 20 m of connection at 5 km/h: 86.4 s
+			Assert.Equal("0.024", Field(IdH2, FieldCost));
+			TimeSpan time = DateTime.FromOADate(double.Parse(Field(IdH2, FieldTime), CultureInfo.InvariantCulture)).TimeOfDay;
+			Assert.Equal(86, time.TotalSeconds, 0);
+		}
+
+		[Fact]
 		public void FillField_WithTwoStartsWritesNothing()
 		{
 			CreateGraph();
@@ -479,6 +513,19 @@ namespace SmartIso.Tests
 			Host.AnswerDialog(Host.ClickOK, () => m_addon.OnSelectMenu(16));
 
 			Assert.Single(Objects("Itinerary", "Route"));
+		}
+
+		[Fact]
+		public void Calculate_WithoutAStart_SaysNoRouteAndDrawsNothing()
+		{
+			CreateGraph();
+			Select(IdH2);
+			m_addon.OnSelectMenu(13);
+
+			Host.AnswerDialog(Host.ClickOK, () => m_addon.OnSelectMenu(16));
+
+			Assert.Equal("No route was found.", Host.LastMessage());
+			Assert.Empty(Objects("Itinerary", "Route"));
 		}
 
 		[Fact]
