@@ -536,7 +536,8 @@ void AddPointEdge(Session& session, int from, int to, int logicalId, double frac
 }
 
 // edges between the points and the ends of the links they connect to, and between a start and an
-// arrival on the same link
+// arrival on the same link; a point at an end of its link (within the graph's precision, as nodes
+// are joined) connects to the node there whatever the link's direction
 void BuildPointEdges(Session& session)
 {
     const Graph& graph = *session.graph;
@@ -549,11 +550,13 @@ void BuildPointEdges(Session& session)
         for (const Attach& attach : point.attaches)
         {
             const Link& link = graph.links[attach.link];
+            bool atFrom = attach.t * link.cumulMeter.back() <= graph.unit->precisionMeter;
+            bool atTo = (1.0 - attach.t) * link.cumulMeter.back() <= graph.unit->precisionMeter;
             if (point.isStart)
             {
-                if (IsAllowed(link, false))
+                if (IsAllowed(link, false) || atTo)
                     AddPointEdge(session, nodeCount + i, link.toNode, LogicalId(attach.link, false), 1.0 - attach.t, attach.distanceMeter);
-                if (IsAllowed(link, true))
+                if (IsAllowed(link, true) || atFrom)
                     AddPointEdge(session, nodeCount + i, link.fromNode, LogicalId(attach.link, true), attach.t, attach.distanceMeter);
                 for (int j = 0; j < (int)session.points.size(); j++)
                 {
@@ -573,9 +576,9 @@ void BuildPointEdges(Session& session)
             }
             else
             {
-                if (IsAllowed(link, false))
+                if (IsAllowed(link, false) || atFrom)
                     AddPointEdge(session, link.fromNode, nodeCount + i, LogicalId(attach.link, false), attach.t, attach.distanceMeter);
-                if (IsAllowed(link, true))
+                if (IsAllowed(link, true) || atTo)
                     AddPointEdge(session, link.toNode, nodeCount + i, LogicalId(attach.link, true), 1.0 - attach.t, attach.distanceMeter);
             }
         }
@@ -1573,7 +1576,9 @@ SMARTROUTING_API int SmartIti_RouteSheet_SetStartPoint(void* pRoute, const Coord
     return 1;
 }
 
-// one leg: the route's links, timed in the session's time mode (its profile, else mode 2)
+// one leg: the route's links, timed in the session's time mode (its profile, else mode 2) as the
+// route's costs are (with the session's link cost handler in the session's own mode); links the
+// route only touches (no length) make no step
 SMARTROUTING_API int SmartIti_RouteSheet_AddSubRoute(void* pRoute, void* pGraph, void* pSession, void* pRouteResults,
                                                      const Coord3D* coordDest, const char16_t* strDestName, double dDurationInMinutes)
 {
@@ -1595,13 +1600,16 @@ SMARTROUTING_API int SmartIti_RouteSheet_AddSubRoute(void* pRoute, void* pGraph,
     for (const RouteStep& step : route->steps)
     {
         const Link& link = graph.links[LinkIndex(step.logicalId)];
+        double linkTime = timeMode == session->parameters.itiMode ? SessionLinkCost(*session, step.logicalId)
+                                                                  : LinkCost(graph, link, timeMode);
         SheetStep sheetStep = { link.name, std::fabs(step.t1 - step.t0) * link.cumulMeter.back(),
-                                std::fabs(step.t1 - step.t0) * LinkCost(graph, link, timeMode) / 6000.0, {} };
+                                std::fabs(step.t1 - step.t0) * linkTime / 6000.0, {} };
         LinkPoints(link, step.t0, step.t1, sheetStep.points);
         if (route->hasStart && leg.steps.empty())
             connection(cursor, sheetStep.points.front());
         cursor = sheetStep.points.back();
-        leg.steps.push_back(sheetStep);
+        if (sheetStep.distanceMeter > graph.unit->precisionMeter)
+            leg.steps.push_back(sheetStep);
     }
     if (route->hasArrival)
         connection(cursor, Point{ route->arrival.x, route->arrival.y });
