@@ -877,6 +877,58 @@ internal partial class Module1
 		}
 	}
 
+	// The layer's parameters, a text of the layer's own form: the host asks for them, gives them
+	// back and has the layer's editor open them (XgoVLayer_GetParameters, SetParameters and
+	// EditParameters of the add-on's SDK calls).
+
+	/// <summary>
+	/// The text goes back as GetVLayerPropertyKind's: its length at dwParamLen, and the text when
+	/// szParam is not null.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool GetVLayerParameters(CDotNetVLayer* p, uint* dwParamLen, sbyte* szParam)
+	{
+		try
+		{
+			string param;
+			bool result = GetVLayer(p).GetParameters(out param);
+			*dwParamLen = CopyVLayerText(param, szParam);
+			return result;
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool SetVLayerParameters(CDotNetVLayer* p, sbyte* szParam)
+	{
+		try
+		{
+			string param = "";
+			Module1.DotNet_StringCopy(ref param, szParam);
+			return GetVLayer(p).SetParameters(param);
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool EditVLayerParameters(CDotNetVLayer* p)
+	{
+		try
+		{
+			return GetVLayer(p).EditParameters();
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+	}
+
 	/// <summary>
 	/// A theme property of the layer: the value crosses in its kind's native form (as the host's
 	/// theme calls take it), copied when it fits in the host's lSize bytes at lpParam.

@@ -16,13 +16,17 @@
 //               field 2 is the object's name (a global text field, added when missing)
 //   app       <typeID> <subtypeID> <appearance>
 //   object    <objectID> <typeID> <subtypeID> <geometry> [<fieldID>=<value> ...] [app=<appearance>]
-//               geometry: parts separated by ';', points by ' ', coordinates by ',' (x,y or x,y,z)
+//               [key=<key>]
+//               geometry: parts separated by ';', points by ' ', coordinates by ',' (x,y or x,y,z);
+//               key: the object's key (XgoGetObjectKey), e.g. its record in an outer database
 //   list      <listID> <name> <objectID>,<objectID>,...
 //   query     <queryID> <name> <text>          text: <field> <op> <value> [and|or ...]
 //   position  <positionID> <name> <scale> <x> <y> <tabID> [<flags>]   flags: 1 invisible
 //   tab       <tabID> <name> <flags> <typeID>.<subtypeID>,...   (the hidden subtypes)
 //   view      <viewID> <tabID> <scale> <x> <y> [<name>]   (the first one is the active view)
 //   resource  <resource> <name> <data>          (string resources, e.g. widget configurations)
+//   legend    <legendID> <kind> <name> <data>   (the map's legends, walked in this order; kind: the
+//               number of the legend's kind, kept as given; data: a text, e.g. a copyright or notes)
 // appearance: kind,color1,color2,color3,width1,width2,pattern,symbol,textAttributes,visible
 #include "host_model.h"
 
@@ -546,6 +550,11 @@ int LoadMapFile(const char* path)
 		}
 		else if (record == "resource" && cols.size() >= 4)
 			map.resources[std::make_pair(Column(cols, 1), Column(cols, 2))] = Column(cols, 3);
+		else if (record == "legend" && cols.size() >= 4)
+		{
+			Legend legend = { ToInt(cols, 1, 0), ToInt(cols, 2, 0), Column(cols, 3), Column(cols, 4) };
+			map.legends.push_back(legend);
+		}
 		else
 			ok = false;
 	}
@@ -581,6 +590,8 @@ int LoadMapFile(const char* path)
 			std::string key = cols[c].substr(0, equal);
 			if (key == "app")
 				object->hasApp = AppearanceFromText(cols[c].substr(equal + 1), object->app);
+			else if (key == "key")
+				object->key = Unescape(cols[c].substr(equal + 1));
 			else
 				object->values[atoi(key.c_str())] = Unescape(cols[c].substr(equal + 1));
 		}
@@ -634,6 +645,8 @@ bool SaveMapFile(Map* map, const char* path)
 			fprintf(file, "\t%d=%s", it->first, Escape(it->second).c_str());
 		if (object->hasApp)
 			fprintf(file, "\tapp=%s", AppearanceToText(object->app).c_str());
+		if (!object->key.empty())
+			fprintf(file, "\tkey=%s", Escape(object->key).c_str());
 		fprintf(file, "\n");
 	}
 	for (size_t i = 0; i < map->lists.size(); i++)
@@ -666,6 +679,8 @@ bool SaveMapFile(Map* map, const char* path)
 	}
 	for (std::map<std::pair<std::string, std::string>, std::string>::iterator it = map->resources.begin(); it != map->resources.end(); ++it)
 		fprintf(file, "resource\t%s\t%s\t%s\n", Escape(it->first.first).c_str(), Escape(it->first.second).c_str(), Escape(it->second).c_str());
+	for (size_t i = 0; i < map->legends.size(); i++)
+		fprintf(file, "legend\t%d\t%d\t%s\t%s\n", map->legends[i].id, map->legends[i].kind, Escape(map->legends[i].name).c_str(), Escape(map->legends[i].data).c_str());
 	bool ok = ferror(file) == 0;
 	fclose(file);
 	if (ok)

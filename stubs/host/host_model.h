@@ -111,6 +111,7 @@ struct Object
 	bool hasApp;
 	Appearance app;
 	bool deleted;
+	std::string key;
 };
 
 struct NamedList
@@ -145,6 +146,14 @@ struct Tab
 	std::set<std::pair<unsigned, unsigned> > hidden;
 };
 
+struct Legend
+{
+	int id;
+	int kind;
+	std::string name;
+	std::string data;
+};
+
 struct View
 {
 	int id;
@@ -174,6 +183,7 @@ struct Map
 	std::vector<Position> positions;
 	std::vector<Tab> tabs;
 	std::vector<View> views;
+	std::vector<Legend> legends;
 	std::map<std::pair<std::string, std::string>, std::string> resources;
 	std::vector<int> selection;
 	std::vector<int> memory;

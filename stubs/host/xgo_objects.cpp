@@ -721,17 +721,21 @@ XGOAPI int XgoGetObjectName(int geoMap, int xgoObject, char* szObjectName)
 	return CopyOut(ObjectValue(object, FIELD_NAME), szObjectName, OUT_MAX);
 }
 
-// Objects of the stand-in's maps are known by ID; none has a key of an outer database.
+// An object's key (key= in the map file): its length, 0 for an object without one.
 XGOAPI unsigned int XgoGetObjectKey(int geoMap, int xgoObject, char* szKey)
 {
-	if (FindObject(geoMap, xgoObject) == 0)
+	Object* object = FindObject(geoMap, xgoObject);
+	if (object == 0)
 		return 0;
-	CopyOut(std::string(), szKey, OUT_MAX);
-	return 0;
+	return (unsigned)CopyOut(object->key, szKey, OUT_MAX);
 }
 
 XGOAPI int XgoGetObjectFromKey(int geoMap, const char* szKey)
 {
+	Map* map = FindMap(geoMap);
+	for (size_t i = 0; map != 0 && szKey != 0 && *szKey != 0 && i < map->objects.size(); i++)
+		if (FindObject(map->objects[i]) != 0 && FindObject(map->objects[i])->key == szKey)
+			return map->objects[i];
 	return 0;
 }
 

@@ -759,3 +759,81 @@ XGOAPI int XgoVLayer_GetPropertyField(int xgoMap, unsigned short wType, unsigned
 		}
 	return 0;
 }
+
+// ---- The add-ons' layers behind virtual layers ----
+// The host's start creates an add-on's layer for a virtual layer (the bridge's VLayer_Create) and
+// hands it in with XgoHost_AddVLayer, with the bridge's entry points that reach such a layer
+// (GetVLayerParameters, SetVLayerParameters and EditVLayerParameters); XgoHost_RemoveVLayer
+// before the layer is destroyed. The parameters calls below go to the layer of the virtual layer
+// (one set of parameters for all logical scales): a text of the layer's own form.
+
+typedef unsigned char (*VLayerGetParameters)(void* layer, unsigned int* length, char* text);
+typedef unsigned char (*VLayerSetParameters)(void* layer, const char* text);
+typedef unsigned char (*VLayerEditParameters)(void* layer);
+
+static VLayerGetParameters g_getLayerParameters;
+static VLayerSetParameters g_setLayerParameters;
+static VLayerEditParameters g_editLayerParameters;
+static std::map<std::pair<int, std::pair<unsigned, unsigned> >, void*> g_addonLayers;
+
+XGOAPI int XgoHost_AddVLayer(int xgoMap, unsigned int wType, unsigned int wLayer, void* layer, void* get, void* set, void* edit)
+{
+	if (layer == 0 || get == 0 || set == 0 || edit == 0)
+		return 0;
+	g_getLayerParameters = (VLayerGetParameters)get;
+	g_setLayerParameters = (VLayerSetParameters)set;
+	g_editLayerParameters = (VLayerEditParameters)edit;
+	g_addonLayers[std::make_pair(xgoMap, std::make_pair(wType, wLayer))] = layer;
+	return 1;
+}
+
+XGOAPI void XgoHost_RemoveVLayer(void* layer)
+{
+	for (std::map<std::pair<int, std::pair<unsigned, unsigned> >, void*>::iterator it = g_addonLayers.begin(); it != g_addonLayers.end();)
+		if (it->second == layer)
+			g_addonLayers.erase(it++);
+		else
+			++it;
+}
+
+// The add-on's layer of a virtual layer of the map, or 0.
+static void* AddonLayer(int xgoMap, unsigned wType, unsigned wLayer)
+{
+	std::map<std::pair<int, std::pair<unsigned, unsigned> >, void*>::iterator it = g_addonLayers.find(std::make_pair(xgoMap, std::make_pair(wType, wLayer)));
+	return Layer(xgoMap, wType, wLayer) != 0 && it != g_addonLayers.end() ? it->second : 0;
+}
+
+// The layer's parameters as a text value in its native form (the text and its ending zero),
+// copied when lpParameters is not null and lSize holds it; gives its size, 0 when the layer
+// gives none.
+XGOAPI int XgoVLayer_GetParameters(int geoMap, unsigned int wType, unsigned short wLayer, unsigned short wLogScale, unsigned char* lpParameters, int lSize)
+{
+	void* layer = AddonLayer(geoMap, wType, wLayer);
+	unsigned length = 0;
+	if (layer == 0 || !g_getLayerParameters(layer, &length, 0))
+		return 0;
+	std::string text(length + 1, '\0');
+	if (!g_getLayerParameters(layer, &length, &text[0]))
+		return 0;
+	if (lpParameters != 0)
+	{
+		if ((int)length + 1 > lSize)
+			return 0;
+		memcpy(lpParameters, text.data(), length + 1);
+	}
+	return (int)length + 1;
+}
+
+XGOAPI int XgoVLayer_SetParameters(int geoMap, unsigned int wType, unsigned short wLayer, unsigned short wLogScale, unsigned char* lpParameters, int lSize)
+{
+	void* layer = AddonLayer(geoMap, wType, wLayer);
+	std::string text = lpParameters != 0 && lSize > 0 ? std::string((const char*)lpParameters, strnlen((const char*)lpParameters, lSize)) : std::string();
+	return layer != 0 && g_setLayerParameters(layer, text.c_str());
+}
+
+// The layer's editor of its parameters (a dialog of the add-on); gives the layer's answer.
+XGOAPI int XgoVLayer_EditParameters(int xgoMap, unsigned short wType, unsigned short wSubType, unsigned short wLogScale)
+{
+	void* layer = AddonLayer(xgoMap, wType, wSubType);
+	return layer != 0 && g_editLayerParameters(layer);
+}

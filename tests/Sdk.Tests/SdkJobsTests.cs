@@ -20,6 +20,21 @@ namespace Sdk.Tests
 	[Collection("Sdk")]
 	public class SdkJobsTests
 	{
+		// A map of the tests' own: two bakeries (one with a key, each with one of its two fields
+		// set), a visible and an invisible position, two legends.
+		private const string Harbour =
+			"map\tHarbour\t6\t0\t5000\t0\t0\t16777215\t0\t0\t500\t500\n" +
+			"type\t1\tShops\n" +
+			"field\t1\t0\t100\t1\tOwner\n" +
+			"field\t1\t0\t101\t2\tOpening\n" +
+			"subtype\t1\t1\t1\tBakery\n" +
+			"object\t1\t1\t1\t100,100\t2=Crumbs\t100=Ada\tkey=SHOP-42\n" +
+			"object\t2\t1\t1\t200,100\t2=Plain\t101=7\n" +
+			"position\t1\tQuay\t2000\t100\t100\t0\n" +
+			"position\t2\tCellar\t2000\t200\t200\t0\t1\n" +
+			"legend\t5\t3\tSource\tHarbour office\n" +
+			"legend\t9\t1\tNotes\tTides\n";
+
 		[Fact]
 		public void Job10_OpenedMap_GivesItsSettings_AndClosesOutOfTheList()
 		{
@@ -110,6 +125,27 @@ namespace Sdk.Tests
 				Assert.Equal(500.0, created.Origin.Y);
 				Assert.True(created.Move(new Coordinates(1200, 500), true, false));
 				Assert.Equal(1200.0, created.Origin.X);
+			}
+		}
+
+		[Fact]
+		public void Job12_EditedObject_TellsASetFieldFromAnEmptyOne()
+		{
+			using (SdkMap map = new SdkMap(Harbour))
+			{
+				EditedMapObject crumbs = map.Object("Crumbs").Edit();
+				Assert.False(crumbs.IsNullValue(100));
+				Assert.True(crumbs.IsNullValue(101));
+			}
+		}
+
+		[Fact]
+		public void Job12_ObjectFromAnIterator_GivesItsKey()
+		{
+			using (SdkMap map = new SdkMap(Harbour))
+			{
+				Assert.Equal("SHOP-42", map.Object("Crumbs").Key);
+				Assert.Equal("", map.Object("Plain").Key);
 			}
 		}
 
@@ -205,6 +241,20 @@ namespace Sdk.Tests
 		}
 
 		[Fact]
+		public void Job15_OnlyVisiblePositions_LeaveTheInvisibleOneOut_ByNameAndByID()
+		{
+			using (SdkMap map = new SdkMap(Harbour))
+			{
+				Positions visible = map.Document.Positions;
+				visible.Filter = Positions.PositionsFilter.OnlyVisible;
+				Assert.Equal("Quay", visible["Quay"].Name);
+				Assert.Null(visible["Cellar"]);
+				Assert.Null(visible[2]);
+				Assert.Equal("Cellar", map.Document.Positions["Cellar"].Name);
+			}
+		}
+
+		[Fact]
 		public void Job16_GeometryCoordinatesAndAppearance_AreComputedAndApplied()
 		{
 			using (SdkMap map = new SdkMap())
@@ -281,6 +331,54 @@ namespace Sdk.Tests
 				}
 #pragma warning restore 618
 			}
+		}
+
+		[Fact]
+		public void Job18_GCObjectsSet_IsWalkedTwice_ThenSelected()
+		{
+			using (SdkMap map = new SdkMap(Harbour))
+			{
+#pragma warning disable 618
+				GCDocument document = new GCApplication(ApiManager.GetXgoApi()).Documents[map.Document.ID];
+				GCObjectsSet bakeries = document.Create_ObjectsSet();
+				foreach (GCObject bakery in document.Objects)
+					bakeries.Add(bakery);
+				Assert.Equal(new[] { "Crumbs", "Plain" }, bakeries.Cast<GCObject>().Select(o => o.Name));
+				Assert.Equal(new[] { "Crumbs", "Plain" }, bakeries.Cast<GCObject>().Select(o => o.Name));
+				bakeries.TransfertToSelection();
+				Assert.Equal(2u, map.Document.Selection.Count);
+				GCFieldValues fields = new GCObject(document.Api, document.ID, new GEOOBJECTID { val = 1 }).Fields;
+				((System.Collections.IEnumerable)fields).GetEnumerator().Reset();
+				Assert.Equal("Ada", fields.GetTextValue(100));
+#pragma warning restore 618
+			}
+		}
+
+		[Fact]
+		public void Job18_GCLegends_AreWalked_AndTheirDataWrittenIntoTheMapFile()
+		{
+			string text;
+			using (SdkMap map = new SdkMap(Harbour))
+			{
+#pragma warning disable 618
+				GCDocument document = new GCApplication(ApiManager.GetXgoApi()).Documents[map.Document.ID];
+				GCLegend[] legends = document.Legends.Cast<GCLegend>().ToArray();
+				Assert.Equal(new[] { "Source", "Notes" }, legends.Select(l => l.Name));
+				Assert.Equal(new ushort[] { 3, 1 }, legends.Select(l => l.Kind));
+				Assert.Equal("Harbour office", (string)legends[0].Data);
+				GEOVALUE notes = new GEOVALUE(VALUE_KIND.TEXT);
+				notes.Set("Low tide at noon");
+				legends[1].Data = notes;
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(40, 20))
+				{
+					System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
+					legends[1].DrawInGraphics(ref graphics, new System.Drawing.Rectangle(0, 0, 40, 20), 1, 1, 0);
+				}
+#pragma warning restore 618
+				Assert.True(map.Document.Close());
+				text = File.ReadAllText(map.File);
+			}
+			Assert.Contains("legend\t9\t1\tNotes\tLow tide at noon\n", text);
 		}
 
 		[Fact]

@@ -9,16 +9,23 @@ namespace Sdk.Tests
 {
 	/// <summary>
 	/// The SDK as an add-on gets it: the bridge's XgoApi (ApiManager.GetXgoApi) over the host's
-	/// stand-in, and a copy of the sample map (stubs/host/sample.map) opened for each test.
+	/// stand-in, and a copy of the sample map (stubs/host/sample.map) or a map of the test's own
+	/// opened for each test.
 	/// </summary>
 	public sealed class SdkMap : IDisposable
 	{
 		private static readonly List<string> s_copies = new List<string>();
 
-		public SdkMap()
+		/// <summary>
+		/// text: the map file of the test's own, or null for a copy of the sample map.
+		/// </summary>
+		public SdkMap(string text = null)
 		{
 			File = Path.Combine(Path.GetTempPath(), "SdkTests-" + Guid.NewGuid().ToString("N") + ".map");
-			System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.map"), File);
+			if (text != null)
+				System.IO.File.WriteAllText(File, text);
+			else
+				System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.map"), File);
 			s_copies.Add(File);
 			Application = new Application(ApiManager.GetXgoApi());
 			Document = Application.Documents.Open(File);

@@ -164,6 +164,32 @@ namespace TalteVel.Tests
 		}
 
 		[Fact]
+		public void VirtualLayerEditor_OpenedThroughTheSdk_ReachesTheAddonsLayer_AsItsParametersDo()
+		{
+			IXgoApi api = TalteVel.ApiManager.GetXgoApi();
+			global::ValtaVo.ValtaVo.Data.Document document = new global::ValtaVo.ValtaVo.Application(api).Documents.Open(WidgetTodoHost.CopySampleMap());
+			uint id = document.Classes["Places"].Subclasses.AddLayer("Stops drawn", global::ValtaVo.ValtaVo.Data.VirtualLayer.LayerKind.Label, 2, 2);
+			// The host's part: the add-on's layer of the virtual layer, handed to the host.
+			CDotNetVLayer* layer = Module1.VLayer_Create(document.ID.val, (int)id, 2, 0u, 2, 2);
+			XgoHost.HostLayers.Add(document.ID.val, 2, (int)id, layer);
+			bool edited = false;
+			WidgetTodoHost.AnswerDialogs(new Action<Form>[] { delegate (Form dialog)
+			{
+				WidgetTodoHost.Field(dialog, "textColour").Text = "blue";
+				WidgetTodoHost.Click(dialog, "OK");
+			} }, delegate { edited = document.Classes["Places"].Subclasses[id].GetLayer().OpenEditor(1); });
+			Assert.True(edited);
+			GEOVALUE parameters = new GEOVALUE(VALUE_KIND.TEXT);
+			Assert.True(api.VLayer_GetParameters(document.ID, 2, (ushort)id, 1, ref parameters));
+			Assert.Equal("blue", (string)parameters);
+			parameters.Set("no colour");
+			Assert.False(api.VLayer_SetParameters(document.ID, 2, (ushort)id, 1, parameters));
+			XgoHost.HostLayers.Remove(layer);
+			Module1.VLayer_Destroy(layer);
+			document.Close();
+		}
+
+		[Fact]
 		public void OnlyMessages0x200To0x20AAreMouseEvents_WithTheirButton()
 		{
 			Assert.False(Module1.IsMouseEvent(0x1FFu));

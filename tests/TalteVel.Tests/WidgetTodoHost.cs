@@ -107,7 +107,7 @@ namespace TalteVel.Tests
 		/// Runs the call; each dialog that it shows gets the next step of the user, carried out
 		/// from the dialog's message loop.
 		/// </summary>
-		private static void AnswerDialogs(Action<Form>[] user, MethodInvoker call)
+		internal static void AnswerDialogs(Action<Form>[] user, MethodInvoker call)
 		{
 			Queue<Action<Form>> steps = new Queue<Action<Form>>(user);
 			Form answered = null;

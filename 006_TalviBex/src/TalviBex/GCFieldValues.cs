@@ -51,7 +51,7 @@ namespace TalviBex
         /// <summary>
         /// Releases a GCFieldValues object, object can't be used after calling this function
         /// </summary>
-        public override void Release()
+        public void Release()
         {
             Free();
         }

@@ -117,7 +117,7 @@ namespace TalviBex
         /// <summary>
         /// Explicitly remove the underlying unamanged API list 
         /// </summary>
-		public override void Release()
+		public void Release()
 		{
             // The finalizer also calls this method, so it has to tolerate a list that was already
             // deleted; zeroing the handle keeps DeleteList from running twice.

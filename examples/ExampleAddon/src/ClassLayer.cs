@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using TalviBex;
 
 namespace ExampleAddon
@@ -7,8 +8,9 @@ namespace ExampleAddon
 	/// <summary>
 	/// A virtual layer that draws the objects of its associated class and subclass, in the colour
 	/// of its one property: it finds them at their point on the screen, draws its legend in that
-	/// colour, gives the colour as its theme property and keeps one classification that the host
-	/// sets. The other members keep defVirtualLayer's defaults.
+	/// colour, gives the colour as its theme property and as its parameters (a colour name, which
+	/// its editor asks for), and keeps one classification that the host sets. The other members
+	/// keep defVirtualLayer's defaults.
 	/// </summary>
 	public class ClassLayer : defVirtualLayer, IVirtualLayer
 	{
@@ -53,6 +55,56 @@ namespace ExampleAddon
 				graphics.FillRectangle(brush, rcDraw);
 			}
 			return true;
+		}
+
+		public new bool SetParameters(string strParam)
+		{
+			if (!Color.FromName(strParam ?? "").IsKnownColor)
+			{
+				return false;
+			}
+			m_strColour = strParam;
+			return true;
+		}
+
+		public new bool GetParameters(out string strParam)
+		{
+			strParam = m_strColour;
+			return true;
+		}
+
+		/// <summary>
+		/// The editor: a dialog where the user types a colour name (textColour); OK takes only a
+		/// known colour, Cancel leaves the colour as it was.
+		/// </summary>
+		public new bool EditParameters()
+		{
+			using (Form dialog = new Form())
+			{
+				TextBox textColour = new TextBox();
+				textColour.Name = "textColour";
+				textColour.Text = m_strColour;
+				Button ok = new Button();
+				ok.Name = "OK";
+				ok.Text = "OK";
+				ok.Top = 30;
+				ok.Click += delegate
+				{
+					if (Color.FromName(textColour.Text).IsKnownColor)
+					{
+						dialog.DialogResult = DialogResult.OK;
+					}
+				};
+				Button cancel = new Button();
+				cancel.Name = "Cancel";
+				cancel.Text = "Cancel";
+				cancel.Top = 30;
+				cancel.Left = 90;
+				cancel.DialogResult = DialogResult.Cancel;
+				dialog.Text = "Layer colour";
+				dialog.Controls.AddRange(new Control[] { textColour, ok, cancel });
+				return dialog.ShowDialog() == DialogResult.OK && SetParameters(textColour.Text);
+			}
 		}
 
 		public new VALUE_KIND GetPropertyKind(GEOTHEME_KIND tkKind, int lClass, GEOTHEME_PROPID PropID)

@@ -551,9 +551,11 @@ namespace XgoHost
 					}
 					if (m_layer != null)
 					{
+						HostLayers.Remove(m_layer);
 						Module1.VLayer_Destroy(m_layer);
 					}
 					m_layer = Module1.VLayer_Create(m_map, layerID, type, 0u, associatedType, associatedSubType);
+					HostLayers.Add(m_map, type, layerID, m_layer);
 					m_output.WriteLine(m_layer != null ? "Virtual layer {0} created." : "The add-on has no virtual layer ({0} not created).", layerID);
 					break;
 				case "passes":
@@ -675,6 +677,7 @@ namespace XgoHost
 					ShowLayerClassifications();
 					break;
 				case "destroy":
+					HostLayers.Remove(m_layer);
 					Module1.VLayer_Destroy(m_layer);
 					m_layer = null;
 					m_output.WriteLine("Virtual layer destroyed.");

@@ -51,8 +51,8 @@ namespace ValtaVo.ValtaVo.Data {
 		}
 
 		public bool IsNullValue(int iFieldID) {
-			GEOVALUE cv = new GEOVALUE();
-			bool bResult = Api.Fields_GetValue(MapID, m_editedObject, iFieldID, ref cv);
+			GEOVALUE cv = new GEOVALUE(Api.GetFieldKindExt(MapID, m_uiClassID, m_uiSubclassID, iFieldID));
+			bool bResult = !Api.Fields_GetValue(MapID, m_editedObject, iFieldID, ref cv);
 			if (cv.IsNull()) {
 				bResult = true;
 			}

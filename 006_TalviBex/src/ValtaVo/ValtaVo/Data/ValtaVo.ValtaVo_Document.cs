@@ -65,7 +65,7 @@ namespace ValtaVo.ValtaVo.Data
         /// <summary>
         /// Returns the key of this object
         /// </summary>
-        public string Key { get { if (m_objectDef.ObjectKey != "") return m_objectDef.ObjectKey; string strObjectKey = ""; GEOOBJECT hObj = Handle; if (hObj.IsValid()) Api.GetObjectKey(MapID, hObj, out strObjectKey); return strObjectKey; } }
+        public string Key { get { if (!string.IsNullOrEmpty(m_objectDef.ObjectKey)) return m_objectDef.ObjectKey; string strObjectKey = ""; GEOOBJECT hObj = Handle; if (hObj.IsValid()) Api.GetObjectKey(MapID, hObj, out strObjectKey); return strObjectKey; } }
 
         
         /// <summary>

@@ -270,7 +270,7 @@ namespace ValtaVo.ValtaVo.Resources
 			bool iOK = true;
 
 			if ((m_seekingFlag & PositionsFilter.OnlyVisible) == PositionsFilter.OnlyVisible)
-					iOK = true;
+					iOK = (posFlags & POS_FLAGS.INVISIBLE) == 0;
 
 			return iOK;
 		}
