@@ -1488,7 +1488,7 @@ namespace GEExporter
 
             TW.WriteLine("  <GroundOverlay>");
             TW.WriteLine("    <name>{0}</name>", HtmlEncode(strTitle));
-            TW.WriteLine("    <description>{0}</description>", strTitle);
+            TW.WriteLine("    <description>{0}</description>", HtmlEncode(strTitle));
            TW.WriteLine("    <Icon>");
             TW.WriteLine("      <href>{0}</href>", fileNameForImageFile);
             TW.WriteLine("    </Icon>");
@@ -1512,7 +1512,7 @@ namespace GEExporter
 
             TW.WriteLine("  <Placemark>");
             TW.WriteLine("    <name>{0}</name>", HtmlEncode(strTitle));
-            TW.WriteLine("    <description>{0}</description>", strTitle);
+            TW.WriteLine("    <description>{0}</description>", HtmlEncode(strTitle));
             TW.WriteLine("    <styleUrl>#GCLocationSquare</styleUrl>");
             TW.WriteLine("    <Polygon>");
             TW.WriteLine("      <tessellate>1</tessellate>");

@@ -308,6 +308,7 @@ namespace SmartIso
             for (int i = 0; i < numericPercents.Length; i++)
             {
                 numericPercents[i] = new NumericUpDown();
+                numericPercents[i].Name = "numericPercents" + i;
                 numericPercents[i].Maximum = 1000;
                 AddRow(table, (i == 0) ? res.GetString("IDS_PARAM_UNIQUEPERCENT") + " %" : res.GetString("IDS_PARAM_LEVEL") + " " + i + " %", numericPercents[i]);
             }

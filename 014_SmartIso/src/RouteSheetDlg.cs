@@ -41,8 +41,8 @@ namespace SmartIso
                     continue;
                 int lDistance = leg.GetCost(distance);
                 int lTime = leg.GetCost(time);
-                text.AppendFormat("{0} -> {1}: {2:0.000} km, {3} min\r\n", leg.Results.StartName, leg.Results.ArrivalName,
-                    lDistance / 100000.0, lTime / 6000);
+                text.AppendFormat("{0} -> {1}: {2:0.000} km, {3:0.0} min\r\n", leg.Results.StartName, leg.Results.ArrivalName,
+                    lDistance / 100000.0, lTime / 6000.0);
                 using (RouteSheet sheet = new RouteSheet(leg.Graph))
                 {
                     if (sheet.AddStartPoint(leg.Results.CoordStart, leg.Results.StartName, 0) &&

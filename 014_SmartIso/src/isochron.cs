@@ -415,7 +415,8 @@ namespace SmartIso
         GEOMAP m_geoMap;
         GCAddon m_gcAddon;
         /// <summary>
-        /// When false, the next FormClosing is cancelled.
+        /// False while buttonOK_Click's checks run; set back to true just before it sets
+        /// DialogResult to OK, so a close with OK always finds it true.
         /// </summary>
         bool m_bCanClose;
         IsochroneProperties m_isochronParameters;
@@ -443,8 +444,9 @@ namespace SmartIso
 
         private void Isochron_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Vetoes a close with OK that buttonOK_Click's checks refused, then re-arms the flag.
-            // Cancel and the title bar always go through, also after a refused OK.
+            // A refused OK sets no DialogResult, so the dialog stays open without a close to veto;
+            // a close with OK comes only once the checks passed, so nothing is cancelled here.
+            // Cancel and the title bar always go through. Re-arms the flag.
             e.Cancel = DialogResult == DialogResult.OK && !m_bCanClose;
             m_bCanClose = true;
         }

@@ -390,6 +390,9 @@ std::vector<int>* ListObjects(int map, int list);
 XGOAPI int XgoGeom_IsIncluded(int xgoGeometry1, int xgoGeometry2, int lFlags);
 XGOAPI unsigned int XgoGeom_Distance(int xgoGeometry1, int xgoGeometry2);
 XGOAPI int XgoIsObjectOnScreen(int xgoMapID, int xgoObject);
+XGOAPI int XgoSetScale(int xgoMapID, double fScaleValue);
+XGOAPI int XgoSetMapCenterPoint(int xgoMapID, int lX, int lY);
+bool ZoomOnObjects(int map, const std::vector<int>& objects);
 
 // Values and queries (xgo_objects.cpp, xgo_lists.cpp).
 std::string ObjectValue(Object* object, int field);

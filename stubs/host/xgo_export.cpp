@@ -236,8 +236,8 @@ XGOAPI int XgoApp_Draw(int xgoApp, int hWnd, int hDC, WINRECT* lprcClip)
 
 // The host's colour picker is a window of its own, which the stand-in does not show: the user's
 // answer, given beforehand to the host's start (XgoHost_SetAnswer: "#RRGGBB"), is the colour
-// picked (0x00BBGGRR). Without one the colour stays as it was, as when the user closes the picker
-// without choosing.
+// picked (0x00BBGGRR). The control takes any answer; without one, or with one that is no colour, the
+// colour stays as it was, as when the user closes the picker without choosing.
 static std::string g_answer;
 
 XGOAPI int XgoHost_SetAnswer(const char* szAnswer)
@@ -257,9 +257,10 @@ XGOAPI int XgoHost_TakeAnswer(char* buffer, int size)
 XGOAPI int XgoCtl_Color(int hWndParent, WINPOINT* lpColorsCoords, unsigned int* lpdwColor, int bEnableTransparency)
 {
 	unsigned int red, green, blue;
-	if (lpdwColor == 0 || sscanf(g_answer.c_str(), "#%2x%2x%2x", &red, &green, &blue) != 3)
-		return 0;
+	bool colour = lpdwColor != 0 && sscanf(g_answer.c_str(), "#%2x%2x%2x", &red, &green, &blue) == 3;
 	g_answer.clear();
+	if (!colour)
+		return 0;
 	*lpdwColor = red | (green << 8) | (blue << 16);
 	return 1;
 }

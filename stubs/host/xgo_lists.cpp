@@ -125,7 +125,7 @@ XGOAPI int XgoTransferListToSelection(int xgoMapID, int xgoList)
 	return 1;
 }
 
-// Flashing and zooming need a window: for a list of the map they do nothing more.
+// Flashing needs a window: for a list of the map it does nothing more.
 XGOAPI int XgoFlashList(int xgoMapID, int xgoList, unsigned int wNrTime)
 {
 	return ListObjects(xgoMapID, xgoList) != 0;
@@ -139,7 +139,7 @@ XGOAPI int XgoFlashListInWindow(int xgoMapID, int xgoList, unsigned int wNrTime,
 XGOAPI int XgoZoomOnList(int xgoMapID, int xgoList)
 {
 	std::vector<int>* objects = ListObjects(xgoMapID, xgoList);
-	return objects != 0 && !objects->empty();
+	return objects != 0 && ZoomOnObjects(xgoMapID, *objects);
 }
 
 XGOAPI int XgoFlashSelection(int xgoMapID, unsigned int wNrTime)

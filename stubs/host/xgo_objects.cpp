@@ -310,7 +310,7 @@ XGOAPI int XgoFlashObject(int xgoMapID, int xgoObject, unsigned int wNrTime)
 
 XGOAPI int XgoZoomOnObject(int xgoMapID, int xgoObject)
 {
-	return FindObject(xgoMapID, xgoObject) != 0;
+	return FindObject(xgoMapID, xgoObject) != 0 && ZoomOnObjects(xgoMapID, std::vector<int>(1, xgoObject));
 }
 
 XGOAPI int XgoBringObjectInWindow(int xgoMapID, int xgoObject)

@@ -679,6 +679,32 @@ XGOAPI int XgoIsObjectOnScreen(int xgoMapID, int xgoObject)
 	return x2 >= view->x - halfWidth && x1 <= view->x + halfWidth && y2 >= view->y - halfHeight && y1 <= view->y + halfHeight;
 }
 
+// Zooms the active view on the bounds of the objects: their centre in the middle, at the scale
+// at which they fill the client area (a lone point keeps the scale).
+bool ZoomOnObjects(int map, const std::vector<int>& objects)
+{
+	Map* m = FindMap(map);
+	bool first = true;
+	int x1 = 0, y1 = 0, x2 = 0, y2 = 0;
+	for (size_t i = 0; m != 0 && i < objects.size(); i++)
+	{
+		Object* object = FindObject(objects[i]);
+		int ox1, oy1, ox2, oy2;
+		if (object == 0 || !GeometryBounds(object->geometry, &ox1, &oy1, &ox2, &oy2))
+			continue;
+		if (first || ox1 < x1) x1 = ox1;
+		if (first || oy1 < y1) y1 = oy1;
+		if (first || ox2 > x2) x2 = ox2;
+		if (first || oy2 > y2) y2 = oy2;
+		first = false;
+	}
+	if (first || ActiveView(m) == 0)
+		return false;
+	XgoSetMapCenterPoint(map, (int)(((long long)x1 + x2) / 2), (int)(((long long)y1 + y2) / 2));
+	double pixel = fmax((x2 - x1) / (double)VIEW_WIDTH, (y2 - y1) / (double)VIEW_HEIGHT);
+	return pixel <= 0 || XgoSetScale(map, pixel / PixelSize(m, 1));
+}
+
 // user32's GetClientRect for the host's view windows (those of XgoGetMapClientWindow): the
 // client area of the view, 800 x 600 pixels; 0 for any other window.
 XGOAPI int host_GetClientRect(long hWnd, WINRECT* rect)

@@ -104,7 +104,7 @@ namespace GEExporter.Tests
 			string shown = visible ? "1" : "0";
 			string[] lines =
 			{
-				"map\tTest map\t6\t0\t10000\t0\t0\t16777215\t0\t0\t2000\t2000",
+				"map\tHarbour & Docks\t6\t0\t10000\t0\t0\t16777215\t0\t0\t2000\t2000",
 				"type\t1\tRoads",
 				"field\t1\t0\t100\t3\tSpeed",
 				"subtype\t1\t1\t2\tMotorway\t" + shown + "\t1\t0",
@@ -195,7 +195,7 @@ namespace GEExporter.Tests
 			XDocument kml = ReadKmz(Path.Combine(m_folder, "out.kmz"), out entries);
 			// The KML and the town's icon; the files beside the KMZ are gone.
 			Assert.Equal(new[] { "2_1.png", "out.kml" }, entries.OrderBy(e => e).ToArray());
-			Assert.Equal(new[] { "out.kmz", "test.map" }, Directory.GetFiles(m_folder).Select(Path.GetFileName).Where(f => f != "xgo_params.ini").OrderBy(f => f).ToArray());
+			Assert.Equal(new[] { "out.kmz", "test.map" }, Directory.GetFiles(m_folder).Select(Path.GetFileName).OrderBy(f => f).ToArray());
 
 			XElement document = kml.Root.Element(Kml + "Document");
 			Assert.Equal(new[] { "Roads", "Places", "Areas" }, document.Elements(Kml + "Folder").Select(f => (string)f.Element(Kml + "name")).ToArray());
@@ -340,7 +340,7 @@ namespace GEExporter.Tests
 				addon.OnSelectMenu(MenuExport);
 				Assert.Equal(new[] { Text("IDS_ERR_OBJECTMINIMUMVISIBLE") }, user.Messages);
 			}
-			Assert.Equal(new[] { "test.map" }, Directory.GetFiles(m_folder).Select(Path.GetFileName).Where(f => f != "xgo_params.ini").ToArray());
+			Assert.Equal(new[] { "test.map" }, Directory.GetFiles(m_folder).Select(Path.GetFileName).ToArray());
 		}
 
 		[Fact]
@@ -361,7 +361,7 @@ namespace GEExporter.Tests
 			{
 				Host.XgoHost_CancelWorkAt(0);
 			}
-			Assert.Equal(new[] { "test.map" }, Directory.GetFiles(m_folder).Select(Path.GetFileName).Where(f => f != "xgo_params.ini").ToArray());
+			Assert.Equal(new[] { "test.map" }, Directory.GetFiles(m_folder).Select(Path.GetFileName).ToArray());
 		}
 	}
 }

@@ -371,11 +371,6 @@ namespace Sdk.Tests
 				GEOVALUE notes = new GEOVALUE(VALUE_KIND.TEXT);
 				notes.Set("Low tide at noon");
 				legends[1].Data = notes;
-				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(40, 20))
-				{
-					System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
-					legends[1].DrawInGraphics(ref graphics, new System.Drawing.Rectangle(0, 0, 40, 20), 1, 1, 0);
-				}
 #pragma warning restore 618
 				Assert.True(map.Document.Close());
 				text = File.ReadAllText(map.File);

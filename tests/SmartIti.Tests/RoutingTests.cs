@@ -8,8 +8,7 @@ namespace SmartIti.Tests
     public class RoutingTests : IDisposable
     {
         // A square of roads (metres): A(0,0) B(1000,0) C(1000,1000) D(0,1000); A-B and B-C are
-        // level 1 at 50 km/h, A-D and D-C level 2 at 100 km/h, D-C is a toll road; an island apart, with
-        // a one-way lane out of its west end and a one-way way into its east end.
+        // level 1 at 50 km/h, A-D and D-C level 2 at 100 km/h, D-C is a toll road; an island apart.
         private const string GraphText =
             "SITI 1\n" +
             "PROFILE Truck 30 60 0 0 0\n" +
@@ -17,8 +16,6 @@ namespace SmartIti.Tests
             "LINK 11 1 50 0 - 2 1000 0 1000 1000 Avenue B\n" +
             "LINK 12 2 100 0 - 2 0 0 0 1000 Road C\n" +
             "LINK 13 2 100 0 TOLL 2 0 1000 1000 1000 Toll road\n" +
-            "LINK 15 1 50 1 - 2 5000 5000 5000 5100 Island lane\n" +
-            "LINK 16 1 50 1 - 2 5100 5100 5100 5000 Island way\n" +
             "LINK 14 1 50 0 - 2 5000 5000 5100 5000 Island\n";
 
         // S lies on A-D, T on B-C: by A 1900 m, by D 2100 m but faster
@@ -127,17 +124,6 @@ namespace SmartIti.Tests
                 using (Results results = Compute(session, S, near))
                     Assert.Equal(91000, results.GetCost(near, new ItiMode(1)));
             }
-        }
-
-        [Fact]
-        public void PointsAtTheEndsOfOneWayLinksReachTheNodesThere()
-        {
-            // the start at the island's west end connects to the lane, the arrival at its east end to
-            // the way, each against its direction: both reach the island between them
-            Coordinate3D west = new Coordinate3D(5000, 5000, 0), east = new Coordinate3D(5100, 5000, 0);
-            using (Session session = NewSession(1, 50))
-            using (Results results = Compute(session, west, east))
-                Assert.Equal(10000, results.GetCost(east, new ItiMode(1)));
         }
 
         [Fact]

@@ -222,7 +222,8 @@ namespace TalteVel.Tests
 			*(int*)Module1.g_pMgr = (int)Module1.AllocAddonHandle((AddonRoot*)Module1.@new(4u));
 			Module1.SetAddonTarget(Module1.GetAddonSlot0(Module1.g_pMgr), addon);
 			Assert.Equal(1, Module1.Addon_OnMapEvent(Module1.MAPEVENT_ENDREDRAW, 5));
-			Assert.Equal(5, addon.EndOfRedraw.val);
+			GEOMAP endOfRedraw = addon.EndOfRedraw;
+			Assert.Equal(5, endOfRedraw.val);
 		}
 
 		[Fact]

@@ -68,11 +68,16 @@ namespace TalteVel.Tests
 		[Fact]
 		public void HostSettings_SavedWithAMapOpen_AreReadByTheAddonCreatedBeforeAnyMap()
 		{
+			// No settings of an earlier run: the file is removed, and the colour (#RRGGBB, kept as
+			// 00BBGGRR) is new to each run, as the host has read the file when it started.
+			string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xgo_params.ini");
+			File.Delete(settings);
+			string colour = new Random().Next(0x1000000).ToString("X6");
 			string map = WidgetTodoHost.CopySampleMap();
-			Run(map, "GEExporter.dll", "open", "menu 47", "set m_chkLocationExport 1", "answer #102030", "click m_btnColor", "click OK");
+			Run(map, "GEExporter.dll", "open", "menu 47", "set m_chkLocationExport 1", "answer #" + colour, "click m_btnColor", "click OK");
 			// The next start: the settings dialog, created with the add-on, writes back the colour it read.
 			Run(map, "GEExporter.dll", "open", "menu 47", "click OK");
-			Assert.Contains("BoxColor=00302010", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xgo_params.ini")));
+			Assert.Contains("BoxColor=00" + colour.Substring(4, 2) + colour.Substring(2, 2) + colour.Substring(0, 2), File.ReadAllText(settings), StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

@@ -23,15 +23,17 @@ namespace ExampleAddon
 		private string m_strClassificationMethod;
 
 		/// <summary>
-		/// The object's first point, on the screen of the map.
+		/// The object's first point, on the screen of the map. The built-in X and Y fields are in
+		/// map units, the map's points in 10^precision of them.
 		/// </summary>
 		private Point GetScreenPoint(GEOOBJECT gcObject)
 		{
 			double x, y;
+			double dPrecision = Math.Pow(10, Api.GetPrecision(MapID));
 			Api.GetFieldNumericValue(MapID, gcObject, (int)FIELD_BUILTIN.X, out x);
 			Api.GetFieldNumericValue(MapID, gcObject, (int)FIELD_BUILTIN.Y, out y);
 			GEOPOINT mapPoint = default(GEOPOINT);
-			mapPoint.Set((int)x, (int)y);
+			mapPoint.Set((int)Math.Round(x / dPrecision), (int)Math.Round(y / dPrecision));
 			Point ptObject = Point.Empty;
 			Api.MapToScreen(MapID, ref mapPoint, ref ptObject);
 			return ptObject;

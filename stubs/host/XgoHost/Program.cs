@@ -564,7 +564,7 @@ namespace XgoHost
 			}
 			else
 			{
-				m_output.WriteLine("Export through \"{0}\" to {1}: Execute {2} times, End answers {3}.", filter[0], words[0], executed, Module1.Export_Filter_Execute(Module1.EXPORTFILTER_END, 0));
+				m_output.WriteLine("Export through \"{0}\" to {1}: Execute {2} times, answers {3}; End answers {4}.", filter[0], words[0], executed, answer, Module1.Export_Filter_Execute(Module1.EXPORTFILTER_END, 0));
 			}
 			Module1.delete(file);
 			Module1.delete(record);
@@ -1079,7 +1079,23 @@ namespace XgoHost
 			}
 		}
 
+		/// <summary>
+		/// One tick of the dialog timer. An error in it is printed and the run goes on: under Mono
+		/// a timer whose tick throws never ticks again.
+		/// </summary>
 		private void OnDialogTimer(object sender, EventArgs e)
+		{
+			try
+			{
+				AnswerDialog();
+			}
+			catch (Exception exception)
+			{
+				m_output.WriteLine("Error in the dialog: {0}", exception.Message);
+			}
+		}
+
+		private void AnswerDialog()
 		{
 			Form dialog = FindDialog();
 			if (dialog == null)
@@ -1139,7 +1155,15 @@ namespace XgoHost
 			}
 			if (common is ColorDialog)
 			{
-				((ColorDialog)common).Color = System.Drawing.ColorTranslator.FromHtml(answer);
+				try
+				{
+					((ColorDialog)common).Color = System.Drawing.ColorTranslator.FromHtml(answer);
+				}
+				catch (Exception)
+				{
+					m_output.WriteLine("\"{0}\" is not a colour: the dialog waits for the next action.", answer);
+					return false;
+				}
 			}
 			else if (common is FolderBrowserDialog)
 			{
