@@ -400,6 +400,7 @@ double Measure(const Geometry& geometry, bool area);
 bool ObjectMatches(Map* map, Object* object, const std::vector<QueryTerm>& terms);
 int ParseQuery(const char* text, std::vector<QueryTerm>& terms, int* errorPosition);
 bool GeometryBounds(const Geometry& geometry, int* x1, int* y1, int* x2, int* y2);
+bool ObjectsBounds(const std::vector<int>& objects, int* x1, int* y1, int* x2, int* y2);
 
 // Size of the caller's buffer where a function takes none (the bridge's 1024-byte out buffer).
 #define OUT_MAX 1024

@@ -100,6 +100,26 @@ bool GeometryBounds(const Geometry& geometry, int* x1, int* y1, int* x2, int* y2
 	return any;
 }
 
+// The rectangle that holds the objects (handles); false, and the rectangle left as it was, when
+// none of them has a point.
+bool ObjectsBounds(const std::vector<int>& objects, int* x1, int* y1, int* x2, int* y2)
+{
+	bool any = false;
+	for (size_t i = 0; i < objects.size(); i++)
+	{
+		Object* object = FindObject(objects[i]);
+		int ox1, oy1, ox2, oy2;
+		if (object == 0 || !GeometryBounds(object->geometry, &ox1, &oy1, &ox2, &oy2))
+			continue;
+		if (!any || ox1 < *x1) *x1 = ox1;
+		if (!any || oy1 < *y1) *y1 = oy1;
+		if (!any || ox2 > *x2) *x2 = ox2;
+		if (!any || oy2 > *y2) *y2 = oy2;
+		any = true;
+	}
+	return any;
+}
+
 static double SegmentDistance(double px, double py, const Point& a, const Point& b)
 {
 	double dx = (double)b.x - a.x, dy = (double)b.y - a.y;

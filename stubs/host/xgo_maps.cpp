@@ -171,19 +171,7 @@ XGOAPI int XgoComputeMapLimits(int xgoMapID)
 	Map* map = FindMap(xgoMapID);
 	if (map == 0)
 		return 0;
-	bool first = true;
-	for (size_t i = 0; i < map->objects.size(); i++)
-	{
-		Object* object = FindObject(map->objects[i]);
-		int x1, y1, x2, y2;
-		if (object == 0 || !GeometryBounds(object->geometry, &x1, &y1, &x2, &y2))
-			continue;
-		if (first || x1 < map->x1) map->x1 = x1;
-		if (first || y1 < map->y1) map->y1 = y1;
-		if (first || x2 > map->x2) map->x2 = x2;
-		if (first || y2 > map->y2) map->y2 = y2;
-		first = false;
-	}
+	ObjectsBounds(map->objects, &map->x1, &map->y1, &map->x2, &map->y2);
 	map->modified = true;
 	return 1;
 }

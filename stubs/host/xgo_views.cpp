@@ -684,21 +684,8 @@ XGOAPI int XgoIsObjectOnScreen(int xgoMapID, int xgoObject)
 bool ZoomOnObjects(int map, const std::vector<int>& objects)
 {
 	Map* m = FindMap(map);
-	bool first = true;
-	int x1 = 0, y1 = 0, x2 = 0, y2 = 0;
-	for (size_t i = 0; m != 0 && i < objects.size(); i++)
-	{
-		Object* object = FindObject(objects[i]);
-		int ox1, oy1, ox2, oy2;
-		if (object == 0 || !GeometryBounds(object->geometry, &ox1, &oy1, &ox2, &oy2))
-			continue;
-		if (first || ox1 < x1) x1 = ox1;
-		if (first || oy1 < y1) y1 = oy1;
-		if (first || ox2 > x2) x2 = ox2;
-		if (first || oy2 > y2) y2 = oy2;
-		first = false;
-	}
-	if (first || ActiveView(m) == 0)
+	int x1, y1, x2, y2;
+	if (m == 0 || ActiveView(m) == 0 || !ObjectsBounds(objects, &x1, &y1, &x2, &y2))
 		return false;
 	XgoSetMapCenterPoint(map, (int)(((long long)x1 + x2) / 2), (int)(((long long)y1 + y2) / 2));
 	double pixel = fmax((x2 - x1) / (double)VIEW_WIDTH, (y2 - y1) / (double)VIEW_HEIGHT);
