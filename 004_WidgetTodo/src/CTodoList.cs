@@ -123,7 +123,7 @@ namespace Widget_Todo
 			if(m_lstItems.Count>1)
 			{
 				// If the title is the last item, index + 1 equals Count and nothing moves.
-				if((iIndex0 + 1)<m_lstItems.Count)
+				if(iIndex0 != INVALID_ENTRY & (iIndex0 + 1)<m_lstItems.Count)
 				{
 					CTodoItem tmpItem;
 
