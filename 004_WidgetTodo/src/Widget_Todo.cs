@@ -632,8 +632,8 @@ namespace Widget_Todo
 
 		/// <summary>
 		/// Builds one table row: the priority icon (which toggles done), the title and description,
-		/// and then the modify, remove, down and up buttons. Every button link embeds the raw
-		/// title, which must match the stored title exactly for the click to find the task.
+		/// and then the modify, remove, down and up buttons. Every button link embeds the title,
+		/// escaped for the attribute, which must match the stored title exactly for the click to find the task.
 		/// </summary>
 		private void AddTodoItem(ref string strHTMLItems, string strItemTitle, string strItemDescr, int iPrio, bool bDone)
 		{
@@ -686,7 +686,7 @@ namespace Widget_Todo
 		private void AddPriority(ref string strHTMLItems, string strItemTitle, int iPrio, bool bDone)
 		{
 			strHTMLItems += "<td>";
-			string strLink = "<a msg=\"" + LINKS_DONEUNDONE + LINKS_SEPARATOR + strItemTitle + "\">";
+			string strLink = "<a msg=\"" + LINKS_DONEUNDONE + LINKS_SEPARATOR + strItemTitle.Replace("&", "&amp;").Replace("\"", "&quot;") + "\">";
 			string strImageName;
 			switch (iPrio)
 			{
@@ -742,7 +742,7 @@ namespace Widget_Todo
 		{
 			string strLink;
 
-			strLink = "<a msg=\"" + strAction +  LINKS_SEPARATOR + strTitle + "\">";
+			strLink = "<a msg=\"" + strAction +  LINKS_SEPARATOR + strTitle.Replace("&", "&amp;").Replace("\"", "&quot;") + "\">";
 			strLink += XmlTools.Image(Path.Combine(GCAddon.Instance.ImagesPath, strImageName), false, true, 16, 16);
 			strLink += "</a>" + "&nbsp;";
 
