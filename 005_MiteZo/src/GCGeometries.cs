@@ -44,6 +44,7 @@ public class GCGeometries : wGCEntitiesEnum
   {
     bool bRes = false;
     m_currIndex++;
+    m_currGeometry.val = 0;
     // Count is queried from the native side on each step, so parts added or removed during
     // enumeration change where the walk stops.
     if (m_currIndex < Count)

@@ -67,13 +67,11 @@ namespace TalviBex
         {
             bool bResult = false;
             m_currIndex++;
-            // The index is advanced before the bound check, so past the end it keeps growing and
-            // the last part handle stays held and Ready stays true.
+            // Each step destroys the previous part handle; copy what you need before calling
+            // GetNext. Past the end no part is held, so Ready turns false.
+            Release();
             if (m_currIndex < Count)
             {
-                // Each step destroys the previous part handle; copy what you need before calling
-                // GetNext.
-                Release();
                 m_currGeometry = Api.Geom_GetPart(m_parentGeometry, m_currIndex);
                 if (m_currGeometry.val != 0)
                     bResult = true;
