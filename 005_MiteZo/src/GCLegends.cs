@@ -15,8 +15,8 @@ public class GCLegends : wGCEntitiesEnum
     m_currentLegend = null;
   }
   /// <summary>
-  /// Ready stays true after the last legend, because GetNext keeps the last legend when no further
-  /// one exists.
+  /// Ready becomes false after the last legend, because GetNext clears the current legend when no
+  /// further one exists.
   /// </summary>
   public override bool Ready{ get{return (m_currentLegend != null);}}
   public override bool GetFirst()
@@ -43,6 +43,8 @@ public class GCLegends : wGCEntitiesEnum
         m_currentLegend = new GCLegend(Api, MapID, legendID);
         bRes = true;
       }
+      else
+        m_currentLegend = null;
     }
     return bRes;
   }

@@ -284,12 +284,14 @@ namespace TalviBex
             if (Ready)
             {
                 GEOLEGENDID legendID = Api.Legend_GetNext(MapID, m_currentLegend.ID);
-                // At the end the last legend stays current, so Release is needed to clear it.
+                // At the end the current legend is cleared, so Ready turns false.
                 if (legendID.IsValid())
                 {
                     m_currentLegend = new GCLegend(Api, MapID, legendID);
                     bOK = true;
                 }
+                else
+                    m_currentLegend = null;
             }
             return bOK;
         }
