@@ -21,14 +21,15 @@ namespace MiteZo
         }
   
         /// <summary>
-        /// The handle field is not cleared after destruction, so a second Release destroys it
-        /// again.
+        /// The handle field is cleared after destruction, so a second Release does
+        /// nothing.
         /// </summary>
         public override void Release()
         {
             if (m_hQuery.IsValid())
             {
                 Api.Query_Destroy(m_hQuery);
+                m_hQuery.val = 0;
             }
         }
         public bool Execute()
