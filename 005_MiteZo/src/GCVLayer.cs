@@ -288,9 +288,9 @@ namespace MiteZo
 					}
 				}
 			}
-			// Past the last entry the cached array is dropped; a further GetNext then throws on
-			// the null array.
-			if(m_VLayerInfos.GetLength(0) == m_iCurrIndex)
+			// Past the last entry the cached array is dropped; a further GetNext then finds no
+			// array and returns false.
+			if(m_VLayerInfos != null && m_VLayerInfos.GetLength(0) == m_iCurrIndex)
 			{
 				// release useless structures
 				this.Release();
@@ -303,11 +303,11 @@ namespace MiteZo
 		{
 			get
 			{
-				// Loads the list into the shared field and then releases it, so calling Count
-				// during an enumeration resets it.
-				Api.VLayer_Get(MapID, m_iAssociatedClass, m_iAssociatedSubClass, out m_VLayerInfos);
-				uint iCount = (uint)m_VLayerInfos.GetLength(0);
-				this.Release();
+				// Loads the list into a local array, so calling Count during an enumeration leaves
+				// it untouched.
+				GEOTYPESUBTYPE[] vLayerInfos;
+				Api.VLayer_Get(MapID, m_iAssociatedClass, m_iAssociatedSubClass, out vLayerInfos);
+				uint iCount = (uint)vLayerInfos.GetLength(0);
 				return iCount;
 			}
 		}

@@ -306,13 +306,12 @@ namespace TalviBex
 			{
 				uint count;
 
-				// This reloads the list and then Release discards it, which also ends any
-				// enumeration in progress.
-				Api.VLayer_Get( MapID, m_iAssociatedClass, m_iAssociatedSubClass, out m_VLayerInfos);
+				// This loads the list into a local array, so an enumeration in progress goes on.
+				GEOTYPESUBTYPE[] vLayerInfos;
+				Api.VLayer_Get( MapID, m_iAssociatedClass, m_iAssociatedSubClass, out vLayerInfos);
 
-				count = (uint)m_VLayerInfos.GetLength(0);
+				count = (uint)vLayerInfos.GetLength(0);
 
-				Release();
 				return count;
 			}
 		}
