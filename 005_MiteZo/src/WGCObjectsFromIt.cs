@@ -95,14 +95,16 @@ namespace MiteZo
 			   uint count = 0;
                // When no walk is running, one is started only to obtain the count and is released
                // afterwards.
-               if (Ready == false)
+               bool wasReady = Ready;
+               if (wasReady == false)
                    GetFirst();
                if (Ready == true)
                {
                    count = (uint)Api.Iterator_GetCount(m_xgoIterator);
-                   // Release here also ends any walk the caller had in progress, so reading Count
-                   // during enumeration resets it.
-                   Release();
+                   // Release only the iterator started here, so a walk the caller had in progress
+                   // continues.
+                   if (wasReady == false)
+                       Release();
                }
                return count; 
            }

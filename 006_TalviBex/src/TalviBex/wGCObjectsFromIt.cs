@@ -124,15 +124,17 @@ namespace TalviBex
 			{
                 uint uiNbObjects = 0;
 				// Count starts an iterator only when none is running.
-				if(!Ready)
+				bool wasReady = Ready;
+				if(!wasReady)
                     GetFirst();
 
 				if(Ready)
 				{
                     uiNbObjects = (uint) Api.Iterator_GetCount(m_xgoIterator);
-                    // Count always releases the iterator, even one that was already running, so
-                    // any enumeration in progress ends when Count is read.
-                    Release(); // Release the resources
+                    // Count releases only the iterator it started, so an enumeration in progress
+                    // goes on.
+                    if(!wasReady)
+                        Release(); // Release the resources
 				}
                 
                 return uiNbObjects;
