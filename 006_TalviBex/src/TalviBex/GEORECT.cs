@@ -61,9 +61,8 @@ namespace TalviBex
 		/// </summary>
 		public double Area
 		{
-			// The product is computed in int before Abs, so large rectangles can overflow before
-			// reaching double.
-			get { return Math.Abs((this.X2 - this.X1) * (this.Y2 - this.Y1)); }
+			// The product is computed in double so large rectangles do not overflow.
+			get { return Math.Abs(((double)this.X2 - this.X1) * ((double)this.Y2 - this.Y1)); }
 		}
 
 		/// <summary>
