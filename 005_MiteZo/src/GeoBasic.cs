@@ -101,14 +101,18 @@ namespace MiteZo
         {
             // The buffer must hold a BinaryFormatter-serialized Bitmap; a null buffer makes
             // MemoryStream throw.
-            MemoryStream ms = new MemoryStream(m_Bytes);
-            BinaryFormatter bf = new BinaryFormatter();
-            // The binder is set before Deserialize so that any type other than Bitmap throws
-            // instead of being built.
-            bf.Binder = new BitmapOnlyBinder();
-            Bitmap b = (Bitmap)bf.Deserialize(ms);
-            // The image is scaled to m_rectBounds; an empty default rectangle draws nothing.
-            graphics.DrawImage(b, m_rectBounds);
+            using (MemoryStream ms = new MemoryStream(m_Bytes))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                // The binder is set before Deserialize so that any type other than Bitmap throws
+                // instead of being built.
+                bf.Binder = new BitmapOnlyBinder();
+                using (Bitmap b = (Bitmap)bf.Deserialize(ms))
+                {
+                    // The image is scaled to m_rectBounds; an empty default rectangle draws nothing.
+                    graphics.DrawImage(b, m_rectBounds);
+                }
+            }
         }
 
         // Restricts deserialization of the buffer to bitmaps only

@@ -73,17 +73,20 @@ namespace TalviBex
 		public void ToGraphics( ref Graphics graphics)
 		{
 			// m_Bytes must have been set through SetBuffer first.
-			MemoryStream memtream = new MemoryStream( m_Bytes);
-			BinaryFormatter binFormatter = new BinaryFormatter();
-			// The binder accepts only the Bitmap type name; any other type named in the stream
-			// throws SerializationException.
-			binFormatter.Binder = new BitmapOnlyBinder();
+			using( MemoryStream memtream = new MemoryStream( m_Bytes))
+			{
+				BinaryFormatter binFormatter = new BinaryFormatter();
+				// The binder accepts only the Bitmap type name; any other type named in the stream
+				// throws SerializationException.
+				binFormatter.Binder = new BitmapOnlyBinder();
 
-			Bitmap bitmap = ( Bitmap) binFormatter.Deserialize( memtream);
-
-			// The image is scaled to m_rectBounds. The stream and the bitmap are not disposed
-			// here.
-			graphics.DrawImage( bitmap, m_rectBounds);
+				using( Bitmap bitmap = ( Bitmap) binFormatter.Deserialize( memtream))
+				{
+					// The image is scaled to m_rectBounds. The stream and the bitmap are disposed
+					// once drawing is done.
+					graphics.DrawImage( bitmap, m_rectBounds);
+				}
+			}
 		}
 
 		// Restricts deserialization of the buffer to bitmaps only
