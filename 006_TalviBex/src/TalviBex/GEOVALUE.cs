@@ -364,10 +364,11 @@ namespace TalviBex
 						this.valInt = integer;
 						break;
 					}
-				// REAL is accepted but stores nothing, so an int passed to a REAL value is dropped
-				// and the value stays null.
+				// REAL stores the integer as a double value.
 				case VALUE_KIND.REAL:
 					{
+						this.isValid = IS_INITIALIZED;
+						this.valDouble = integer;
 						break;
 					}
 
