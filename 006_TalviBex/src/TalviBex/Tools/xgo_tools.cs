@@ -101,7 +101,7 @@ namespace TalviBex.Tools
 			UInt32 tempColorRGB = 0;
 			UInt32 tempOpacityLevel = 0;
 			// When the engine reports no transparency info, the input is used as plain RGB with
-			// level 0. The method itself always returns true.
+			// level 100 (fully opaque). The method itself always returns true.
 			if (XgoApp_GetTransparencyInfo(uiColorFromGC, ref tempColorRGB, ref tempOpacityLevel) != 0)
 			{
 				uiColorRGB = tempColorRGB;
@@ -110,7 +110,7 @@ namespace TalviBex.Tools
 			else
 			{
 				uiColorRGB = uiColorFromGC;
-				uiOpacityLevel = 0;
+				uiOpacityLevel = 100;
 			}
 			return true;
 		}
