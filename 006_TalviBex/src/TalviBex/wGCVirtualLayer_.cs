@@ -292,7 +292,7 @@ namespace TalviBex
 			// When the end is reached, Release clears the cached array and the current layer, so
 			// the next GetNext returns false. This check happens only if the array still exists,
 			// which GetFirst must have set up.
-			if (m_VLayerInfos.GetLength(0) == m_iCurrIndex)
+			if (m_VLayerInfos != null && m_VLayerInfos.GetLength(0) == m_iCurrIndex)
 			{
 				Release(); 
 			}
