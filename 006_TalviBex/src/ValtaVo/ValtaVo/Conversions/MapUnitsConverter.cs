@@ -51,7 +51,7 @@ namespace ValtaVo.ValtaVo.Conversions
 
 		public int UnitToMapPrecision( double dValue, Unit srcUnit)
 		{
-			dValue = Unit.UnitToUnit( dValue, m_dMapToMeter, srcUnit.RatioToReferenceUnit);
+			dValue = Unit.UnitToUnit( dValue, srcUnit.RatioToReferenceUnit, m_dMapToMeter);
 			return MapUnitToMapPrecision( dValue);
 		}
 
@@ -158,10 +158,10 @@ namespace ValtaVo.ValtaVo.Conversions
 				double dUsAltitude = (dAltitude - (double)m_geoZInfo.ziShift ) / Math.Pow(10, m_geoZInfo.GetPrecision());
 
 				// Verify that the value of usAltitude is not greater that the max value for ushort
-				if (Math.Abs(dUsAltitude) < GEOPOINT3D.ZNoValue)
+				if (dUsAltitude >= 0 && dUsAltitude < GEOPOINT3D.ZNoValue)
 				{
-					// The ushort cast drops the fraction. A negative result below the bound is
-					// also cast here without clamping.
+					// The ushort cast drops the fraction. A negative result is handled as
+					// out of range below.
 					usAltitude = (ushort)dUsAltitude;
 				}
 				else
