@@ -5,7 +5,7 @@ namespace ValtaVo.ValtaVo.Conversions
 {
 	/// <summary>
 	/// Wraps one native projection handle; a non-zero handle must be released through Dispose, or
-	/// the finalizer throws.
+	/// the finalizer reports it.
 	/// </summary>
 	public class Projection : XgoApiDependent, IDisposable
 	{
@@ -100,10 +100,10 @@ namespace ValtaVo.ValtaVo.Conversions
 
 		~Projection()
 		{
-			// Throws from the finalizer thread when Dispose was never called, so a leaked
-			// projection surfaces as an UnreleasedObjectException.
+			// Reports from the finalizer thread when Dispose was never called, so a leaked
+			// projection surfaces as an UnreleasedObjectException message.
 			if (m_projInstance.val != 0)
-				throw new UnreleasedObjectException(this.GetType());
+				System.Diagnostics.Trace.WriteLine(new UnreleasedObjectException(this.GetType()).Message);
 		}
 
 		public void Dispose()
