@@ -104,6 +104,8 @@ namespace ValtaVo.ValtaVo.Resources
 				if ( strName != "" && Api.Query_Remove(this.MapID,strName))
 				{
 					bResult=Api.Query_Add(MapID,m_hQuery,strName);
+					if(bResult)
+						m_queryID=Api.Query_GetID(MapID,strName);
 					// The edited handle is destroyed even when Query_Add fails, so Modified is
 					// false afterwards either way.
 					Dispose();
