@@ -334,9 +334,9 @@ namespace ValtaVo.ValtaVo.Resources
 
             if (tabID.IsValid())
             {
-                // With the plain Normal filter no visibility check is made, so a hidden tab found
-                // by id or name is still returned.
-                if (m_seekingFlags == TabsFilter.Normal)
+                // With both Normal and Hidden in the filter no visibility check is needed, so any
+                // tab found by id or name is returned.
+                if (m_seekingFlags == (TabsFilter.Normal | TabsFilter.Hidden))
                     tab = new VisibilityTab(Api, MapID, tabID);
                 else
                 {
