@@ -230,12 +230,12 @@ namespace ValtaVo
                     set
                     {
                         // Scales are set only when uniqueness was switched on successfully; the
-                        // bounds must satisfy 1 <= min <= max < scale count or an exception is
+                        // bounds must satisfy 1 <= min <= max <= scale count or an exception is
                         // thrown after uniqueness has already been changed. Example: with 10
-                        // scales, min 2 and max 9 pass, max 10 throws.
+                        // scales, min 2 and max 10 pass, max 11 throws.
                         if (Api.VLayer_SetUnique(MapID, m_uiClass, m_uiLayer, value.bIsUniqueAppearance) == true)
                             if (value.bIsUniqueAppearance == true)
-                                if ((value.uiMinLogScale >= 1) && (value.uiMinLogScale <= value.uiMaxLogScale) && (value.uiMaxLogScale < OwnerDocument.GetNrScales()))
+                                if ((value.uiMinLogScale >= 1) && (value.uiMinLogScale <= value.uiMaxLogScale) && (value.uiMaxLogScale <= OwnerDocument.GetNrScales()))
                                     Api.VLayer_SetLogScales(MapID, m_uiClass, m_uiLayer, value.uiMinLogScale, value.uiMaxLogScale);
                                 else
                                     throw new InvalidParameterException(System.Reflection.MethodBase.GetCurrentMethod());
@@ -249,7 +249,7 @@ namespace ValtaVo
                 /// <returns>True if OK, false if there was an error</returns>
                 public bool OpenEditor(UInt16 usLogicalScale)
                 {
-                    // Unlike the uniqueness setter, the upper bound here is inclusive: with 10
+                    // As in the uniqueness setter, the upper bound here is inclusive: with 10
                     // scales, 10 is accepted and 0 or 11 throws.
                     if ((usLogicalScale >= 1) && (usLogicalScale <= OwnerDocument.GetNrScales()))
                         return Api.VLayer_EditParameters(MapID, m_uiClass, m_uiLayer, usLogicalScale);
