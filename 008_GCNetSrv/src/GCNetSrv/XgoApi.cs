@@ -3454,9 +3454,11 @@ public unsafe class XgoApi : MarshalByRefObject, IXgoApi
 		// A remote GEORemoteGraphics has no device context of its own. This builds a local lWidth
 		// by lWidth 24-bit bitmap only to obtain a Graphics to measure against. A width of 0 or
 		// less makes the Bitmap constructor throw ArgumentException.
-		Graphics g = System.Drawing.Graphics.FromImage(new Bitmap(lWidth,lWidth,System.Drawing.Imaging.PixelFormat.Format24bppRgb));
-
-	return (Legend_ComputeTotalHeight (ar, ar2, g, lWidth));
+		using (Bitmap bmpTmp = new Bitmap(lWidth,lWidth,System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+		using (Graphics g = System.Drawing.Graphics.FromImage(bmpTmp))
+		{
+			return (Legend_ComputeTotalHeight (ar, ar2, g, lWidth));
+		}
 	}
 
 	public unsafe override int
@@ -3784,17 +3786,26 @@ public unsafe class XgoApi : MarshalByRefObject, IXgoApi
 		// ArgumentException before anything is drawn.
 		Bitmap bmp = new Bitmap(rcDraw.Width,rcDraw.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-		Graphics gra = Graphics.FromImage(bmp);
-		// Draws through the local Graphics overload. The result flag is returned only after the
-		// bitmap has been serialized.
-		bool b = Print_DrawInGraphics (xgoPrint, ref gra, fXRatio, fYRatio, ptCenter, rcDraw, lFlags, crBackgroundColor);
+		Graphics gra = null;
+		try {
+			gra = Graphics.FromImage(bmp);
+			// Draws through the local Graphics overload. The result flag is returned only after the
+			// bitmap has been serialized.
+			bool b = Print_DrawInGraphics (xgoPrint, ref gra, fXRatio, fYRatio, ptCenter, rcDraw, lFlags, crBackgroundColor);
 
-		MemoryStream stream = new MemoryStream();
-		// The whole bitmap travels to the client as a BinaryFormatter payload stored in the remote
-		// graphics buffer, so the client must deserialize it as a Bitmap.
-		binary.Serialize(stream, bmp);
-		graphic.SetBuffer(stream.GetBuffer());
-		return b;
+			using (MemoryStream stream = new MemoryStream()) {
+				// The whole bitmap travels to the client as a BinaryFormatter payload stored in the remote
+				// graphics buffer, so the client must deserialize it as a Bitmap.
+				binary.Serialize(stream, bmp);
+				graphic.SetBuffer(stream.GetBuffer());
+			}
+			return b;
+		}
+		finally {
+			if (gra != null)
+				gra.Dispose();
+			bmp.Dispose();
+		}
 	}
 
 	public override bool 
@@ -3813,13 +3824,22 @@ public unsafe class XgoApi : MarshalByRefObject, IXgoApi
 
 		Bitmap bmp = new Bitmap(rcDraw.Width,rcDraw.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-		Graphics gra = Graphics.FromImage(bmp);
-		bool b = Print_DrawInGraphics (xgoPrint, ref gra, fXRatio, fYRatio, ptCenter, rcDraw, lFlags);
+		Graphics gra = null;
+		try {
+			gra = Graphics.FromImage(bmp);
+			bool b = Print_DrawInGraphics (xgoPrint, ref gra, fXRatio, fYRatio, ptCenter, rcDraw, lFlags);
 
-		MemoryStream stream = new MemoryStream();
-		binary.Serialize(stream, bmp);
-		graphic.SetBuffer(stream.GetBuffer());
-		return b;
+			using (MemoryStream stream = new MemoryStream()) {
+				binary.Serialize(stream, bmp);
+				graphic.SetBuffer(stream.GetBuffer());
+			}
+			return b;
+		}
+		finally {
+			if (gra != null)
+				gra.Dispose();
+			bmp.Dispose();
+		}
 	}
 
 	public override int
