@@ -60,7 +60,7 @@ namespace GCNetSrv
 			{
 				m_importFilter = importFilter;
 			}
-			return false;
+			return importFilter != null;
 		}
 
 		public override int OnNotify(ushort wMsg, int lParam)
