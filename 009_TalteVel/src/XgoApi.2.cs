@@ -412,6 +412,8 @@ namespace TalteVel
 				// deserialize it with BinaryFormatter.
 				bf.Serialize(strm,bmp);
 				graphic.SetBuffer(strm.GetBuffer());
+				grRemote.Dispose();
+				bmp.Dispose();
 			}
 		}
 
@@ -429,6 +431,8 @@ namespace TalteVel
 				BinaryFormatter bf=new BinaryFormatter();
 				bf.Serialize(strm,bmp);
 				graphic.SetBuffer(strm.GetBuffer());
+				grRemote.Dispose();
+				bmp.Dispose();
 			}
 		}
 
