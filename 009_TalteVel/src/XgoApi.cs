@@ -128,7 +128,6 @@ namespace TalteVel
 			CSingleLock* pLock = m_pLock;
 			if (pLock != null)
 			{
-				pLock->Destruct();
 				pLock = m_pLock;
 				if (pLock != null)
 				{
