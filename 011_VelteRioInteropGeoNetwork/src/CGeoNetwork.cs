@@ -142,8 +142,8 @@ namespace VelteRio.Interop.GeoNetwork
 				string stgParam = "";
 				stgCodeHTML = "";
 				stgUrl = CreateURLComplete(m_stgLoginPath);
-				stgParam =    "username="+stgLogin;
-				stgParam = stgParam + "&password="+stgPassword;  
+				stgParam =    "username="+Uri.EscapeDataString(stgLogin);
+				stgParam = stgParam + "&password="+Uri.EscapeDataString(stgPassword);  
 				
 				stgCodeHTML = ConnectToServer(stgUrl,stgParam);
 				
@@ -467,6 +467,9 @@ namespace VelteRio.Interop.GeoNetwork
 				}
 				catch
 				{
+					m_cHttpConnectionGeoNetwork.ListValueForm.Clear();
+					m_cHttpConnectionGeoNetwork.ContentType = ChttpConnectionPostForm.CONTENTTYPE.XML;
+					throw;
 				}
 			}
 			else
