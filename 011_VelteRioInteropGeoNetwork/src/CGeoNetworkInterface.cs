@@ -91,6 +91,7 @@ namespace VelteRio.Interop.GeoNetwork
 		{
 			try
 			{
+				m_cGeoNetwork.DefaultURL = m_stgUrl;
 				m_cGeoNetwork.Connection(m_stgLogin,m_stgPassword);
 				m_cGeoNetwork.PublishCategory(arrList,iNumId); 
 			}
