@@ -149,7 +149,7 @@ namespace ValtaVo.SmartIti
         public IntPtr GetUnit()
         {
             // Returns zero instead of calling native code once the geometry has been freed.
-            if (this.m_ptrGeometry.ToInt32() != 0)
+            if (this.m_ptrGeometry != IntPtr.Zero)
                 return SmartItiWrapper.SIGeometry_GetUnit(this.m_ptrGeometry);
             else
                 return (IntPtr)0;
@@ -162,12 +162,12 @@ namespace ValtaVo.SmartIti
             // and a coordinate system exist and the system info can be read.
             dPrecision = 1.0;
             IntPtr ptrUnit = SmartItiWrapper.SIGeometry_GetUnit(m_ptrGeometry);
-            if (ptrUnit.ToInt32() != 0)
+            if (ptrUnit != IntPtr.Zero)
             {
                 dPrecision = SmartItiWrapper.SIGeometry_GetUnitPrecision(ptrUnit);
 
                 IntPtr ptrCoordSystem = SmartItiWrapper.SIGeometry_GetUnitSystem(ptrUnit);
-                if (ptrCoordSystem.ToInt32() != 0)
+                if (ptrCoordSystem != IntPtr.Zero)
                 {
                     bResult = (SmartItiWrapper.SIGeometry_GetSystemInfo(ptrCoordSystem, sysCoordInfos) != 0);
                 }
@@ -226,7 +226,7 @@ namespace ValtaVo.SmartIti
         {
             // Freed at most once: the pointer is zeroed, so later calls, including the one from
             // the finalizer, do nothing.
-            if(m_ptrGeometry.ToInt32() != 0)
+            if(m_ptrGeometry != IntPtr.Zero)
             {
                 SmartItiWrapper.SIGeometry_FreeGeometry(this.m_ptrGeometry);
                 this.m_ptrGeometry = (IntPtr)0;
