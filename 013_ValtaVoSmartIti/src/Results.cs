@@ -269,7 +269,7 @@ namespace ValtaVo.SmartIti
 		{
 			// Guarded so Dispose runs the native free at most once; a zero pointer means already
 			// freed.
-			if (m_ptrResults.ToInt32() != 0)
+			if (m_ptrResults != IntPtr.Zero)
 			{
                 SmartItiWrapper.SmartIti_FreeResults(m_session.SessionPtr, m_ptrResults);
 				m_ptrResults = (IntPtr)0;
