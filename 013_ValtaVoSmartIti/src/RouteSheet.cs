@@ -189,7 +189,7 @@ namespace ValtaVo.SmartIti
 
         public void Dispose()
         {
-            if(m_ptrRouteSheet.ToInt32() != 0)
+            if(m_ptrRouteSheet != IntPtr.Zero)
             {
                 SmartItiWrapper.SmartIti_RouteSheet_Free(this.m_ptrRouteSheet);
                 this.m_ptrRouteSheet = (IntPtr)0;
