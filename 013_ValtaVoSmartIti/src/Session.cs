@@ -91,11 +91,17 @@ namespace ValtaVo.SmartIti
 		{
 			// The current chain is read at each call, so handlers added or removed after
 			// registration still take part.
-			return getLinkCost(session, logicalLinkID, logicalLink, originalCost, itiMode, extraData);
+			GetLinkCostDelegate handler = getLinkCost;
+			if (handler == null)
+				return originalCost;
+			return handler(session, logicalLinkID, logicalLink, originalCost, itiMode, extraData);
 		}
 		private Int32 OnReachLinkInternal(IntPtr session, LinkID_Logical logicalLinkID, LogicalLink logicalLink, Int32 originalCost, UIntPtr extraData)
 		{
-			return reachLink(session, logicalLinkID, logicalLink, originalCost, extraData);
+			ReachLinkDelegate handler = reachLink;
+			if (handler == null)
+				return originalCost;
+			return handler(session, logicalLinkID, logicalLink, originalCost, extraData);
 		}
 
 		//Callbacks functions encapsulations
@@ -435,7 +441,7 @@ namespace ValtaVo.SmartIti
 		/// </summary>
 		public void Dispose()
 		{
-			if (m_ptrSession.ToInt32() != 0) 
+			if (m_ptrSession != IntPtr.Zero) 
 			{
 				SmartItiWrapper.SmartIti_FreeSession(m_ptrSession);
 			}
