@@ -52,7 +52,7 @@ namespace ValtaVo.SmartIti
         {
             // Any graph already loaded is freed first.
             this.Dispose();
-            this.m_ptrGraph = SmartItiWrapper.SmartIti_GetGraphFromFile(strFileName, bKeepInMemory, (IntPtr)0, (IntPtr)0, (IntPtr)0, 13);
+            this.m_ptrGraph = SmartItiWrapper.SmartIti_GetGraphFromFile(strFileName, bKeepInMemory, false, (IntPtr)0, (IntPtr)0, (IntPtr)0, 13);
             return this.IsValid();
         }
 

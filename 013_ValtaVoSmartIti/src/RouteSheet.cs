@@ -109,7 +109,7 @@ namespace ValtaVo.SmartIti
 
         public bool Build(RouteSheetParameters parameters)
         {
-            return (SmartItiWrapper.SmartIti_RouteSheet_Treatments(this.m_ptrRouteSheet, parameters, m_ulFlags) != 0);
+            return (SmartItiWrapper.SmartIti_RouteSheet_Treatments(this.m_ptrRouteSheet, this.m_graph.GraphPtr, parameters, m_ulFlags) != 0);
         }
         
         public bool SetExtendedParameter(string strName, string strValue)

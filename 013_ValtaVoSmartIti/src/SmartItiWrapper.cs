@@ -26,7 +26,7 @@ namespace ValtaVo.SmartIti
 
         //SMARTROUTING_API TGraph    * SmartIti_GetGraphFromFile(const char * strFileName, bool bFull, bool bKeepIsolatedGeom, void * pGeomCallBack, void * pLinkCallBack, void * extraInfo, BYTE cPageSizeLog );//DLL
         [DllImport(SITI_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-        public extern static System.IntPtr SmartIti_GetGraphFromFile(System.String strFileName, [MarshalAs(UnmanagedType.Bool)] bool bFull, IntPtr pGeomCallBack, IntPtr pLinkCallBack, IntPtr pExtraInfo, byte cPageSizeLog);
+        public extern static System.IntPtr SmartIti_GetGraphFromFile(System.String strFileName, [MarshalAs(UnmanagedType.Bool)] bool bFull, [MarshalAs(UnmanagedType.Bool)] bool bKeepIsolatedGeom, IntPtr pGeomCallBack, IntPtr pLinkCallBack, IntPtr pExtraInfo, byte cPageSizeLog);
 
         //SMARTROUTING_API TGraph    * SmartIti_NewGraphExt( void * pGeomCallBack, void * pLinkCallBack, void * extraInfo, BYTE pageSize = 13 );//DLL
         [DllImport(SITI_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
@@ -325,7 +325,7 @@ namespace ValtaVo.SmartIti
         public extern static Int32 SmartIti_Route_NbLinks(IntPtr route);
         //SMARTROUTING_API SILogicalLinkId * SmartIti_Route_GetLink(TRoadRoute * route, int index);
         [DllImport(SITI_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-        public extern static Int32 SmartIti_Route_GetLink(IntPtr route, Int32 index);
+        public extern static System.IntPtr SmartIti_Route_GetLink(IntPtr route, Int32 index);
 
         // APIs géométries
         //SMARTGEOMETRY_API SIGeometry* SIGeometry_CreateGeometry( const SIGeomUnit * geomUnit );//dll
@@ -452,7 +452,7 @@ namespace ValtaVo.SmartIti
         public extern static IntPtr SmartIti_AttributeForReading_GetFieldValByPos(IntPtr attributes, uint fieldIndex);
         //SMART_ITI_API const wchar_t* SmartIti_AttributeForReading_GetFieldValue(SmartItiAttributeForReading* attributes, const char* fieldName);
         [DllImport(SITI_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode)]
-        public extern static IntPtr SmartIti_AttributeForReading_GetFieldValue(IntPtr attributes, String fieldName);
+        public extern static IntPtr SmartIti_AttributeForReading_GetFieldValue(IntPtr attributes, [MarshalAs(UnmanagedType.LPStr)] String fieldName);
 
         /// Gestion des traces
         //SMART_ITI_API void SmartIti_LogProcess_SetFileAppender(const char *fileName);
@@ -492,7 +492,7 @@ namespace ValtaVo.SmartIti
 
         //SMART_ITI_API int SmartIti_RouteSheet_Treatments(TRoadSheetRoute * pRoute, TGraph* pGraph, SmRouteSheetParameters * parameters, uint32_t ulFlags );
         [DllImport(SITI_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-        public extern static Int32 SmartIti_RouteSheet_Treatments(IntPtr pRoute, [In, MarshalAs(UnmanagedType.LPStruct)] RouteSheetParameters parameters, uint ulFlags);
+        public extern static Int32 SmartIti_RouteSheet_Treatments(IntPtr pRoute, IntPtr pGraph, [In, MarshalAs(UnmanagedType.LPStruct)] RouteSheetParameters parameters, uint ulFlags);
 
         //SMART_ITI_API const string SmartIti_RouteSheet_GetOuptputString(const TRoadSheetRoute * pRoute, eSmOutPut ulOutputKind );
         [DllImport(SITI_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]

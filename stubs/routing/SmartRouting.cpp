@@ -924,7 +924,7 @@ std::string g_logFileName;
 // ---------------------------------------------------------------------------------------------
 // Graph
 
-SMARTROUTING_API void* SmartIti_GetGraphFromFile(const char* strFileName, int bFull, void* pGeomCallBack,
+SMARTROUTING_API void* SmartIti_GetGraphFromFile(const char* strFileName, int bFull, int bKeepIsolatedGeom, void* pGeomCallBack,
                                                  void* pLinkCallBack, void* pExtraInfo, uint8_t cPageSizeLog)
 {
     Graph* graph = LoadGraph(strFileName);
@@ -1278,12 +1278,12 @@ SMARTROUTING_API int SmartIti_Route_NbLinks(void* route)
     return object ? (int)object->steps.size() : 0;
 }
 
-SMARTROUTING_API int32_t SmartIti_Route_GetLink(void* route, int index)
+SMARTROUTING_API const int32_t* SmartIti_Route_GetLink(void* route, int index)
 {
     Route* object = FromHandle<Route>(route);
     if (object == nullptr || index < 0 || index >= (int)object->steps.size())
-        return 0;
-    return object->steps[index].logicalId;
+        return nullptr;
+    return &object->steps[index].logicalId;
 }
 
 // the line of the route, from the start point through its connection to the arrival point
@@ -1618,7 +1618,7 @@ SMARTROUTING_API int SmartIti_RouteSheet_AddSubRoute(void* pRoute, void* pGraph,
     return 1;
 }
 
-SMARTROUTING_API int SmartIti_RouteSheet_Treatments(void* pRoute, const void* parameters, uint32_t ulFlags)
+SMARTROUTING_API int SmartIti_RouteSheet_Treatments(void* pRoute, const void* pGraph, const void* parameters, uint32_t ulFlags)
 {
     RouteSheet* sheet = FromHandle<RouteSheet>(pRoute);
     if (sheet == nullptr || sheet->legs.empty())
