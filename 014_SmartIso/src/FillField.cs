@@ -88,7 +88,7 @@ namespace SmartIso
             int index = comboSrcName.FindStringExact(str);
             if (index != -1)
                 comboSrcName.SelectedIndex = index;
-            else
+            else if (comboSrcName.Items.Count > 0)
                 comboSrcName.SelectedIndex = 0;
 
             UpdateControls();
@@ -105,7 +105,7 @@ namespace SmartIso
             int index = comboSrcName.FindStringExact(str);
             if (index != -1)
                 comboSrcName.SelectedIndex = index;
-            else
+            else if (comboSrcName.Items.Count > 0)
                 comboSrcName.SelectedIndex = 0;
             UpdateControls();
         }
@@ -258,7 +258,8 @@ namespace SmartIso
                 }
                 lFieldID = m_gcAddon.GetXgoApi().GetNextField(m_geoMap, m_ulRefType, m_ulRefSubType, lFieldID);
             }
-            comboSrcName.SelectedIndex = 0;
+            if (comboSrcName.Items.Count > 0)
+                comboSrcName.SelectedIndex = 0;
             FillTimeUnit();
         }
 
@@ -320,10 +321,10 @@ namespace SmartIso
                         int index = comboSrcName.FindStringExact(str);
                         if (index >= 0)
                             comboSrcName.SelectedIndex = index;
-                        else
+                        else if (comboSrcName.Items.Count > 0)
                             comboSrcName.SelectedIndex = 0;
                     }
-                    else
+                    else if (comboSrcName.Items.Count > 0)
                         comboSrcName.SelectedIndex = 0;
                     if (p->m_bIsochrone)
                     {
