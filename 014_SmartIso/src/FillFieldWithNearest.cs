@@ -1055,7 +1055,7 @@ namespace SmartIso
 					}
 					// A stored field that no longer exists leaves the index at -1 from
 					// FindStringExact, so the first entry is taken instead.
-					if( comboDstIDField.SelectedIndex < 0 )
+					if( comboDstIDField.SelectedIndex < 0 && comboDstIDField.Items.Count > 0 )
 						comboDstIDField.SelectedIndex = 0;
 
 					checkBoxIsochrone.Checked = ffnParams->m_bFillTime;
