@@ -466,12 +466,11 @@ namespace SmartIso
                             {
                                 tblCandidateInfos[uiLocalCount].m_bPointUsed = true;
                                 ui++;
+                                // uiLocalCount only counts accepted points, and the later loops
+                                // walk up to it, so entries left over from a previous batch are
+                                // not read.
+                                uiLocalCount++;
                             }
-
-                            // uiLocalCount only counts valid objects, but the later loops walk up
-                            // to uiS, which also counts invalid ones. An entry left over from a
-                            // previous batch keeps its m_bPointUsed flag.
-                            uiLocalCount++;
                         }
                         uiS++;
                     }
@@ -489,7 +488,7 @@ namespace SmartIso
                         if (m_ffnParams.m_bDirect == false)
                         {
                             uiI = 0;
-                            for (; uiI < uiS; uiI++)
+                            for (; uiI < uiLocalCount; uiI++)
                             {
                                 if (tblCandidateInfos[uiI].m_bPointUsed == true)
                                 {
@@ -525,7 +524,7 @@ namespace SmartIso
                             if (m_results.Compute(m_crdStartPoint, true, null) == true)
                             {
                                 uiI = 0;
-                                for (; uiI < uiS; uiI++)
+                                for (; uiI < uiLocalCount; uiI++)
                                 {
                                     if (tblCandidateInfos[uiI].m_bPointUsed == true)
                                     {
