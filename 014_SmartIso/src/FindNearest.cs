@@ -516,7 +516,8 @@ namespace SmartIso
 				else if (m_gcAddon.GetXgoApi ().GetFieldKind (m_geoMap, uiTypeID, uiSubTypeID, szFldName) != VALUE_KIND.NANA)
                     comboCtrl.AddItem (szFldName, 2);
             }
-            comboCtrl.SelectedIndex = 0;
+            if (comboCtrl.Items.Count > 0)
+                comboCtrl.SelectedIndex = 0;
         }
         /// <summary>
         /// Restores the settings stored with the map under "WAY" 17. The block is read as the raw
