@@ -505,7 +505,7 @@ namespace SmartIso
                     GEOOBJECT geoObj = GetXgoApi().GetSelectedObject(geoMap, i);
                     if ( (geoObj.IsValid()) &&
                          (GetXgoApi().GetObjectType(geoMap, geoObj) == typeNumber) &&
-                         (GetXgoApi().GetObjectSubType(geoMap, geoObj) == subTypeID)
+                         (GetXgoApi().GetObjectSubType(geoMap, geoObj) == subTypeNumber)
                        )
                     {
                         bVerify = false;
@@ -979,13 +979,13 @@ namespace SmartIso
 
             // Temporary markers are deleted as objects only when the ITI type exists. Otherwise
             // the lists are just emptied.
-            if (VerifyTypeSubTypes(gcMapID))
+            if ((graphProperties != null) && VerifyTypeSubTypes(gcMapID))
             {
                 DeleteUnselectedObjects(gcMapID, graphProperties.TempStartList);
                 DeleteUnselectedObjects(gcMapID, graphProperties.TempStageList);
                 DeleteUnselectedObjects(gcMapID, graphProperties.TempArrivalList);
             }
-            else
+            else if (graphProperties != null)
             {
                 GetXgoApi().ClearList(gcMapID, graphProperties.TempStartList);
                 GetXgoApi().ClearList(gcMapID, graphProperties.TempStageList);
