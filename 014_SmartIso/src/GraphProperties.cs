@@ -491,9 +491,8 @@ namespace SmartIso
                 sp.nbMaxLinksAdded = 1;
 
                 SessionProperties newSessionResult = new SessionProperties(m_graph, sp);
-                // The session pointer is read as 32-bit through ToInt32, and a zero value counts
-                // as a failed session creation.
-                if (newSessionResult.Session != null && newSessionResult.Session.SessionPtr.ToInt32() != 0)
+                // A zero session pointer counts as a failed session creation.
+                if (newSessionResult.Session != null && newSessionResult.Session.SessionPtr != IntPtr.Zero)
                 {
                     // Traffic, link cost and reject flags must all be set on the session before
                     // Compute runs.
@@ -531,7 +530,7 @@ namespace SmartIso
 
         /// <summary>
         /// Converts the map coordinates of the list's first object into graph coordinates. Once the
-        /// built-in fields are read, the result is set to true no matter what GCToSiti returned.
+        /// built-in fields are read, the result is what GCToSiti returned.
         /// </summary>
         bool GetObjectCoord(GEOLIST objList, ref Coordinate3D objCoord)
         {
@@ -543,6 +542,7 @@ namespace SmartIso
                 GEOOBJECT o = m_xgoApi.GetObjectFromList(m_geoMap, objList, 1);
                 if (o.IsValid() && m_xgoApi.GetBuiltInFields(m_geoMap, o, out bif) > 0)
                 {
+                    bRet = true;
                     CoordinateConverter coordConverter = new CoordinateConverter(m_geoMap, m_graph);
                     if (coordConverter != null)
                     {
@@ -551,7 +551,6 @@ namespace SmartIso
                         ptGcCoord.Y = bif.biY;
                         bRet = coordConverter.GCToSiti(ptGcCoord, ref objCoord);
                     }
-                    bRet = true;
                 }
             }
             return bRet;
