@@ -718,6 +718,7 @@ namespace SmartIso
 					if (m_gcAddon.GetXgoApi().NumberOfObjectsInList(m_geoMap, geoList) == 0)
 					{
 						m_gcAddon.GetXgoApi().DeleteList(m_geoMap, geoList);
+						geoList = new GEOLIST();
 					}
 				}
 			}
