@@ -273,6 +273,8 @@ namespace TalteVel
 				// than the stream's Length. The extra bytes past the serialized data are sent as
 				// well.
 				graphic.SetBuffer(memoryStream.GetBuffer());
+				graphics.Dispose();
+				bitmap.Dispose();
 				result = flag;
 			}
 			return result;
@@ -285,8 +287,9 @@ namespace TalteVel
 		/// </summary>
 		public virtual int Legend_ComputeTotalHeight(TalviBex.GEOMAP xgoMap, TalviBex.GEOLEGENDID xgoLegendID, TalviBex.GEORemoteGraphics graphic, int lWidth)
 		{
-			Graphics graphics = Graphics.FromImage(new Bitmap(lWidth, lWidth, System.Drawing.Imaging.PixelFormat.Format24bppRgb));
-			return this.Legend_ComputeTotalHeight(xgoMap, xgoLegendID, graphics, lWidth);
+			using (Bitmap bitmap = new Bitmap(lWidth, lWidth, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+				return this.Legend_ComputeTotalHeight(xgoMap, xgoLegendID, graphics, lWidth);
 		}
 
 		public unsafe virtual int Legend_ComputeTotalHeight(TalviBex.GEOMAP xgoMap, TalviBex.GEOLEGENDID xgoLegendID, Graphics graphic, int lWidth)
@@ -508,6 +511,8 @@ namespace TalteVel
 			System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
 			new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(memoryStream, bitmap);
 			graphic.SetBuffer(memoryStream.GetBuffer());
+			graphics.Dispose();
+			bitmap.Dispose();
 			return result;
 		}
 
@@ -523,6 +528,8 @@ namespace TalteVel
 			System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
 			new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(memoryStream, bitmap);
 			graphic.SetBuffer(memoryStream.GetBuffer());
+			graphics.Dispose();
+			bitmap.Dispose();
 			return result;
 		}
 
