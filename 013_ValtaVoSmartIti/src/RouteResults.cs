@@ -37,7 +37,7 @@ namespace ValtaVo.SmartIti
 
         public void Dispose()
         {
-            if (this.m_ptrRoute.ToInt32() != 0)
+            if (this.m_ptrRoute != IntPtr.Zero)
             {
                 SmartItiWrapper.SmartIti_Route_Free(this.m_ptrRoute);
                 this.m_ptrRoute = (IntPtr)0;
