@@ -84,6 +84,9 @@ namespace GeoNetwork.Tests
 
             CGeoNetwork second = new CGeoNetwork { DefaultURL = m_server.Url, SessionId = first.SessionId };
             Assert.True(second.TestSessionValidity());
+
+            m_server.AddUser("ana", "a+b c&d");
+            Assert.True(new CGeoNetwork { DefaultURL = m_server.Url }.Connection("ana", "a+b c&d"));
         }
 
         [Fact]

@@ -206,6 +206,9 @@ namespace Sdk.Tests
 				Assert.True(document.Queries["Slow roads"].Execute());
 				Assert.Equal(3u, document.Selection.Count);
 				Assert.Equal(new[] { "Fast roads", "Town places", "Slow roads" }, document.Queries.Select(q => q.Name));
+				fast.Text = "Speed >= 100";
+				Assert.True(fast.Save());
+				Assert.Equal("Speed >= 100", fast.Text);
 			}
 		}
 
@@ -230,6 +233,8 @@ namespace Sdk.Tests
 				Assert.NotNull(roadsOnly);
 				document.VisibilityTabs.Add("Everything", true);
 				Assert.NotNull(document.VisibilityTabs["Everything"]);
+				document.VisibilityTabs.Add("Nothing", false);
+				Assert.Null(document.VisibilityTabs["Nothing"]);
 
 				View view = document.Views.Active;
 				Assert.Equal(10000.0, view.Scale);
@@ -386,6 +391,8 @@ namespace Sdk.Tests
 			Assert.NotEqual(0x00030201u, color.uiColor);
 			System.Drawing.Color back = color;
 			Assert.Equal(new[] { 128, 1, 2, 3 }, new int[] { back.A, back.R, back.G, back.B });
+			System.Drawing.Color plain = new TalviBex.Tools.Color { uiColor = 0x00030201 };
+			Assert.Equal(new[] { 255, 1, 2, 3 }, new int[] { plain.A, plain.R, plain.G, plain.B });
 		}
 	}
 }

@@ -112,6 +112,19 @@ namespace TalteVel.Tests
 			Assert.Single(Regex.Matches(text, "<b>Buy milk:</b>"));
 		}
 
+		[Fact]
+		public void TitleWithAQuote_IsEscapedInItsLinks()
+		{
+			int map = m_host.OpenMap(WidgetTodoHost.CopySampleMap());
+			m_host.ClickLink(map, "add", AddTask("Say \"hi\"", "to all", "High"));
+			m_host.ClickLink(map, "add", AddTask("Paint fence", "white", "Low"));
+			m_host.ClickLink(map, "down-Say \"hi\"");
+			string text = m_host.WidgetText(map);
+			m_host.CloseMap(map);
+			Assert.Contains("msg=\"up-Say &quot;hi&quot;\"", text);
+			Assert.True(text.IndexOf("<b>Paint fence:</b>") < text.IndexOf("<b>Say \"hi\":</b>"), text);
+		}
+
 		/// <summary>
 		/// The user fills AddTodoDlg and presses OK.
 		/// </summary>

@@ -22,6 +22,7 @@ namespace TalviBex.Tests
             Assert.Equal(4, rect.Height);
             Assert.Equal(32.0, rect.Area);
             Assert.Equal(24.0, rect.Perimeter);
+            Assert.Equal(2.5e9, Rect(0, 0, 50000, 50000).Area);
             Assert.Equal(6, rect.Center.X);
             Assert.Equal(6, rect.Center.Y);
         }
