@@ -11,7 +11,7 @@ using Xunit;
 namespace TalteVel.Tests
 {
 	/// <summary>
-	/// The host's extension points of an add-on (issue 8): mouse modes, import filter, deported
+	/// The host's extension points of an add-on: mouse modes, import filter, deported
 	/// storage and virtual layers, through the bridge's entry points as the host calls them, with
 	/// the example add-on (examples/ExampleAddon). The manager is one per process: each test puts
 	/// the example's manager in place of Widget_Todo's, in the same collection, and gives it back.

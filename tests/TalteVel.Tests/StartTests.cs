@@ -8,7 +8,7 @@ namespace TalteVel.Tests
 {
 	/// <summary>
 	/// The host's start (stubs/host/XgoHost) passes the user's actions to an add-on through the
-	/// bridge (issue 19): an export through the add-on's filter, the menu states, and the host's
+	/// bridge: an export through the add-on's filter, the menu states, and the host's
 	/// settings. Each test loads its add-on anew in place of the collection's manager, and gives
 	/// that back.
 	/// </summary>

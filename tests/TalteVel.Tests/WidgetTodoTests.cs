@@ -7,8 +7,8 @@ using Xunit;
 namespace TalteVel.Tests
 {
 	/// <summary>
-	/// The bridge loads an add-on and passes the host's events to it (issue 5), and Widget_Todo's
-	/// list and configuration through the widget's panel (issue 6).
+	/// The bridge loads an add-on and passes the host's events to it, and Widget_Todo's
+	/// list and configuration through the widget's panel.
 	/// </summary>
 	[Collection("Widget_Todo")]
 	public class WidgetTodoTests
