@@ -1484,7 +1484,8 @@ internal partial class Module1
 	[DllImport("Xgo32.dll", EntryPoint="XgoZoomOnObject", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern int XgoZoomOnObject(int xgoMapID, int xgoObject);
 
-	// Called by the IXgoApi members that XgoApi.cs to XgoApi.4.cs add.
+	// Called by the IXgoApi members that XgoApi.cs, XgoApi.MapsTypesMenus.cs, XgoApi.ObjectsAppearances.cs and
+	// XgoApi.FieldsListsQueries.cs add.
 	[DllImport("Xgo32.dll", EntryPoint="XgoAddField", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern int XgoAddField(int geoMap, uint wType, uint wSubType, string szFieldName, ushort wFieldKind);
 

@@ -2,8 +2,9 @@ using System.Runtime.InteropServices;
 using System.Security;
 using TalviBex;
 
-// The host program's exported API (Xgo32.dll) as the second half of IXgoApi (XgoApi.5.cs, .6 and
-// .7) calls it, in the same form as Module1.Xgo.cs, which holds the functions that the rest of
+// The host program's exported API (Xgo32.dll) as the second half of IXgoApi
+// (XgoApi.FormulasLayersLegends.cs, XgoApi.PrintTabsViews.cs and XgoApi.GeometryContexts.cs) calls
+// it, in the same form as Module1.Xgo.cs, which holds the functions that the rest of
 // XgoApi calls. Handles and flags are 32-bit ints, strings ANSI char*; a GEOVALUE crosses as the
 // bytes of its kind's native form with their size (see XgoApi.GeoValueToNative), and structures
 // go through the default marshalling of their fields.
