@@ -1,5 +1,5 @@
 // Stand-in for the routing engine SmartRouting.dll, as ValtaVo.SmartIti declares it
-// (013_ValtaVoSmartIti/src/SmartItiWrapper.cs and Session.cs). Only the exports that the routing
+// (ValtaVo.SmartIti/src/SmartItiWrapper.cs and Session.cs). Only the exports that the routing
 // jobs call have a body: graph loading (the graph file of SmartRouting.h), cost table, sessions
 // whose start and arrival points connect to their nearest links, Dijkstra shortest paths with the
 // costs of every mode along the chosen path, results, routes and geometries.

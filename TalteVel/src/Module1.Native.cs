@@ -77,7 +77,7 @@ internal partial class Module1
 	[DllImport("TalteVelNative.dll", EntryPoint="SetBoxedValue", CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void SetBoxedValue(CrtImplementationDetails.BoxedRoot* p0, object p1);
 
-	// ATL and STL helpers under the short names that 009's Module1 calls them by
+	// ATL and STL helpers under the short names that Module1.cs calls them by
 
 	/// <summary>
 	/// AtlThrow: the same as ThrowIfFailed.

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 // The host program's exported API (Xgo32.dll) as XgoApi calls it: one declaration per host
-// function, in the form of XgoGetVersion in 001_part/src/Module1.cs. Handles, flags and results
+// function, in the form of XgoGetVersion in Module1.Startup.cs. Handles, flags and results
 // are 32-bit ints unless the call sites say otherwise; strings are ANSI char*.
 // - A char* output with no size parameter is XgoApi's m_szBuffer, at least 1024 bytes
 //   (XgoApi.GetOutBufferMax); one with a size parameter holds that many bytes.

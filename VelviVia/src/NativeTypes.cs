@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// Native types of Module.cs (012_GCGUIControls/src/Module.cs). The Win32, MFC and ATL ones are only
+// Native types of Module.cs (GCGUIControls/src/Module.cs). The Win32, MFC and ATL ones are only
 // handled through pointers; the module's own control classes keep the layout that Module.cs and
 // GCNetCtrl.cs read: the host control's window handle at byte offset 84, the two gcroot handles at
 // offsets 92 (SelectionChanged) and 96 (the managed control), all as 32-bit ints.

@@ -485,7 +485,7 @@ namespace ATL
 	}
 
 	/// <summary>
-	/// CString under the name that 009's Module1 gives it (4-byte elements of vector&lt;CString&gt;).
+	/// CString under the name that Module1.cs gives it (4-byte elements of vector&lt;CString&gt;).
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
@@ -494,7 +494,7 @@ namespace ATL
 	}
 
 	/// <summary>
-	/// CSimpleStringT under 009's name.
+	/// CSimpleStringT under Module1.cs's name.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
@@ -503,7 +503,7 @@ namespace ATL
 	}
 
 	/// <summary>
-	/// CTempBuffer under 009's name.
+	/// CTempBuffer under Module1.cs's name.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 132)]
 	[NativeCppClass]
@@ -512,7 +512,7 @@ namespace ATL
 	}
 
 	/// <summary>
-	/// CW2AEX under 009's name.
+	/// CW2AEX under Module1.cs's name.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 132)]
 	[NativeCppClass]
@@ -540,7 +540,7 @@ namespace ATL
 		}
 
 		/// <summary>
-		/// CAtlSafeAllocBufferManager under 009's name.
+		/// CAtlSafeAllocBufferManager under Module1.cs's name.
 		/// </summary>
 		[StructLayout(LayoutKind.Sequential, Size = 4)]
 		[NativeCppClass]
@@ -591,7 +591,7 @@ namespace std
 	}
 
 	/// <summary>
-	/// exception under 009's name.
+	/// exception under Module1.cs's name.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 12)]
 	[NativeCppClass]

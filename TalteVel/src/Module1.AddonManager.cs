@@ -10,7 +10,7 @@ using TalviBex;
 using TalteVel;
 
 /// <summary>
-/// The add-on manager behind the host's entry points in 001_part's Module1: it loads the add-on
+/// The add-on manager behind the host's entry points in Module1.Startup.cs: it loads the add-on
 /// assembly, creates its GCAddon, and passes the host's filter, storage, mouse mode and virtual
 /// layer calls to it.
 /// </summary>
