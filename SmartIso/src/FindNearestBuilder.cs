@@ -477,8 +477,8 @@ namespace SmartIso
 			if (m_gcAddon.GetXgoApi().GetUnitInfo(m_gcAddon.GetXgoApi().GetUnit(m_geoMap), out geoUnitInfo))
 			{
 				int nPrecision	= m_gcAddon.GetXgoApi().GetPrecision(m_geoMap);
-				// Converts metres to map units at the map precision; for example 1 unit per metre
-				// with precision 2 gives 100 map units per metre.
+				// Metres per map coordinate step at the map precision, as in FillFieldWithNearestBuilder;
+				// for example 1 metre per unit with precision 2 gives 100. Metres are divided by it.
 				double dblPrecUnitMeter = geoUnitInfo.uiMeter * System.Math.Pow(10.0, nPrecision);
 				if (m_fnParams.m_bFastest)
 				{
