@@ -633,7 +633,8 @@ namespace Widget_Todo
 		/// <summary>
 		/// Builds one table row: the priority icon (which toggles done), the title and description,
 		/// and then the modify, remove, down and up buttons. Every button link embeds the title,
-		/// escaped for the attribute, which must match the stored title exactly for the click to find the task.
+		/// escaped for the attribute, which must match the stored title exactly for the click to
+		/// find the task.
 		/// </summary>
 		private void AddTodoItem(ref string strHTMLItems, string strItemTitle, string strItemDescr, int iPrio, bool bDone)
 		{
