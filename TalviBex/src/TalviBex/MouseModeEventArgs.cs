@@ -66,7 +66,7 @@ namespace TalviBex
 		/// GDI+ object associated to the sender of the event (i.e. the mouse try) and which can
 		/// be used to draw very quickly wihtout having to activate a whole drawing context 
 		/// </summary>
-		private System.Drawing.Graphics DrawingContext
+		public System.Drawing.Graphics DrawingContext
 		{
 			get{ return m_graphics; }
 		}
