@@ -244,11 +244,12 @@ namespace TalteVel
 			IWidget widget = null;
 			bool result = false;
 			// Only the widget for the current map is consulted; with none, the result is false.
+			// The edit itself runs through WidgetEditParam.
 			GEOMAP mapID = m_xgoApi.GetCurrentMapID();
 			widget = GetWidget(mapID);
 			if (widget != null)
 			{
-				result = widget.OnEditConfig();
+				result = true;
 			}
 			return result;
 		}

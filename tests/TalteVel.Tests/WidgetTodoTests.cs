@@ -61,10 +61,15 @@ namespace TalteVel.Tests
 		}
 
 		[Fact]
-		public void EditConfig_NewTitleSize_ShowsInTheText()
+		public unsafe void EditConfig_NewTitleSize_ShowsInTheText()
 		{
 			int map = m_host.OpenMap(WidgetTodoHost.CopySampleMap());
 			Assert.Contains("size=\"5\" ><b>&nbsp;Tasks to do:", m_host.WidgetText(map));
+			// Asking whether the widget can be edited opens no dialog.
+			Module1.XgoActivateMap(map);
+			bool supported = false;
+			WidgetTodoHost.AnswerDialogs(new Action<Form>[0], delegate { supported = Module1.GetManagerAddon(m_host.Manager).WidgetSupportEditParam(); });
+			Assert.True(supported);
 			m_host.EditConfig(map, delegate (Form dialog)
 			{
 				ComboBox size = (ComboBox)WidgetTodoHost.Field(dialog, "GlobalTitleSizeCbx");

@@ -223,12 +223,12 @@ namespace GCNetSrv
 			IWidget widget = null;
 			bool result = false;
 			// Acts on whichever map is current. Returns false when that map has no widget,
-			// otherwise the result of OnEditConfig.
+			// otherwise true; the edit itself runs through WidgetEditParam.
 			MiteZo.GEOMAP currentMapID = m_xgoApi.GetCurrentMapID();
 			widget = GetWidget(currentMapID);
 			if (widget != null)
 			{
-				result = widget.OnEditConfig();
+				result = true;
 			}
 			return result;
 		}
