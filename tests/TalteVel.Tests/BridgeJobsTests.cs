@@ -238,6 +238,15 @@ namespace TalteVel.Tests
 			Assert.True(Module1.VLayer_Create(1, 7, 2, 0u, 2, 2) == null);
 		}
 
+		[Fact]
+		public void BoxedValueSlot_GivesTheValueThatItsHandleHolds()
+		{
+			GCHandle handle = GCHandle.Alloc(42);
+			int slot = GCHandle.ToIntPtr(handle).ToInt32();
+			Assert.Equal(42, Module1.GetBoxedValue((CrtImplementationDetails.BoxedRoot*)&slot));
+			handle.Free();
+		}
+
 		private static string[] Listing(ListingFunction function)
 		{
 			int size = function(null, 0);
