@@ -281,6 +281,7 @@ namespace Sdk.Tests
 				MapObject park = map.Object("City Park");
 				Rectangle bounds = park.BoundingRectangle;
 				Assert.Equal(new[] { 100.0, 1100.0, 900.0, 1900.0 }, new[] { bounds.X1, bounds.Y1, bounds.X2, bounds.Y2 });
+				Assert.True(bounds.Touches(new Rectangle(900, 1900, 1000, 2000)));
 
 				Appearance red = factory.CreateAppearance(Appearance.StandardAppearanceKind.Polygon);
 				TalviBex.Tools.Color color = new TalviBex.Tools.Color();

@@ -36,7 +36,8 @@ namespace TalviBex.Tests
             Assert.True(outer.Contains(10, 0));
             Assert.True(outer.Intersects(Rect(9, 9, 20, 20)));
             Assert.False(outer.Intersects(Rect(11, 11, 20, 20)));
-            Assert.True(outer.Touches(Rect(0, 50, 3, 60)));
+            Assert.False(outer.Touches(Rect(0, 50, 3, 60)));
+            Assert.True(outer.Touches(Rect(10, 10, 20, 20)));
 
             GEORECT inverted = new GEORECT { X1 = 10, Y1 = 10, X2 = 0, Y2 = 0 };
             Assert.False(inverted.Contains(Rect(2, 2, 5, 5)));

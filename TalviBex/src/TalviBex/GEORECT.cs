@@ -247,10 +247,9 @@ namespace TalviBex
 			bool isTouched = false;
 			if ((IsRectNormalized()) && (rect.IsRectNormalized()))
 			{
-				// True when any one edge coordinate matches, even if the rectangles are far apart
-				// on the other axis.
-				isTouched = (this.X1 == rect.X1 || this.X2 == rect.X2 || 
-					         this.Y1 == rect.Y1 || this.Y2 == rect.Y2);
+				// True when the rectangles meet along an edge or at a corner.
+				isTouched = Intersects(rect) && (this.X1 == rect.X2 || this.X2 == rect.X1 || 
+					         this.Y1 == rect.Y2 || this.Y2 == rect.Y1);
 			}
 
 			return isTouched;

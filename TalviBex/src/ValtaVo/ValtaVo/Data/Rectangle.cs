@@ -349,9 +349,8 @@ namespace ValtaVo.ValtaVo.Data
 
 			if (IsRectNormalized() && rect.IsRectNormalized())
 			{
-				// True when any single side coordinate matches the other rectangle's, independent
-				// of the other axis.
-				bRes = (X1 == rect.X1 || X2 == rect.X2) || (Y1 == rect.Y1 || Y2 == rect.Y2);
+				// True when the rectangles meet along a side or at a corner.
+				bRes = Intersects(rect) && ((X1 == rect.X2 || X2 == rect.X1) || (Y1 == rect.Y2 || Y2 == rect.Y1));
 			}
 
 			return bRes;
