@@ -255,12 +255,12 @@ namespace MiteZo
         int Raster_GetName(GEORASTER xgoRaster, out String lpName);
 
         /// <summary>
-        /// Copies a source rectangle into a destination rectangle of the caller's buffer.
-        /// lpDestBuffer is passed by ref, so the array reference itself may be replaced. lDestByte
-        /// describes the destination buffer layout.
+        /// Copies a source rectangle, from xgoSrcPoint, into a destination rectangle of the caller's
+        /// buffer, at xgoDestPoint. lpDestBuffer is passed by ref, so the array reference itself may
+        /// be replaced. lDestByte describes the destination buffer layout.
         /// </summary>
-        bool Raster_GetRectExt(GEORASTER xgoRaster, out GEOPOINT xgoSrcPoint, Int32 lSrcWidth, Int32 lSrcHeight, 
-                                                out GEOPOINT xgoDestPoint, Int32 lDestWidth, Int32 lDestHeight, 
+        bool Raster_GetRectExt(GEORASTER xgoRaster, ref GEOPOINT xgoSrcPoint, Int32 lSrcWidth, Int32 lSrcHeight, 
+                                                ref GEOPOINT xgoDestPoint, Int32 lDestWidth, Int32 lDestHeight, 
                                                 ref Byte[] lpDestBuffer, Int32 lDestByte);
 
         /// <summary>
@@ -1350,10 +1350,10 @@ namespace MiteZo
         GEOLIST GetObjectsInCircle(GEOMAP xgoMap, GEOPOINT xgoPoint, Int32 lRadius, Int32 lFlags);
 
         /// <summary>
-        /// lpxgoPoint is out, so the polygon cannot be supplied through it. wNrPoints gives the
-        /// vertex count.
+        /// lpxgoPoint is the first of the polygon's wNrPoints vertices (the first element of an
+        /// array, passed by ref).
         /// </summary>
-        GEOLIST GetObjectsInPoly(GEOMAP xgoMap, UInt16 wNrPoints, out GEOPOINT lpxgoPoint, Int32 lFlags);
+        GEOLIST GetObjectsInPoly(GEOMAP xgoMap, UInt16 wNrPoints, ref GEOPOINT lpxgoPoint, Int32 lFlags);
 
         // Iterator
 		//---------
@@ -2514,9 +2514,10 @@ namespace MiteZo
 		bool DeleteWrdResource(GEOMAP xgoMapID, String szResource, UInt16 wResNumber);
 
 		/// <summary>
-		/// The name is passed by value, so it cannot return the name found.
+		/// The name found comes back through the ref parameter. Pass it unchanged to
+		/// FindNextStrResource.
 		/// </summary>
-		bool FindFirstStrResource(GEOMAP xgoMapID, String szResource, String szResName);
+		bool FindFirstStrResource(GEOMAP xgoMapID, String szResource, ref String szResName);
 
 		/// <summary>
 		/// The number found comes back through the ref parameter. Pass it unchanged to
@@ -2527,7 +2528,7 @@ namespace MiteZo
 		/// <summary>
 		/// Continues a string resource search.
 		/// </summary>
-		bool FindNextStrResource(GEOMAP xgoMapID, String szResource, String szResName);
+		bool FindNextStrResource(GEOMAP xgoMapID, String szResource, ref String szResName);
  
 		/// <summary>
 		/// Continues a word resource search.
@@ -2990,9 +2991,9 @@ namespace MiteZo
         Int32 Dtm_FileFromPoint(GEOMAP xgoMap, GEODTMID xgoDtmID, GEOPOINT lpxgoPoint, ref UInt32 lplFile);
         
         /// <summary>
-        /// The point is out, so the coordinates cannot be passed in through it.
+        /// X and Y of the point go in, and its Z comes back.
         /// </summary>
-        Int32 Dtm_GetZ(GEOMAP xgoMap, GEODTMID xgoDtmID, out GEOPOINT3D lpxgoPoint3D, Int32 lStrategy);
+        Int32 Dtm_GetZ(GEOMAP xgoMap, GEODTMID xgoDtmID, ref GEOPOINT3D lpxgoPoint3D, Int32 lStrategy);
 
         /// <summary>
         /// Height at one node.

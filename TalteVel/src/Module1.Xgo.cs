@@ -2054,7 +2054,7 @@ internal partial class Module1
 	public unsafe static extern int XgoRaster_GetName(int xgoRaster, sbyte* lpName);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoRaster_GetRectExt", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int XgoRaster_GetRectExt(int xgoRaster, out TalviBex.GEOPOINT xgoSrcPoint, int lSrcWidth, int lSrcHeight, out TalviBex.GEOPOINT xgoDestPoint, int lDestWidth, int lDestHeight, byte* lpDestBuffer, int lDestByte);
+	public unsafe static extern int XgoRaster_GetRectExt(int xgoRaster, ref TalviBex.GEOPOINT xgoSrcPoint, int lSrcWidth, int lSrcHeight, ref TalviBex.GEOPOINT xgoDestPoint, int lDestWidth, int lDestHeight, byte* lpDestBuffer, int lDestByte);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoRaster_InitTransparency", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int XgoRaster_InitTransparency(int xgoRaster, int lNrColors, int* lpColors, int bIndex);

@@ -125,7 +125,7 @@ internal partial class Module1
 	public unsafe static extern int XgoDtm_GetName(int geoMap, int xgoDtmID, sbyte* szName, int lSize);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoDtm_GetZ", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
-	public static extern int XgoDtm_GetZ(int geoMap, int xgoDtmID, out GEOPOINT3D lpxgoPoint3D, int lStrategy);
+	public static extern int XgoDtm_GetZ(int geoMap, int xgoDtmID, ref GEOPOINT3D lpxgoPoint3D, int lStrategy);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoDtm_GetZFromNode", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern int XgoDtm_GetZFromNode(int geoMap, int xgoDtmID, int lFile, ref GEODTMNODE lpxgoDtmNode, out double pdZ);
@@ -197,13 +197,13 @@ internal partial class Module1
 	public unsafe static extern int XgoFieldKind_GetName(int lFieldKind, sbyte* szName);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoFindFirstStrResource", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
-	public static extern int XgoFindFirstStrResource(int geoMap, string szResource, string szResName);
+	public unsafe static extern int XgoFindFirstStrResource(int geoMap, string szResource, sbyte* szResName);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoFindFirstWrdResource", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern int XgoFindFirstWrdResource(int geoMap, string szResource, ref ushort lpwResNumber);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoFindNextStrResource", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
-	public static extern int XgoFindNextStrResource(int geoMap, string szResource, string szResName);
+	public unsafe static extern int XgoFindNextStrResource(int geoMap, string szResource, sbyte* szResName);
 
 	[DllImport("Xgo32.dll", EntryPoint="XgoFindNextWrdResource", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
 	public static extern int XgoFindNextWrdResource(int geoMap, string szResource, ref ushort lpwResNumber);

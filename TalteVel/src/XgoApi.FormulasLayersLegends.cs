@@ -1346,12 +1346,25 @@ namespace TalteVel
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public virtual bool FindFirstStrResource(GEOMAP geoMap, string szResource, string szResName)
+		public virtual unsafe bool FindFirstStrResource(GEOMAP geoMap, string szResource, ref string szResName)
 		{
 			bool ret = false;
 			if (geoMap.IsValid())
 			{
-				ret = (Module1.XgoFindFirstStrResource(geoMap.val, szResource, szResName) != 0);
+				// The name goes in and the name found comes back in the same buffer.
+				Lock();
+				try
+				{
+					int lSize = (int)GetOutBufferMax();
+					EnsureBufferSize((uint)lSize);
+					CopyToBuffer(szResName, lSize);
+					ret = (Module1.XgoFindFirstStrResource(geoMap.val, szResource, m_szBuffer) != 0);
+					Module1.DotNet_StringCopy(ref szResName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
 			}
 			return ret;
 		}
@@ -1368,12 +1381,25 @@ namespace TalteVel
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public virtual bool FindNextStrResource(GEOMAP geoMap, string szResource, string szResName)
+		public virtual unsafe bool FindNextStrResource(GEOMAP geoMap, string szResource, ref string szResName)
 		{
 			bool ret = false;
 			if (geoMap.IsValid())
 			{
-				ret = (Module1.XgoFindNextStrResource(geoMap.val, szResource, szResName) != 0);
+				// The name goes in and the name found comes back in the same buffer.
+				Lock();
+				try
+				{
+					int lSize = (int)GetOutBufferMax();
+					EnsureBufferSize((uint)lSize);
+					CopyToBuffer(szResName, lSize);
+					ret = (Module1.XgoFindNextStrResource(geoMap.val, szResource, m_szBuffer) != 0);
+					Module1.DotNet_StringCopy(ref szResName, m_szBuffer);
+				}
+				finally
+				{
+					UnLock();
+				}
 			}
 			return ret;
 		}
@@ -1960,13 +1986,12 @@ namespace TalteVel
 			return ret;
 		}
 
-		public virtual int Dtm_GetZ(GEOMAP geoMap, GEODTMID xgoDtmID, out GEOPOINT3D lpxgoPoint3D, int lStrategy)
+		public virtual int Dtm_GetZ(GEOMAP geoMap, GEODTMID xgoDtmID, ref GEOPOINT3D lpxgoPoint3D, int lStrategy)
 		{
 			int ret = 0;
-			lpxgoPoint3D = new GEOPOINT3D();
 			if (geoMap.IsValid())
 			{
-				ret = Module1.XgoDtm_GetZ(geoMap.val, xgoDtmID.val, out lpxgoPoint3D, lStrategy);
+				ret = Module1.XgoDtm_GetZ(geoMap.val, xgoDtmID.val, ref lpxgoPoint3D, lStrategy);
 			}
 			return ret;
 		}

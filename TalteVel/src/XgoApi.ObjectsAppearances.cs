@@ -1018,22 +1018,20 @@ namespace TalteVel
         }
 
         /// <summary>
-        /// lpxgoPoint is the first of wNrPoints points, so a native array of that many points is
-        /// handed over and its first point is copied back.
+        /// lpxgoPoint is the first of wNrPoints points, so it is pinned and handed over as the
+        /// polygon's array.
         /// </summary>
-        public virtual unsafe GEOLIST GetObjectsInPoly(GEOMAP geoMap, ushort wNrPoints, out GEOPOINT lpxgoPoint, int lFlags)
+        public virtual unsafe GEOLIST GetObjectsInPoly(GEOMAP geoMap, ushort wNrPoints, ref GEOPOINT lpxgoPoint, int lFlags)
         {
             GEOLIST result;
             result.val = 0;
-            GEOPOINT[] points = new GEOPOINT[Math.Max((int)wNrPoints, 1)];
             if (geoMap.IsValid())
             {
-                fixed (GEOPOINT* pPoints = points)
+                fixed (GEOPOINT* pPoints = &lpxgoPoint)
                 {
                     result.val = Module1.XgoGetObjectsInPoly(geoMap.val, wNrPoints, pPoints, lFlags);
                 }
             }
-            lpxgoPoint = points[0];
             return result;
         }
 

@@ -2029,10 +2029,8 @@ namespace TalteVel
 
 		}
 
-		public virtual unsafe bool Raster_GetRectExt(TalviBex.GEORASTER xgoRaster, out TalviBex.GEOPOINT xgoSrcPoint, int lSrcWidth, int lSrcHeight, out TalviBex.GEOPOINT xgoDestPoint, int lDestWidth, int lDestHeight, ref byte[] lpDestBuffer, int lDestByte)
+		public virtual unsafe bool Raster_GetRectExt(TalviBex.GEORASTER xgoRaster, ref TalviBex.GEOPOINT xgoSrcPoint, int lSrcWidth, int lSrcHeight, ref TalviBex.GEOPOINT xgoDestPoint, int lDestWidth, int lDestHeight, ref byte[] lpDestBuffer, int lDestByte)
 		{
-			xgoSrcPoint = new GEOPOINT();
-			xgoDestPoint = new GEOPOINT();
 			bool ret = false;
 			if (xgoRaster.IsValid())
 			{
@@ -2045,7 +2043,7 @@ namespace TalteVel
 				}
 				fixed (byte* pDest = lpDestBuffer)
 				{
-					ret = (Module1.XgoRaster_GetRectExt(xgoRaster.val, out xgoSrcPoint, lSrcWidth, lSrcHeight, out xgoDestPoint, lDestWidth, lDestHeight, pDest, lDestByte) != 0);
+					ret = (Module1.XgoRaster_GetRectExt(xgoRaster.val, ref xgoSrcPoint, lSrcWidth, lSrcHeight, ref xgoDestPoint, lDestWidth, lDestHeight, pDest, lDestByte) != 0);
 				}
 			}
 			return ret;

@@ -499,6 +499,7 @@ XGOAPI int XgoDisplayMessageInBox(int geoMap, const char* szMessage)
 // ---- String resources of a map: (resource, name) -> data, saved with the map ----
 
 static std::pair<std::string, std::string> g_resourceCursor;
+static std::string g_resourcePrefix;
 
 XGOAPI int XgoCreateStrResource(int geoMap, const char* szResource, const char* szResName, const char* szResData)
 {
@@ -533,28 +534,32 @@ XGOAPI int XgoDeleteStrResource(int geoMap, const char* szResource, const char* 
 	return 1;
 }
 
-// Finds the resources of a kind whose name starts with szResName ("" for all): the first, then
-// the next ones.
-static int FindResource(int geoMap, const char* szResource, const char* szResName, bool next)
+// Finds the resources of a kind whose name starts with the first call's szResName ("" for all):
+// the first, then the next ones. The name found is written back into szResName.
+static int FindResource(int geoMap, const char* szResource, char* szResName, bool next)
 {
 	Map* map = FindMap(geoMap);
 	if (map == 0 || szResource == 0)
 		return 0;
-	std::string prefix = szResName != 0 ? szResName : "";
+	if (!next)
+		g_resourcePrefix = szResName != 0 ? szResName : "";
+	const std::string& prefix = g_resourcePrefix;
 	std::map<std::pair<std::string, std::string>, std::string>::iterator it = next
 		? map->resources.upper_bound(g_resourceCursor) : map->resources.lower_bound(std::make_pair(std::string(szResource), prefix));
 	if (it == map->resources.end() || it->first.first != szResource || it->first.second.compare(0, prefix.size(), prefix) != 0)
 		return 0;
 	g_resourceCursor = it->first;
+	if (szResName != 0)
+		strcpy(szResName, it->first.second.c_str());
 	return 1;
 }
 
-XGOAPI int XgoFindFirstStrResource(int geoMap, const char* szResource, const char* szResName)
+XGOAPI int XgoFindFirstStrResource(int geoMap, const char* szResource, char* szResName)
 {
 	return FindResource(geoMap, szResource, szResName, false);
 }
 
-XGOAPI int XgoFindNextStrResource(int geoMap, const char* szResource, const char* szResName)
+XGOAPI int XgoFindNextStrResource(int geoMap, const char* szResource, char* szResName)
 {
 	return FindResource(geoMap, szResource, szResName, true);
 }

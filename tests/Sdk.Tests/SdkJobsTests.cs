@@ -53,6 +53,15 @@ namespace Sdk.Tests
 				Assert.Contains(map.Application.Documents, opened => opened.ID.val == document.ID.val);
 				document.SetLogicalScale(3, false);
 				Assert.Equal((ushort)3, document.LogicalScale);
+
+				IXgoApi api = ApiManager.GetXgoApi();
+				Assert.True(api.CreateStrResource(document.ID, "WDG", "Todo", "a"));
+				Assert.True(api.CreateStrResource(document.ID, "WDG", "Locator", "b"));
+				string name = "";
+				Assert.True(api.FindFirstStrResource(document.ID, "WDG", ref name));
+				Assert.Equal("Locator", name);
+				Assert.True(api.FindNextStrResource(document.ID, "WDG", ref name));
+				Assert.Equal("Todo", name);
 			}
 			Assert.DoesNotContain(new Application(ApiManager.GetXgoApi()).Documents, opened => opened.FileName.StartsWith(Path.GetTempPath() + "SdkTests-"));
 		}
@@ -165,6 +174,17 @@ namespace Sdk.Tests
 				Assert.Equal(2u, motorways.Count);
 				ObjectsList near = document.GetObjectsInCircle(new Coordinates(1000, 1000), 10, 2, 0, (Document.SearchOptions)0);
 				Assert.Equal(new[] { "Old Town" }, near.Select(o => o.Name));
+				IXgoApi api = ApiManager.GetXgoApi();
+				GEOPOINT[] square = new GEOPOINT[4];
+				square[0].Set(50, 1050);
+				square[1].Set(950, 1050);
+				square[2].Set(950, 1950);
+				square[3].Set(50, 1950);
+				GEOLIST inSquare = api.GetObjectsInPoly(document.ID, 4, ref square[0], 0);
+				string park;
+				api.GetObjectName(document.ID, api.GetObjectFromList(document.ID, inSquare, 1), out park);
+				Assert.Equal("City Park", park);
+				api.DeleteList(document.ID, inSquare);
 
 				document.Selection.Clear();
 				Assert.True(document.Selection.Add(map.Object("Old Town")));

@@ -351,10 +351,11 @@ namespace TalviBex
         int Raster_GetName (GEORASTER xgoRaster, out String lpName);
 
         /// <summary>
-        /// Copies a source rectangle of the raster into lpDestBuffer. The buffer is passed by ref,
-        /// so the callee may replace the array itself. lDestByte describes the destination format.
+        /// Copies a source rectangle of the raster, from xgoSrcPoint, into lpDestBuffer at
+        /// xgoDestPoint. The buffer is passed by ref, so the callee may replace the array itself.
+        /// lDestByte describes the destination format.
         /// </summary>
-        bool Raster_GetRectExt(GEORASTER xgoRaster, out GEOPOINT xgoSrcPoint, int lSrcWidth, int lSrcHeight, out GEOPOINT xgoDestPoint, int lDestWidth, int lDestHeight, ref byte[] lpDestBuffer, int lDestByte);
+        bool Raster_GetRectExt(GEORASTER xgoRaster, ref GEOPOINT xgoSrcPoint, int lSrcWidth, int lSrcHeight, ref GEOPOINT xgoDestPoint, int lDestWidth, int lDestHeight, ref byte[] lpDestBuffer, int lDestByte);
 
         /// <summary>
         /// Returns the raster's color table as an out array of Color.
@@ -1577,10 +1578,10 @@ namespace TalviBex
 			GETOBJECTFLAGS searchFlags, uint wType, uint wSubType);
 
 		/// <summary>
-		/// This overload takes the point count and one out GEOPOINT. The array overloads below take
-		/// a GEOPOINT[] instead.
+		/// This overload takes the point count and the first point by ref (the first element of an
+		/// array of wNrPoints). The array overloads below take a GEOPOINT[] instead.
 		/// </summary>
-		GEOLIST GetObjectsInPoly(GEOMAP geoMap, ushort wNrPoints, out GEOPOINT lpxgoPoint, int lFlags);
+		GEOLIST GetObjectsInPoly(GEOMAP geoMap, ushort wNrPoints, ref GEOPOINT lpxgoPoint, int lFlags);
 
 		/// <summary>
 		/// Array form. The point count comes from the array length.
@@ -3156,9 +3157,10 @@ namespace TalviBex
 		bool DeleteWrdResource(GEOMAP geoMap, String szResource, ushort wResNumber);
 
 		/// <summary>
-		/// Starts searching string resources. Continue with FindNextStrResource.
+		/// Starts searching string resources. The name found is written into the ref argument.
+		/// Continue with FindNextStrResource.
 		/// </summary>
-		bool FindFirstStrResource(GEOMAP geoMap, String szResource, String szResName);
+		bool FindFirstStrResource(GEOMAP geoMap, String szResource, ref String szResName);
 
 		/// <summary>
 		/// The number is written into the ref argument. Continue with FindNextWrdResource.
@@ -3168,7 +3170,7 @@ namespace TalviBex
 		/// <summary>
 		/// Continues the string resource search.
 		/// </summary>
-		bool FindNextStrResource(GEOMAP geoMap, String szResource, String szResName);
+		bool FindNextStrResource(GEOMAP geoMap, String szResource, ref String szResName);
   
 		/// <summary>
 		/// Continues the numbered resource search.
@@ -3667,9 +3669,9 @@ namespace TalviBex
 		int Dtm_FileFromPoint(GEOMAP geoMap, GEODTMID xgoDtmID, GEOPOINT lpxgoPoint, ref uint lplFile);
 
 		/// <summary>
-		/// lStrategy selects how Z is computed.
+		/// X and Y of the point go in, and its Z comes back. lStrategy selects how Z is computed.
 		/// </summary>
-		int Dtm_GetZ(GEOMAP geoMap, GEODTMID xgoDtmID, out GEOPOINT3D lpxgoPoint3D, int lStrategy);
+		int Dtm_GetZ(GEOMAP geoMap, GEODTMID xgoDtmID, ref GEOPOINT3D lpxgoPoint3D, int lStrategy);
 		#endregion
 		#region Transparent Nodes management
 		/// <summary>
